@@ -79,7 +79,7 @@ namespace com.ixnerel.spcchartwpf6
         {
             // Ticks are placed from the axis base outside the plot area, matching one label per
             // batch.
-            xAxisTickMode = TICK_RULE.USEBASE_OUTSIDE;
+            xAxisTickMode = ChartObj.TICK_RULE.USEBASE_OUTSIDE;
             // Mode 3 labels the X axis with batch numbers instead of numeric positions or times.
             xAxisStringLabelMode = 3;       // draw lot numbers on the axis
         }
@@ -93,7 +93,7 @@ namespace com.ixnerel.spcchartwpf6
         {
             // This overload does not use charttype; only the axis mode is set, and the chart stays
             // uninitialized until an init method is called.
-            xAxisTickMode = TICK_RULE.USEBASE_OUTSIDE;
+            xAxisTickMode = ChartObj.TICK_RULE.USEBASE_OUTSIDE;
             xAxisStringLabelMode = 3;
         }
  
@@ -112,7 +112,7 @@ namespace com.ixnerel.spcchartwpf6
             // overridden by init defaults.
             InitSPCBatchAttributeControlChart(charttype, numcategories, numsamplespersubgroup, numdatapointsinview);
 
-            xAxisTickMode = TICK_RULE.USEBASE_OUTSIDE;
+            xAxisTickMode = ChartObj.TICK_RULE.USEBASE_OUTSIDE;
             xAxisStringLabelMode = 3;
         }
 

@@ -78,7 +78,7 @@ namespace com.ixnerel.spcchartwpf6
             // base chart's default axis.
             if (IsDesignMode)
                 return;
-            xAxisTickMode = TICK_RULE.USEBASE_OUTSIDE;
+            xAxisTickMode = ChartObj.TICK_RULE.USEBASE_OUTSIDE;
             xAxisStringLabelMode = 3;       // draw lot numbers on the axis
         }
 
@@ -86,7 +86,7 @@ namespace com.ixnerel.spcchartwpf6
             : base()
         {
             // charttype is ignored; the chart is not initialized here.
-            xAxisTickMode = TICK_RULE.USEBASE_OUTSIDE;
+            xAxisTickMode = ChartObj.TICK_RULE.USEBASE_OUTSIDE;
             xAxisStringLabelMode = 3;
         }
 
@@ -101,7 +101,7 @@ namespace com.ixnerel.spcchartwpf6
         {
             // None of the arguments are used; only the batch axis mode is set and the chart stays
             // uninitialized.
-            xAxisTickMode = TICK_RULE.USEBASE_OUTSIDE;
+            xAxisTickMode = ChartObj.TICK_RULE.USEBASE_OUTSIDE;
             xAxisStringLabelMode = 3;       // draw lot numbers on the axis
         }
 
@@ -115,7 +115,7 @@ namespace com.ixnerel.spcchartwpf6
             InitSPCEventCusumControlChart(charttype, numsamplespersubgroup, numdatapointsinview, mean, kvalue, hvalue);
             // Set after initialization so the batch axis mode wins over what the event init
             // assigns.
-            xAxisTickMode = TICK_RULE.USEBASE_OUTSIDE;
+            xAxisTickMode = ChartObj.TICK_RULE.USEBASE_OUTSIDE;
             xAxisStringLabelMode = 3;       // draw lot numbers on the axis
         }
 

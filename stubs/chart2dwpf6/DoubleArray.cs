@@ -10,6 +10,7 @@ namespace com.ixnerel.chart2dwpf6
 
         public DoubleArray() { }
 
+        /// <summary>An array of n zeros.</summary>
         public DoubleArray(int n) { Resize(n); }
 
         public DoubleArray(double[] values) { items.AddRange(values); }
