@@ -17,8 +17,6 @@ namespace com.ixnerel.spcchartwpf6
 
         // Chart alarm emphasis modes (SPCChartBase.ChartAlarmEmphasisMode).
 
-        /// <summary>Points in alarm keep the default symbol.</summary>
-        public const int ALARM_NO_EMPHASIS = 0;
         /// <summary>Points in alarm take the limit color, out-of-limit size and symbol.</summary>
         public const int ALARM_SYMBOL_EMPHASIS = 1;
 
@@ -33,9 +31,6 @@ namespace com.ixnerel.spcchartwpf6
         public const int UPPER_CONTROL_LIMIT = 2;
         /// <summary>First rule-based limit type; rule types run from RULE1 to RULE5.</summary>
         public const int RULE1 = 3;
-        public const int RULE2 = 4;
-        public const int RULE3 = 5;
-        public const int RULE4 = 6;
         /// <summary>Last rule-based limit type.</summary>
         public const int RULE5 = 7;
 
@@ -54,9 +49,7 @@ namespace com.ixnerel.spcchartwpf6
 
         // Chart positions (SPCChartForceAlarm chart numbers, SPCChartObjects.chartPosition).
 
-        public const int PRIMARY_CHART = 0;
         public const int SECONDARY_CHART = 1;
-        public const int THIRD_CHART = 2;
 
         // Chart types (SPCChartBase.SPCChartType) that the alarm code treats specially.
 

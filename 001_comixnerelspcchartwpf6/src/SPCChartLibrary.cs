@@ -35,14 +35,7 @@ namespace com.ixnerel.spcchartwpf6
         /// </summary>
         public enum CALCULATED_STATISTIC_ID_TYPE
         {
-            CALCULATED_STATISTIC_ID_SUM = 11,
-            CALCULATED_STATISTIC_ID_MEAN = 12,
-            CALCULATED_STATISTIC_ID_MEDIAN = 13,
-            CALCULATED_STATISTIC_ID_RANGE = 14,
-            CALCULATED_STATISTIC_ID_STD_DEVIATION = 15,
-            CALCULATED_STATISTIC_ID_VARIANCE = 16,
-            CALCULATED_STATISTIC_ID_MIN = 17,
-            CALCULATED_STATISTIC_ID_MAX = 18
+            CALCULATED_STATISTIC_ID_RANGE = 14
         }
 
         /// <summary>

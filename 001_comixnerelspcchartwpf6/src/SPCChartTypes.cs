@@ -61,8 +61,6 @@ namespace com.ixnerel.spcchartwpf6
         // unless the source is 1, in which case they read the calculated values
         // (SPCChartBase.3.cs). Every chart type plots calculated values.
 
-        /// <summary>The chart plots the raw sampled values.</summary>
-        public const int SPCCHARTVALUETYPE_SAMPLED_VALUE = 0;
         /// <summary>The chart plots the calculated values (means, ranges, sums...) of the process variable.</summary>
         public const int SPCCHARTVALUETYPE_PROCESS_VARIABLE = 1;
 
