@@ -809,13 +809,12 @@ namespace com.ixnerel.spcchartwpf6
         private void AssignLimitValue(SPCControlPlotObjectData pobjdata, double target, double[] lcl, double[] ucl)
         {
             // lcl and ucl must hold at least three entries, for 1, 2 and 3 sigma. Index 0 is 1
-            // sigma. Both specification limits and the target take the target value. Unlisted
-            // limit types are left unchanged.
+            // sigma. The target takes the target value; specification limits keep their own
+            // value, like unlisted limit types.
             switch (pobjdata.SPCControlLimitType)
             {
                 // Assign the target, lower and upper control limit values by limit type
                 case (int)SPCChartLibrary.SPC_CONTROL_LIMIT_TYPE.CONTROL_LIMIT_TYPE_LEFT_SPEC:			// LSL
-                    pobjdata.LimitValue = target;
                     break;
                 case (int)SPCChartLibrary.SPC_CONTROL_LIMIT_TYPE.CONTROL_LIMIT_TYPE_LOWER_CONTROL1:		// 1Sigma Lower Control Limit
                     pobjdata.LimitValue = lcl[0];
@@ -839,7 +838,6 @@ namespace com.ixnerel.spcchartwpf6
                     pobjdata.LimitValue = ucl[2];
                     break;
                 case (int)SPCChartLibrary.SPC_CONTROL_LIMIT_TYPE.CONTROL_LIMIT_TYPE_RIGHT_SPEC:			// USL
-                    pobjdata.LimitValue = target;
                     break;
                 default:
                     break;

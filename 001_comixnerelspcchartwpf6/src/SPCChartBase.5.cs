@@ -14,460 +14,8 @@ namespace com.ixnerel.spcchartwpf6
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="T:SPCChartBase"]/*' />
     public partial class SPCChartBase : ChartView
     {
-        /// <summary>
-        /// The secondary chart option
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:SECONDARY_CHART_OPTION"]/*' />
-        public const int SECONDARY_CHART_OPTION = 10;
-
-        /// <summary>
-        /// The third chart option
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:THIRD_CHART_OPTION"]/*' />
-        public const int THIRD_CHART_OPTION = 11;
-
-        /// <summary>
-        /// The zoom option
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:ZOOM_OPTION"]/*' />
-        public const int ZOOM_OPTION = 12;
-
-        /// <summary>
-        /// The spc chart data
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:chartData"]/*' />
-        internal SPCControlChartData chartData;
-
-        /// <summary>
-        /// Primary chart data
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:primaryChart"]/*' />
-        internal SPCChartObjects primaryChart;
-
-        /// <summary>
-        /// Secondary chart data
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:secondaryChart"]/*' />
-        internal SPCChartObjects secondaryChart;
-
-        /// <summary>
-        /// Tertiary chart data
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:thirdChart"]/*' />
-        internal SPCChartObjects thirdChart;
-
-        /// <summary>
-        /// The spc chart initialized
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:chartInitialized"]/*' />
-        internal bool chartInitialized;
-
-        /// <summary>
-        /// The adj enable ScrollBar
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:adjEnableScrollBar"]/*' />
-        internal bool adjEnableScrollBar;
-
-        /// <summary>
-        /// The enable ScrollBar
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:enableScrollBar"]/*' />
-        internal bool enableScrollBar;
-
-        /// <summary>
-        /// The t scrollbar pos
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:scrollbarPos"]/*' />
-        internal int scrollbarPos;
-
-        /// <summary>
-        /// The scrollbar move flag
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:scrollbarMoveFlag"]/*' />
-        internal bool scrollbarMoveFlag;
-
-        /// <summary>
-        /// The h ScrollBar max value adjust
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:hScrollBarMaxValueAdjust"]/*' />
-        internal int hScrollBarMaxValueAdjust;
-
-        /// <summary>
-        /// The h ScrollBar disabled
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:hScrollbarDisabled"]/*' />
-        internal bool hScrollbarDisabled;
-
-        /// <summary>
-        /// The chart cntr
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:chartCntr"]/*' />
-        internal int chartCntr;
-
-        /// <summary>
-        /// The enable zoom
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:enableZoom"]/*' />
-        internal bool enableZoom;
-
-        /// <summary>
-        /// The zoom controller
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:zoomController"]/*' />
-        internal SPCChartZoom zoomController;
-
-        /// <summary>
-        /// The previous TBar position
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:previousScrollbarPosition"]/*' />
-        internal int previousScrollbarPosition;
-
-        /// <summary>
-        /// The re enter update
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:breakUpdateRecursion"]/*' />
-        internal bool breakUpdateRecursion;
-
-        /// <summary>
-        /// The chart table
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:chartTable"]/*' />
-        internal SPCGeneralizedTableDisplay chartTable;
-
-
-        /// <summary>
-        /// Horizontal graph start
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:graphStartPosX"]/*' />
-        internal double graphStartPosX;
-
-        /// <summary>
-        /// Horizontal graph stop position
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:graphStopPosX"]/*' />
-        internal double graphStopPosX;
-
-        /// <summary>
-        /// Vertical graph bottom
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:graphBottomPos"]/*' />
-        internal double graphBottomPos;
-
-        /// <summary>
-        /// ADJ S graph bottom position
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:adjGraphBottomPos"]/*' />
-        internal double adjGraphBottomPos;
-
-        /// <summary>
-        /// T bar graph bottom position
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:scrollBarGraphBottomPos"]/*' />
-        internal double scrollBarGraphBottomPos;
-
-        /// <summary>
-        /// Z oo m graph bottom position
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:zoomGraphBottomPos"]/*' />
-        internal double zoomGraphBottomPos;
-
-        /// <summary>
-        /// The pre z oo m graph bottom position
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:preZoomGraphBottomPos"]/*' />
-        internal double preZoomGraphBottomPos;
-
-        /// <summary>
-        /// The zoom bottom position
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:zoomBottomPos"]/*' />
-        internal double zoomBottomPos;
-
-        /// <summary>
-        /// The zoom top position
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:zoomTopPos"]/*' />
-        internal double zoomTopPos;
-
         // display flags
-
-        /// <summary>
-        /// Enable display of the input source data strings in the chart table
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:enableInputStringsDisplay"]/*' />
-        internal bool enableInputStringsDisplay;
-
-        /// <summary>
-        /// The toggle button color
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:buttonColor"]/*' />
-        internal System.Windows.Media.Color buttonColor;
-
-        /// <summary>
-        /// The toggle selected button color
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:buttonSelectedColor"]/*' />
-        internal System.Windows.Media.Color buttonSelectedColor;
-
         // parameters to choose table display items
-
-        /// <summary>
-        /// Enable display of the chart categories in the chart table
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:enableCategoryValues"]/*' />
-        internal bool enableCategoryValues;
-
-        /// <summary>
-        /// Display the total samples for the current batch in the chart table
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:enableTotalSamplesValues"]/*' />
-        internal bool enableTotalSamplesValues;
-
-        /// <summary>
-        /// Enable the display of the calendar and clock times in the chart table
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:enableTimeValues"]/*' />
-        internal bool enableTimeValues;
-
-        /// <summary>
-        /// Enable the display of the calculated process variables in the chart table
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:enableCalculatedValues"]/*' />
-        internal bool enableCalculatedValues;
-
-        /// <summary>
-        /// flags to select table display items
-        /// Enable the display of the process capability values in the chart table
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:enableProcessCapabilityValues"]/*' />
-        internal bool enableProcessCapabilityValues;
-
-        /// <summary>
-        /// Enable the display of notes in the chart table
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:enableNotes"]/*' />
-        internal bool enableNotes;
-
-        /// <summary>
-        /// Enable the display of the alarm conditions in the chart table
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:enableAlarmStatusValues"]/*' />
-        internal bool enableAlarmStatusValues;
-
-        private System.Windows.Threading.DispatcherTimer timer1;
-
-        /// <summary>
-        /// Rescale the chart to zero (start) or the highest scroll bar position (end) when the rebuild method is called
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:rescaleOnUpdatePosition"]/*' />
-        internal int rescaleOnUpdatePosition;
-        private ToggleTextButton enableEntireTableToggle;
-
-        /// <summary>
-        /// Gets or sets the primary graph.
-        /// </summary>
-        /// <value>The primary graph.</value>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:PrimaryChart"]/*' />
-        public SPCChartObjects PrimaryChart
-        {
-            get { return primaryChart; }
-            set { primaryChart = value; }
-        }
-
-
-
-        /// <summary>
-        /// Gets or sets the secondary chart.
-        /// </summary>
-        /// <value>The secondary chart.</value>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:SecondaryChart"]/*' />
-        public SPCChartObjects SecondaryChart
-        {
-            get { return secondaryChart; }
-            set { secondaryChart = value; }
-        }
-
-
-
-        /// <summary>
-        /// Gets or sets the tertiary chart.
-        /// </summary>
-        /// <value>The tertiary chart.</value>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:ThirdChart"]/*' />
-        public SPCChartObjects ThirdChart
-        {
-            get { return thirdChart; }
-            set { thirdChart = value; }
-        }
-        /// <summary>
-        /// The number of SPC charts
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:spcChartNumberOfCharts"]/*' />
-        internal int spcChartNumberOfCharts;
-
-        /// <summary>
-        /// Enable display of the entire chart table
-        /// </summary>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:enableEntireTable"]/*' />
-        internal bool enableEntireTable;
-
-        /// <summary>
-        /// Enable display of the input source data strings in the chart table.
-        /// </summary>
-        /// <value><c>true</c> if [enable input strings display]; otherwise, <c>false</c>.</value>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableInputStringsDisplay"]/*' />
-        public bool EnableInputStringsDisplay
-        {
-            get { return enableInputStringsDisplay; }
-            set { enableInputStringsDisplay = value; }
-        }
-
-
-
-        /// <summary>
-        /// Enable display of the chart categories in the chart table.
-        /// </summary>
-        /// <value><c>true</c> if [enable category values]; otherwise, <c>false</c>.</value>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableCategoryValues"]/*' />
-        public bool EnableCategoryValues
-        {
-            get { return enableCategoryValues; }
-            set { enableCategoryValues = value; }
-        }
-
-
-
-        /// <summary>
-        /// Display the total samples for the current batch in the chart table.
-        /// </summary>
-        /// <value><c>true</c> if [enable category values]; otherwise, <c>false</c>.</value>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableTotalSamplesValues"]/*' />
-        public bool EnableTotalSamplesValues
-        {
-            get { return enableTotalSamplesValues; }
-            set { enableTotalSamplesValues = value; }
-        }
-
-
-
-        /// <summary>
-        /// Enable the display of the calendar and clock times in the chart table.
-        /// </summary>
-        /// <value><c>true</c> if [enable time values]; otherwise, <c>false</c>.</value>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableTimeValues"]/*' />
-        public bool EnableTimeValues
-        {
-            get { return enableTimeValues; }
-            set { enableTimeValues = value; }
-        }
-
-
-
-        /// <summary>
-        /// Enable the display of the calculated process variables in the chart table.
-        /// </summary>
-        /// <value><c>true</c> if [enable calculated values]; otherwise, <c>false</c>.</value>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableCalculatedValues"]/*' />
-        public bool EnableCalculatedValues
-        {
-            get { return enableCalculatedValues; }
-            set { enableCalculatedValues = value; }
-        }
-
-
-
-        /// <summary>
-        /// Enable the display of the process capability values in the chart table.
-        /// </summary>
-        /// <value><c>true</c> if [enable process capability values]; otherwise, <c>false</c>.</value>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableProcessCapabilityValues"]/*' />
-        public bool EnableProcessCapabilityValues
-        {
-            get { return enableProcessCapabilityValues; }
-            set { enableProcessCapabilityValues = value; }
-        }
-
-
-
-        /// <summary>
-        /// Enable the display of the alarm conditions in the chart table.
-        /// </summary>
-        /// <value><c>true</c> if [enable alarm status values]; otherwise, <c>false</c>.</value>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableAlarmStatusValues"]/*' />
-        public bool EnableAlarmStatusValues
-        {
-            get { return enableAlarmStatusValues; }
-            set { enableAlarmStatusValues = value; }
-        }
-
-
-
-        /// <summary>
-        /// Enable the display of notes in the chart table.
-        /// </summary>
-        /// <value><c>true</c> if [enable notes]; otherwise, <c>false</c>.</value>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableNotes"]/*' />
-        public bool EnableNotes
-        {
-            get { return enableNotes; }
-            set { enableNotes = value; }
-        }
-
-
-
-        /// <summary>
-        /// Gets or sets a value indicating whether [enable scrollbar]. Allows the chart to be scrolled along the x axis
-        /// if the amount of data collected is larger than what may be displayed on the chart.
-        /// </summary>
-        /// <value><c>true</c> if [enable scrollbar]; otherwise, <c>false</c>.</value>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableScrollBar"]/*' />
-        public bool EnableScrollBar
-        {
-            get { return enableScrollBar; }
-            set { enableScrollBar = value; }
-        }
-
-
-        /// <summary>
-        /// Rescales chart to zero (start) or the highest scroll bar position (end) when the rebuild method is called.
-        /// </summary>
-        /// <value>0 for no rescale, 1 for the start, 2 for the end.</value>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:RescaleOnUpdatePosition"]/*' />
-        public int RescaleOnUpdatePosition
-        {
-            get { return rescaleOnUpdatePosition; }
-            set { rescaleOnUpdatePosition = value; }
-        }
-
-        /// <summary>
-        /// Gets or sets a value indicating whether [enable entire table toggle]. Enables the table row toggle buttons
-        /// </summary>
-        /// <value><c>true</c> if [enable entire table toggle]; otherwise, <c>false</c>.</value>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableTableRowToggles"]/*' />
-        public bool EnableTableRowToggles
-        {
-            get; set;
-        }
-
-        /// <summary>
-        /// Gets or sets a value indicating whether [enable primary toggle].  Enables the chart toggle buttons
-        /// </summary>
-        /// <value><c>true</c> if [enable primary toggle]; otherwise, <c>false</c>.</value>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableChartToggles"]/*' />
-        public bool EnableChartToggles
-        {
-            get; set;
-        }
-
-        /// <summary>
-        /// Gets or sets a value indicating whether [enable primary toggle].  Enables the zoom toggle buttons
-        /// </summary>
-        /// <value><c>true</c> if [enable primary toggle]; otherwise, <c>false</c>.</value>
-        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableZoomToggles"]/*' />
-        public bool EnableZoomToggles
-        {
-            get; set;
-        }
 
         /// <summary>
         /// Adds an annotation to a chartobject at a specific datapoint index, edge justified.
@@ -677,6 +225,20 @@ namespace com.ixnerel.spcchartwpf6
 
         private void PositionScrollBar()
         {
+            // The scroll bar is put on the view's drawing surface once, then only moved and shown
+            // or hidden.
+            if (!DrawingSurface.Children.Contains(hScrollBar1))
+            {
+                DrawingSurface.Children.Add(hScrollBar1);
+            }
+            hScrollBar1.Visibility = enableHScrollBar1 ? Visibility.Visible : Visibility.Collapsed;
+            // It spans the plot area from graphStartPosX to graphStopPosX, and its bottom edge
+            // sits at scrollBarBottomPosition of the view height. For example, a 600 pixel high
+            // view with the defaults 0.995 and 15 pixels puts its top at 582.
+            hScrollBar1.Width = Math.Max(0, (graphStopPosX - graphStartPosX) * ActualWidth);
+            hScrollBar1.Height = scrollBarPixelHeight;
+            Canvas.SetLeft(hScrollBar1, graphStartPosX * ActualWidth);
+            Canvas.SetTop(hScrollBar1, Math.Max(0, scrollBarBottomPosition * ActualHeight - scrollBarPixelHeight));
         }
 
 
@@ -957,6 +519,8 @@ namespace com.ixnerel.spcchartwpf6
         {
             // Any grid resize redraws the chart without rebuilding its data.
             Draw();
+            // The scroll bar is placed in pixels, so it is moved to follow the new size.
+            PositionScrollBar();
         }
 
         /// <summary>
@@ -1384,6 +948,94 @@ namespace com.ixnerel.spcchartwpf6
 
 
         /// <summary>
+        /// Called by a toggle button when it is clicked. Switches the option the button stands
+        /// for, which also rebuilds the chart. A button that is not one of the option toggles is
+        /// ignored.
+        /// </summary>
+        public void EnableOptionToggleButton_Click(ToggleTextButton button, System.Windows.Input.MouseButtonEventArgs mouseevent)
+        {
+            int optionid = Array.IndexOf(GetToggleButtons(), button);
+            if (optionid >= 0)
+            {
+                ProcessToggleButton(optionid);
+            }
+        }
+
+        /// <summary>
+        /// The option toggle buttons, indexed by option id (INPUT_STRINGS_OPTION to ZOOM_OPTION).
+        /// </summary>
+        private ToggleTextButton[] GetToggleButtons()
+        {
+            return new ToggleTextButton[]
+            {
+                enableInputStringsToggle, enableTimeValuesToggle, enableCategoryValuesToggle,
+                enableCalculatedValuesToggle, enableProcessCapabilityToggle, enableTotalSamplesValuesToggle,
+                enableAlarmsValuesToggle, enableNotesToggle, enableEntireTableToggle,
+                enablePrimaryChartToggle, enableSecondaryChartToggle, enableThirdChartToggle, enableZoomToggle
+            };
+        }
+
+        /// <summary>
+        /// Lays out the option toggle buttons, in option id order, in the toggle row above the
+        /// table and registers them for drawing and for mouse clicks. Only the options that can be
+        /// switched get a button. A button shows buttonColor while its option is on and
+        /// buttonSelectedColor while it is off.
+        /// </summary>
+        public void InitButtonToggles()
+        {
+            string[] buttonstrings =
+            {
+                "Inputs", "Time", "Values", "Calculated", "Capability", "Samples", "Alarms", "Notes",
+                "Table", "Chart 1", "Chart 2", "Chart 3", "Zoom"
+            };
+            // Normalized width of one button slot; the 13 slots fit in 0.975 of the view width.
+            double buttonspacing = 0.075;
+            ToggleTextButton[] buttons = GetToggleButtons();
+            double x = chartTable.StartColumnPosition;
+            // The buttons are centred in the toggle row, the first text row, which the table
+            // leaves free by starting at tableStartPosY.
+            double y = chartTable.textRowSpacing / 2;
+            for (int i = 0; i < buttons.Length; i++)
+            {
+                int state = GetSPCChartDisplayOptionState(i);
+                // The entire-table state is worked out from this button's own visibility, so its
+                // availability comes from EnableTableRowToggles alone.
+                bool available = (i == ENTIRE_TABLE_OPTION) ? enableTableRowToggles : (state >= 2);
+                bool on = (i == ENTIRE_TABLE_OPTION) ? enableEntireTable : (state == 3);
+                // A chart toggle is offered only for the charts the layout has.
+                if (i >= PRIMARY_CHART_OPTION && i <= THIRD_CHART_OPTION)
+                {
+                    available = available && (i - PRIMARY_CHART_OPTION < spcChartNumberOfCharts);
+                }
+                ToggleTextButton button = buttons[i];
+                button.SetString(buttonstrings[i]);
+                button.SetTextJust(0, 1);
+                button.BackColor = on ? buttonColor : buttonSelectedColor;
+                button.Visible = enableDisplayOptionToggles && available;
+                if (button.Visible)
+                {
+                    button.SetLocation(x, y);
+                    AddChartObject(button);
+                    MouseListeners.AddMouseListener(button);
+                    x += buttonspacing;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gives every option toggle button the coordinate system it is placed in, and this chart
+        /// as the view it draws in and takes its clicks from.
+        /// </summary>
+        public void AssignToggleButtonsTransform(PhysicalCoordinates transform)
+        {
+            foreach (ToggleTextButton button in GetToggleButtons())
+            {
+                button.SetChartObjScale(transform);
+                button.SetChartObjComponent(this);
+            }
+        }
+
+        /// <summary>
         /// Enables a particular chart option.
         /// </summary>
         /// SimpleChartDisplayValues.ENABLE_INPUT_STRINGS0,
@@ -1588,7 +1240,6 @@ namespace com.ixnerel.spcchartwpf6
             }
             return v;
         }
-        internal IntArray displayOptionState;
 
         /// <summary>
         /// Saves the current state of the table and chart display options as two bits for each option see:
@@ -1695,6 +1346,105 @@ namespace com.ixnerel.spcchartwpf6
             RestoreSPCChartDisplayOptionState(SPCChartBase.THIRD_CHART_OPTION, displayOptionState[SPCChartBase.THIRD_CHART_OPTION]);
             RestoreSPCChartDisplayOptionState(SPCChartBase.ZOOM_OPTION, displayOptionState[SPCChartBase.ZOOM_OPTION]);
 
+        }
+
+        /// <summary>
+        /// Restores one display option from its two-bit state, the inverse of
+        /// CalcOptionDisplayState: 0 not saved and toggles off, 1 saved and toggles off, 2 saved,
+        /// toggles on and the option off, 3 saved, toggles on and the option on. With the toggles
+        /// off the option cannot be switched, so it is shown exactly when it is saved (state 1).
+        /// </summary>
+        /// <param name="optionid">the option id, INPUT_STRINGS0 to ZOOM_OPTION.</param>
+        /// <param name="state">the state that GetSPCChartDisplayOptionState returned for it.</param>
+        public void RestoreSPCChartDisplayOptionState(int optionid, int state)
+        {
+            bool savestate = state >= 1;
+            bool toggleson = state >= 2;
+            bool currentstate = (state == 1) || (state == 3);
+            switch (optionid)
+            {
+                case 0:
+                    SaveEnableInputStringsDisplay = savestate;
+                    EnableTableRowToggles = toggleson;
+                    break;
+                case 1:
+                    SaveEnableTimeValues = savestate;
+                    EnableTableRowToggles = toggleson;
+                    break;
+                case 2:
+                    SaveEnableCategoryValues = savestate;
+                    EnableTableRowToggles = toggleson;
+                    break;
+                case 3:
+                    SaveEnableCalculatedValues = savestate;
+                    EnableTableRowToggles = toggleson;
+                    break;
+                case 4:
+                    SaveEnableProcessCapabilityValues = savestate;
+                    EnableTableRowToggles = toggleson;
+                    break;
+                case 5:
+                    SaveEnableTotalSamplesValues = savestate;
+                    EnableTableRowToggles = toggleson;
+                    break;
+                case 6:
+                    SaveEnableAlarmStatusValues = savestate;
+                    EnableTableRowToggles = toggleson;
+                    break;
+                case 7:
+                    SaveEnableNotes = savestate;
+                    EnableTableRowToggles = toggleson;
+                    break;
+                case 8:
+                    // GetSPCChartDisplayOptionState takes the button's visibility as the saved
+                    // enable of the entire table.
+                    enableEntireTableToggle.Visible = savestate;
+                    EnableTableRowToggles = toggleson;
+                    break;
+                case 9:
+                    SaveEnablePrimaryChart = savestate;
+                    EnableChartToggles = toggleson;
+                    break;
+                case 10:
+                    SaveEnableSecondaryChart = savestate;
+                    EnableChartToggles = toggleson;
+                    break;
+                case 11:
+                    SaveEnableThirdChart = savestate;
+                    EnableChartToggles = toggleson;
+                    break;
+                case 12:
+                    EnableZoomToggles = toggleson;
+                    break;
+            }
+            if (optionid == ENTIRE_TABLE_8)
+            {
+                // The rows of the table have their own states, so only the flag is set here.
+                enableEntireTable = currentstate;
+            }
+            else if (optionid == ZOOM_OPTION)
+            {
+                // Zoom is switched only on a change, since switching it off also restores the
+                // layout saved when it was switched on.
+                if (enableZoom != currentstate)
+                {
+                    EnableSPCChartDisplayOption(optionid, currentstate);
+                }
+            }
+            else
+            {
+                EnableSPCChartDisplayOption(optionid, currentstate);
+            }
+        }
+
+        /// <summary>
+        /// Shows (true) or hides (false) the option toggle buttons. The toggle row above the table
+        /// is kept free only while they are shown.
+        /// </summary>
+        public void SetDisplayOptionToggles(bool value)
+        {
+            enableDisplayOptionToggles = value;
+            tableStartPosY = value ? chartTable.textRowSpacing : 0.0;
         }
 
         /// <summary>

@@ -17,6 +17,21 @@ namespace com.ixnerel.spcchartwpf6
             get { return chartTable; }
         }
 
+        /// <summary>
+        /// The data of the chart: samples, calculated values, control limits, alarms and notes.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public SPCControlChartData ChartData
+        {
+            get { return chartData; }
+            set { chartData = value; }
+        }
+
+        /// <summary>
+        /// Gets or sets the primary graph.
+        /// </summary>
+        /// <value>The primary graph.</value>
+        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:PrimaryChart"]/*' />
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public SPCChartObjects PrimaryChart
         {
@@ -24,6 +39,11 @@ namespace com.ixnerel.spcchartwpf6
             set { primaryChart = value; }
         }
 
+        /// <summary>
+        /// Gets or sets the secondary chart.
+        /// </summary>
+        /// <value>The secondary chart.</value>
+        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:SecondaryChart"]/*' />
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public SPCChartObjects SecondaryChart
         {
@@ -31,6 +51,11 @@ namespace com.ixnerel.spcchartwpf6
             set { secondaryChart = value; }
         }
 
+        /// <summary>
+        /// Gets or sets the tertiary chart.
+        /// </summary>
+        /// <value>The tertiary chart.</value>
+        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:ThirdChart"]/*' />
         public SPCChartObjects ThirdChart
         {
             get { return thirdChart; }
@@ -112,6 +137,27 @@ namespace com.ixnerel.spcchartwpf6
             get { return scrollBarPixelHeight; }
             set { scrollBarPixelHeight = value; }
         }
+        /// <summary>
+        /// The horizontal scroll bar that scrolls the chart through the collected data.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public System.Windows.Controls.Primitives.ScrollBar HScrollBar1
+        {
+            get { return hScrollBar1; }
+        }
+        /// <summary>
+        /// Shows (true) or hides (false) the horizontal scroll bar.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public bool EnableHScrollBar1
+        {
+            get { return enableHScrollBar1; }
+            set
+            {
+                enableHScrollBar1 = value;
+                PositionScrollBar();
+            }
+        }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool EnableDataToolTip
         {
@@ -130,48 +176,88 @@ namespace com.ixnerel.spcchartwpf6
             get { return enableAlarmStatusToolTip; }
             set { enableAlarmStatusToolTip = value; }
         }
+        /// <summary>
+        /// Enable display of the input source data strings in the chart table.
+        /// </summary>
+        /// <value><c>true</c> if [enable input strings display]; otherwise, <c>false</c>.</value>
+        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableInputStringsDisplay"]/*' />
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool EnableInputStringsDisplay
         {
             get { return enableInputStringsDisplay; }
             set { enableInputStringsDisplay = value; }
         }
+        /// <summary>
+        /// Enable display of the chart categories in the chart table.
+        /// </summary>
+        /// <value><c>true</c> if [enable category values]; otherwise, <c>false</c>.</value>
+        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableCategoryValues"]/*' />
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool EnableCategoryValues
         {
             get { return enableCategoryValues; }
             set { enableCategoryValues = value; }
         }
+        /// <summary>
+        /// Display the total samples for the current batch in the chart table.
+        /// </summary>
+        /// <value><c>true</c> if [enable category values]; otherwise, <c>false</c>.</value>
+        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableTotalSamplesValues"]/*' />
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool EnableTotalSamplesValues
         {
             get { return enableTotalSamplesValues; }
             set { enableTotalSamplesValues = value; }
         }
+        /// <summary>
+        /// Enable the display of the calendar and clock times in the chart table.
+        /// </summary>
+        /// <value><c>true</c> if [enable time values]; otherwise, <c>false</c>.</value>
+        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableTimeValues"]/*' />
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool EnableTimeValues
         {
             get { return enableTimeValues; }
             set { enableTimeValues = value; }
         }
+        /// <summary>
+        /// Enable the display of the calculated process variables in the chart table.
+        /// </summary>
+        /// <value><c>true</c> if [enable calculated values]; otherwise, <c>false</c>.</value>
+        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableCalculatedValues"]/*' />
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool EnableCalculatedValues
         {
             get { return enableCalculatedValues; }
             set { enableCalculatedValues = value; }
         }
+        /// <summary>
+        /// Enable the display of the process capability values in the chart table.
+        /// </summary>
+        /// <value><c>true</c> if [enable process capability values]; otherwise, <c>false</c>.</value>
+        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableProcessCapabilityValues"]/*' />
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool EnableProcessCapabilityValues
         {
             get { return enableProcessCapabilityValues; }
             set { enableProcessCapabilityValues = value; }
         }
+        /// <summary>
+        /// Enable the display of the alarm conditions in the chart table.
+        /// </summary>
+        /// <value><c>true</c> if [enable alarm status values]; otherwise, <c>false</c>.</value>
+        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableAlarmStatusValues"]/*' />
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool EnableAlarmStatusValues
         {
             get { return enableAlarmStatusValues; }
             set { enableAlarmStatusValues = value; }
         }
+        /// <summary>
+        /// Enable the display of notes in the chart table.
+        /// </summary>
+        /// <value><c>true</c> if [enable notes]; otherwise, <c>false</c>.</value>
+        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableNotes"]/*' />
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool EnableNotes
         {
@@ -195,6 +281,12 @@ namespace com.ixnerel.spcchartwpf6
         {
             get { return chartInitialized; }
         }
+        /// <summary>
+        /// Gets or sets a value indicating whether [enable scrollbar]. Allows the chart to be scrolled along the x axis
+        /// if the amount of data collected is larger than what may be displayed on the chart.
+        /// </summary>
+        /// <value><c>true</c> if [enable scrollbar]; otherwise, <c>false</c>.</value>
+        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableScrollBar"]/*' />
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool EnableScrollBar
         {
@@ -358,6 +450,11 @@ namespace com.ixnerel.spcchartwpf6
             get { return gridsOnTop; }
             set { gridsOnTop = value; }
         }
+        /// <summary>
+        /// Rescales chart to zero (start) or the highest scroll bar position (end) when the rebuild method is called.
+        /// </summary>
+        /// <value>0 for no rescale, 1 for the start, 2 for the end.</value>
+        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:RescaleOnUpdatePosition"]/*' />
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public int RescaleOnUpdatePosition
         {
@@ -373,6 +470,11 @@ namespace com.ixnerel.spcchartwpf6
                 maxTableWidth = value;
             }
         }
+        /// <summary>
+        /// Gets or sets a value indicating whether [enable entire table toggle]. Enables the table row toggle buttons
+        /// </summary>
+        /// <value><c>true</c> if [enable entire table toggle]; otherwise, <c>false</c>.</value>
+        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableTableRowToggles"]/*' />
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool EnableTableRowToggles
         {
@@ -382,6 +484,11 @@ namespace com.ixnerel.spcchartwpf6
                 enableTableRowToggles = value;
             }
         }
+        /// <summary>
+        /// Gets or sets a value indicating whether [enable primary toggle].  Enables the chart toggle buttons
+        /// </summary>
+        /// <value><c>true</c> if [enable primary toggle]; otherwise, <c>false</c>.</value>
+        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableChartToggles"]/*' />
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool EnableChartToggles
         {
@@ -391,6 +498,11 @@ namespace com.ixnerel.spcchartwpf6
                 enableChartToggles = value;
             }
         }
+        /// <summary>
+        /// Gets or sets a value indicating whether [enable primary toggle].  Enables the zoom toggle buttons
+        /// </summary>
+        /// <value><c>true</c> if [enable primary toggle]; otherwise, <c>false</c>.</value>
+        /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="P:EnableZoomToggles"]/*' />
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool EnableZoomToggles
         {

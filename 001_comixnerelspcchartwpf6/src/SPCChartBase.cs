@@ -22,10 +22,26 @@ public partial class SPCChartBase : ChartView
     /// MakeControlLinePlot need it set first.
     /// </summary>
     internal SPCControlChartData chartData;
+    /// <summary>
+    /// Primary chart data
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:primaryChart"]/*' />
     internal SPCChartObjects primaryChart;
+    /// <summary>
+    /// Secondary chart data
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:secondaryChart"]/*' />
     internal SPCChartObjects secondaryChart;
+    /// <summary>
+    /// Tertiary chart data
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:thirdChart"]/*' />
     internal SPCChartObjects thirdChart;
 
+    /// <summary>
+    /// The chart table
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:chartTable"]/*' />
     internal SPCGeneralizedTableDisplay chartTable = new SPCGeneralizedTableDisplay();
     public bool SaveEnableAlarmStatusValues { get; set; } = defaultTableSaveStateStatusValue;
     public bool SaveEnableInputStringsDisplay { get; set; } = defaultTableSaveStateStatusValue;
@@ -57,7 +73,15 @@ public partial class SPCChartBase : ChartView
      along the bottom and the y-axis is along the left hand side. The
      ends of the Y axis are represented by the double
      values shown in the members of the physical transform. */
+    /// <summary>
+    /// Horizontal graph start
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:graphStartPosX"]/*' />
     internal double graphStartPosX = 0.12;
+    /// <summary>
+    /// Horizontal graph stop position
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:graphStopPosX"]/*' />
     internal double graphStopPosX = 0.90;
     internal double graphStartPosY1 = .465;
     internal double graphStopPosY1 = 0.7;
@@ -66,45 +90,145 @@ public partial class SPCChartBase : ChartView
     internal double graphStartPosY3 = 0.75;
     internal double graphStopPosY3 = 0.95;
     internal double graphTopTableOffset = 0.05;
+    /// <summary>
+    /// Vertical graph bottom
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:graphBottomPos"]/*' />
     internal double graphBottomPos = .9;
     internal double interGraphMargin = 0.075;
+    /// <summary>
+    /// ADJ S graph bottom position
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:adjGraphBottomPos"]/*' />
     internal double adjGraphBottomPos = 0.875;
+    /// <summary>
+    /// T bar graph bottom position
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:scrollBarGraphBottomPos"]/*' />
     internal double scrollBarGraphBottomPos = 0.900;
+    /// <summary>
+    /// Z oo m graph bottom position
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:zoomGraphBottomPos"]/*' />
     internal double zoomGraphBottomPos = 0.845;
+    /// <summary>
+    /// The pre z oo m graph bottom position
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:preZoomGraphBottomPos"]/*' />
     internal double preZoomGraphBottomPos = .955;
+    /// <summary>
+    /// The zoom bottom position
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:zoomBottomPos"]/*' />
     internal double zoomBottomPos = .955;
+    /// <summary>
+    /// The zoom top position
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:zoomTopPos"]/*' />
     internal double zoomTopPos = .91;
     internal double tableStartPosY;
     internal double scrollBarBottomPosition = 0.995;
     internal int scrollBarPixelHeight = 15;
+    /// <summary>
+    /// The horizontal scroll bar along the bottom of the chart; PositionScrollBar places it on the
+    /// view's drawing surface.
+    /// </summary>
+    internal System.Windows.Controls.Primitives.ScrollBar hScrollBar1 =
+        new System.Windows.Controls.Primitives.ScrollBar { Orientation = Orientation.Horizontal };
+    internal bool enableHScrollBar1;
     internal double bottomLabelMargin;
 
     internal bool enableDataToolTip = true;
     internal bool enableNotesToolTip = true;
     internal bool enableAlarmStatusToolTip = true;
+    /// <summary>
+    /// Enable display of the input source data strings in the chart table
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:enableInputStringsDisplay"]/*' />
     internal bool enableInputStringsDisplay = true;
+    /// <summary>
+    /// Enable display of the chart categories in the chart table
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:enableCategoryValues"]/*' />
     internal bool enableCategoryValues = true;
+    /// <summary>
+    /// Display the total samples for the current batch in the chart table
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:enableTotalSamplesValues"]/*' />
     internal bool enableTotalSamplesValues = true;
+    /// <summary>
+    /// Enable the display of the calendar and clock times in the chart table
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:enableTimeValues"]/*' />
     internal bool enableTimeValues = true;
+    /// <summary>
+    /// Enable the display of the calculated process variables in the chart table
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:enableCalculatedValues"]/*' />
     internal bool enableCalculatedValues = true;
+    /// <summary>
+    /// flags to select table display items
+    /// Enable the display of the process capability values in the chart table
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:enableProcessCapabilityValues"]/*' />
     internal bool enableProcessCapabilityValues = true;
+    /// <summary>
+    /// Enable the display of notes in the chart table
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:enableNotes"]/*' />
     internal bool enableNotes = true;
+    /// <summary>
+    /// Enable the display of the alarm conditions in the chart table
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:enableAlarmStatusValues"]/*' />
     internal bool enableAlarmStatusValues = true;
 
     internal int headerStringsLevel = 2; // 0-no replacement, 1 - name>value, 2 - name>value(alarm status)
     internal int spcChartType = 1;               // SPC chart type
     internal ControlChartParameters chartParameters;
+    /// <summary>
+    /// The spc chart initialized
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:chartInitialized"]/*' />
     internal bool chartInitialized;
     internal bool FirstUpdate { get; set; } = true;
     internal Size defaultControlButtonSize = new Size(12, 12);
+    /// <summary>
+    /// The toggle button color
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:buttonColor"]/*' />
     internal Color buttonColor = defaultButtonColor;
+    /// <summary>
+    /// The toggle selected button color
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:buttonSelectedColor"]/*' />
     internal Color buttonSelectedColor = Colors.AliceBlue;
+    /// <summary>
+    /// The adj enable ScrollBar
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:adjEnableScrollBar"]/*' />
     internal bool adjEnableScrollBar;
+    /// <summary>
+    /// The enable ScrollBar
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:enableScrollBar"]/*' />
     internal bool enableScrollBar;
     private DispatcherTimer timer1 = new DispatcherTimer();
     internal double lastScrollbarValue = -1;
+    /// <summary>
+    /// The t scrollbar pos
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:scrollbarPos"]/*' />
     internal int scrollbarPos;
+    /// <summary>
+    /// The scrollbar move flag
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:scrollbarMoveFlag"]/*' />
     internal bool scrollbarMoveFlag;
+    /// <summary>
+    /// Rescale the chart to zero (start) or the highest scroll bar position (end) when the rebuild method is called
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:rescaleOnUpdatePosition"]/*' />
     internal int rescaleOnUpdatePosition = 1;
     internal int maxTableWidth = 20;
     internal double defaultControlLimitSigma = 3.0;
@@ -122,6 +246,10 @@ public partial class SPCChartBase : ChartView
     internal int xScaleMode = 5;
     internal int xAxisStringLabelMode;
     internal int xAxisLabelRotation;
+    /// <summary>
+    /// The h ScrollBar max value adjust
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:hScrollBarMaxValueAdjust"]/*' />
     internal int hScrollBarMaxValueAdjust;
     internal ChartObj.TICK_RULE xAxisTickMode = ChartObj.TICK_RULE.OUTSIDE;
     internal string xAxisCustomDateTimeFormatString = "";
@@ -133,6 +261,10 @@ public partial class SPCChartBase : ChartView
     internal bool enableChartToggles = true;
     internal bool enableZoomToggles = true;
     internal bool enableDisplayOptionToggles = true;
+    /// <summary>
+    /// The h ScrollBar disabled
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:hScrollbarDisabled"]/*' />
     internal bool hScrollbarDisabled;
 
     ToggleTextButton enableInputStringsToggle = new ToggleTextButton();
@@ -149,6 +281,10 @@ public partial class SPCChartBase : ChartView
     ChartLabel[] tableTemplates = new ChartLabel[13];
     ToggleTextButton enableNotesToggle = new ToggleTextButton();
     ToggleTextButton enableEntireTableToggle = new ToggleTextButton();
+    /// <summary>
+    /// The number of SPC charts
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:spcChartNumberOfCharts"]/*' />
     internal int spcChartNumberOfCharts = 2;
     ToggleTextButton enablePrimaryChartToggle = new ToggleTextButton();
     ToggleTextButton enableSecondaryChartToggle = new ToggleTextButton();
@@ -168,6 +304,10 @@ public partial class SPCChartBase : ChartView
     ChartLabel defaultToggleTemplate;
     bool toggleRedrawFlag;
     private double chartHeightNorm = 0.2;
+    /// <summary>
+    /// Enable display of the entire chart table
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:enableEntireTable"]/*' />
     internal bool enableEntireTable = true;
     public const int INPUT_STRINGS_OPTION = 0;
     public const int TIME_VALUES_OPTION = 1;
@@ -179,20 +319,89 @@ public partial class SPCChartBase : ChartView
     public const int NOTES_OPTION = 7;
     public const int ENTIRE_TABLE_OPTION = 8;
     public const int PRIMARY_CHART_OPTION = 9;
+    /// <summary>
+    /// The secondary chart option
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:SECONDARY_CHART_OPTION"]/*' />
     public const int SECONDARY_CHART_OPTION = 10;
+    /// <summary>
+    /// The third chart option
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:THIRD_CHART_OPTION"]/*' />
     public const int THIRD_CHART_OPTION = 11;
+    /// <summary>
+    /// The zoom option
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:ZOOM_OPTION"]/*' />
     public const int ZOOM_OPTION = 12;
+    // Option ids of the saved display state. Each name ends in its number, which is also its index
+    // in displayOptionState, so SaveCurrentSPCDisplayOptionState adds them in this order.
+    public const int INPUT_STRINGS0 = 0;
+    public const int CATEGORY_VALUES1 = 1;
+    public const int TIME_VALUES2 = 2;
+    public const int CALCULATED_VALUES3 = 3;
+    public const int PROCESS_CAPABILITY_VALUES4 = 4;
+    public const int TOTAL_SAMPLES_5 = 5;
+    public const int ALARM_STATUS_6 = 6;
+    public const int NOTES_7 = 7;
+    public const int ENTIRE_TABLE_8 = 8;
+    public const int PRIMARY_CHART_9 = 9;
+    // Table row ids of the zoom controller. They equal the *_OPTION ids, because
+    // ProcessToggleButton passes its option id to UpdateZoomPreParameter.
+    public const int INPUTSTRINGS_ID = INPUT_STRINGS_OPTION;
+    public const int TIME_DATE_ID = TIME_VALUES_OPTION;
+    public const int CATEGORY_ID = CATEGORY_VALUES_OPTION;
+    public const int CALCULATED_VALUES_ID = CALCULATED_VALUES_OPTION;
+    public const int PROCESS_CAP_ID = PROCESS_CAPABILITY_VALUES_OPTION;
+    public const int TOTAL_SAMPLES_ID = TOTAL_SAMPLES_VALUES_OPTION;
+    public const int ALARM_STATUS_ID = ALARM_STATUS_VALUES_OPTION;
+    public const int NOTES_COMMENTS_ID = NOTES_OPTION;
+    public const int ENTIRE_TABLE_ID = ENTIRE_TABLE_OPTION;
+    // Indexes into the control limit list, in the order SetControlLimitValues takes them:
+    // center line, lower limit, upper limit.
+    public const int SPC_CENTERLINE = 0;
+    public const int SPC_LOWER_CONTROL_LIMIT = 1;
+    public const int SPC_UPPER_CONTROL_LIMIT = 2;
+    // Values of xAxisStringLabelMode: 0 labels the x axis with sample (batch) numbers, 1 with the
+    // sample times.
+    public const int SPCXAXIS_LABEL_BATCH = 0;
+    public const int SPCXAXIS_LABEL_TIME = 1;
+    // The x axis tick rule of the event charts: one tick per event division.
+    public const int AXIS_TICK_MODE_SPC_AUTO = (int)ChartObj.TICK_RULE.EVENT_DIVISIONS;
+    // xScaleMode 0 scales the x axis by sample number, as IsXLinearAxisStringMode and
+    // InitializeDataToolTips expect.
+    public const int xAXISSCALING_SAMPLE_VALUE = 0;
     internal bool controlsInitialized;
     internal bool eventHandlerInitFlag;
+    /// <summary>
+    /// The chart cntr
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:chartCntr"]/*' />
     internal int chartCntr;
 
     double currentChartPosition;
+    /// <summary>
+    /// The enable zoom
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:enableZoom"]/*' />
     internal bool enableZoom;
     internal bool scaleAdjustForLimitLineThickness = true;
     internal double scaleAdjustLimitValue = 0.01;
+    /// <summary>
+    /// The zoom controller
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:zoomController"]/*' />
     internal SPCChartZoom zoomController;
+    /// <summary>
+    /// The previous TBar position
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:previousScrollbarPosition"]/*' />
     internal int previousScrollbarPosition;
     internal int secondLineAppendMode = 1;
+    /// <summary>
+    /// The re enter update
+    /// </summary>
+    /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:breakUpdateRecursion"]/*' />
     internal bool breakUpdateRecursion;
 
     /// <summary>
