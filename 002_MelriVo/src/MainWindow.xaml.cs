@@ -9,7 +9,6 @@ using System.IO; /* FileInfo */
 using Microsoft.Win32;
 
 using com.ixnerel.chart2dwpf6;
-using com.ixnerel.spcchart6;
 using com.ixnerel.spcchartwpf6;
 
 namespace MelriVo
