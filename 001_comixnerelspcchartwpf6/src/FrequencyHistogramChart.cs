@@ -22,7 +22,8 @@ namespace com.ixnerel.spcchartwpf6
         AxisTitle xAxisTitle = new AxisTitle();
         AxisTitle yAxisTitle = new AxisTitle();
         ChartTitle mainTitle = new ChartTitle();
-        SPCDataToolTip datatooltip = new SPCDataToolTip();
+        // A plain data tooltip: SPCDataToolTip draws only in an SPCChartBase view.
+        DataToolTip datatooltip = new DataToolTip();
         SimpleBarPlot frequencyHistogramPlot;
 
         /// <summary>Plot area as (x, y, width, height) in normalized view coordinates.</summary>
@@ -288,7 +289,7 @@ namespace com.ixnerel.spcchartwpf6
         /// <summary>
         /// Data tooltip of the histogram.
         /// </summary>
-        public SPCDataToolTip Datatooltip
+        public DataToolTip Datatooltip
         {
             get { return datatooltip; }
             set { datatooltip = value; }

@@ -362,9 +362,9 @@ public partial class SPCChartBase : ChartView
     public const int SPC_CENTERLINE = 0;
     public const int SPC_LOWER_CONTROL_LIMIT = 1;
     public const int SPC_UPPER_CONTROL_LIMIT = 2;
-    // Values of xAxisStringLabelMode: 0 labels the x axis with sample (batch) numbers, 1 with the
-    // sample times.
-    public const int SPCXAXIS_LABEL_BATCH = 0;
+    // Values of xAxisStringLabelMode: 3 labels the x axis with the batch (lot) numbers, as the
+    // batch chart constructors set it, 1 with the sample times.
+    public const int SPCXAXIS_LABEL_BATCH = 3;
     public const int SPCXAXIS_LABEL_TIME = 1;
     // The x axis tick rule of the event charts: one tick per event division.
     public const int AXIS_TICK_MODE_SPC_AUTO = (int)ChartObj.TICK_RULE.EVENT_DIVISIONS;

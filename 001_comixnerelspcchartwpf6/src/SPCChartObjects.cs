@@ -140,6 +140,8 @@ namespace com.ixnerel.spcchartwpf6
         {
             parentChart = spcchart;
             chartPosition = position;
+            // Only the three-way chart type shows the third chart; it turns it on itself.
+            displayChart = position < 2;
 
             pEventTransform1 = new EventCoordinates();
             pCartesianTransform1 = new CartesianCoordinates();

@@ -101,20 +101,39 @@ namespace com.ixnerel.chart2dwpf6
         public void DrawFillRectangle(double xmin, double ymin, double xmax, double ymax)
         {
             if (FillRectangleShape == null)
-                FillRectangleShape = new GraphObj();
+                FillRectangleShape = new ZoomBox();
             FillRectangleShape.ChartObjScale = chartObjScale;
             FillRectangleShape.ChartObjAttributes = chartObjAttributes;
             FillRectangleShape.SetLocation(xmin, ymin, PhysicalCoordinates.USER);
+            Rectangle2D phys = new Rectangle2D(xmin, ymin, xmax - xmin, ymax - ymin);
+            ZoomBox box = FillRectangleShape as ZoomBox;
+            if (box != null)
+                box.PhysRect = phys;
             if (chartObjScale != null)
             {
                 if (chartObjComponent != null)
                     chartObjComponent.SizeCoordinates(chartObjScale);
-                Rectangle2D phys = new Rectangle2D(xmin, ymin, xmax - xmin, ymax - ymin);
                 FillRectangleShape.BoundingBoxRect =
                     chartObjScale.ConvertRect(PhysicalCoordinates.DEV_POS, phys, PhysicalCoordinates.PHYS_POS);
             }
             if (chartObjComponent != null && !chartObjComponent.GetChartObjectsArrayList().Contains(FillRectangleShape))
                 chartObjComponent.AddChartObject(FillRectangleShape);
+        }
+
+        /// <summary>The box DrawFillRectangle shows. It keeps its physical rectangle and works out
+        /// its device-pixel BoundingBoxRect again on each Draw, so the box follows a resized view.</summary>
+        class ZoomBox : GraphObj
+        {
+            internal Rectangle2D PhysRect = new Rectangle2D();
+
+            public override void Draw()
+            {
+                if (chartObjScale == null)
+                    return;
+                if (chartObjComponent != null)
+                    chartObjComponent.SizeCoordinates(chartObjScale);
+                boundingBoxRect = chartObjScale.ConvertRect(PhysicalCoordinates.DEV_POS, PhysRect, PhysicalCoordinates.PHYS_POS);
+            }
         }
 
         /// <summary>The mouse position in physical coordinates.</summary>

@@ -54,7 +54,9 @@ namespace com.ixnerel.chart2dwpf6
 
         public override double GetXDataValue(int index) { return events[index].Position; }
 
-        public override double GetYDataValue(int index) { return events[index].NumericValue; }
+        /// <summary>The y value of an event; 0 outside the dataset (an SPC chart asks for the last
+        /// point of its limit lines before any record exists).</summary>
+        public override double GetYDataValue(int index) { return (index >= 0 && index < events.Count) ? events[index].NumericValue : 0.0; }
 
         /// <summary>Removes all events.</summary>
         public override void ResetBuffer() { events.Clear(); }

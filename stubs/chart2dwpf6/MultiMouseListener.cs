@@ -26,7 +26,14 @@ namespace com.ixnerel.chart2dwpf6
         /// <summary>The listeners, in the order they get the events.</summary>
         internal ArrayList GetMouseListeners() { return listeners; }
 
-        public void ResetArrayList() { listeners.Clear(); }
+        /// <summary>Removes every listener, and the view's current listener too: a chart that still
+        /// wants one (an active zoom) sets it again when it is rebuilt.</summary>
+        public void ResetArrayList()
+        {
+            listeners.Clear();
+            if (chartObjComponent != null)
+                chartObjComponent.SetCurrentMouseListener(null);
+        }
 
         public override void OnMouseDown(MouseButtonEventArgs mouseevent)
         {

@@ -26,7 +26,8 @@ namespace com.ixnerel.chart2dwpf6
 
         public override double GetXDataValue(int index) { return xData[index]; }
 
-        public override double GetYDataValue(int index) { return yData[index]; }
+        /// <summary>The y value of a point; 0 outside the dataset.</summary>
+        public override double GetYDataValue(int index) { return (index >= 0 && index < yData.Length) ? yData[index] : 0.0; }
 
         /// <summary>Removes all data points.</summary>
         public virtual void ResetBuffer()
