@@ -507,10 +507,10 @@ namespace com.ixnerel.spcchartwpf6
                                             }
                                             else if (spccontrolLimitRecord.ControlLimitType >= QCSPCConstants.RULE1 && spccontrolLimitRecord.ControlLimitType <= QCSPCConstants.RULE5)
                                             {
-                                                chartData.primaryControlLimitAlarms[j] = spccontrolLimitRecord.spcControlLimitIndex;
+                                                chartData.secondaryControlLimitAlarms[j] = spccontrolLimitRecord.spcControlLimitIndex;
                                                 if (((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(QCSPCConstants.SECONDARY_CHART) == QCSPCConstants.ALARM_IS_ON)
                                                 {
-                                                    chartData.primaryControlLimitAlarms[j] = spccontrolLimitRecord.spcControlLimitIndex;
+                                                    chartData.secondaryControlLimitAlarms[j] = spccontrolLimitRecord.spcControlLimitIndex;
                                                 }
                                             }
 
