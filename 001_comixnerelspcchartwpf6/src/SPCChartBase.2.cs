@@ -877,7 +877,7 @@ namespace com.ixnerel.spcchartwpf6
         {
             // Inhibit control limit evaluation on attribute and defective charts if the lcl goes negative
             if ((spcChartType >= 20) &&
-                (spcChartType >= 30) &&
+                (spcChartType <= 30) &&
                 (v <= 0.0))
             {
                 // Disable alarm status if LCL goes negative

@@ -378,8 +378,8 @@ namespace com.ixnerel.spcchartwpf6
                     cvr.SetCalculatedValue(categoryvalues, subgroupsize);
                 else if ((spcChartType == 13) || (spcChartType == 14))
                     cvr.SetCalculatedValue(validvalues, validvalues.Length);   // moving range / sigma of the individual values
-                else
-                    cvr.SetCalculatedValue(validvalues);
+                else    // a record without valid samples keeps its double.MaxValue values, which stay invalid
+                    cvr.SetCalculatedValue((validvalues.Length > 0) ? validvalues : categoryvalues);
             }
             for (int i = 0; i < processCapabilityValues.Count; i++)
             {
@@ -411,7 +411,10 @@ namespace com.ixnerel.spcchartwpf6
             {
                 SPCControlLimitRecord clr = (SPCControlLimitRecord)controlLimitValues[i];
                 clr.AddControlLimitHistoryValue(clr.ControlLimitValue);
-                if (!testrecord || (clr.controlLimitType <= 0) || (clr.calculatedValueSrc == null))
+                // Limits of a chart not shown (the unused secondary chart of attribute, EWMA, MA
+                // and CUSUM charts) are not tested.
+                if (!testrecord || (clr.controlLimitType <= 0) || (clr.calculatedValueSrc == null) ||
+                    ((clr.spcChartObject != null) && !clr.spcChartObject.DisplayChart))
                     continue;
                 double value = clr.calculatedValueSrc.CalculatedValue;
                 bool alarm = clr.CheckAlarm(value, index);
@@ -826,8 +829,7 @@ namespace com.ixnerel.spcchartwpf6
 
         /// <summary>
         /// Centre line and the 1, 2 and 3 sigma lower and upper limits of the primary chart, computed
-        /// from the data for the chart type; the sigma levels are scaled so the third one is
-        /// defaultControlLimitSigma.
+        /// from the data for the chart type; the third level is defaultControlLimitSigma sigma.
         /// </summary>
         public void GetPrimaryControlLimits(int chartValueIndex, int chartValueIndex1, double defaultControlLimitSigma,
             ref double centerlineValue, double[] limitValues, double[] limitSigma)
@@ -979,7 +981,8 @@ namespace com.ixnerel.spcchartwpf6
                     case 2:
                     case 3:
                         center = GetStatistic(ci, SPCCalculatedValueRecord.SPC_MEAN_CALC);
-                        spread = GetStatistic(cs, SPCCalculatedValueRecord.SPC_MEAN_CALC);
+                        // The median chart factors of SPCControlParameters apply to the median range.
+                        spread = GetStatistic(cs, (type == 2) ? SPCCalculatedValueRecord.SPC_MEDIAN_CALC : SPCCalculatedValueRecord.SPC_MEAN_CALC);
                         break;
                     case 6:
                         center = GetStatistic(ci, SPCCalculatedValueRecord.SPC_MEAN_VSS_CALC);
@@ -1041,7 +1044,7 @@ namespace com.ixnerel.spcchartwpf6
                     case 3:
                     case 13:
                     case 14:
-                        center = GetStatistic(ci, SPCCalculatedValueRecord.SPC_MEAN_CALC);
+                        center = GetStatistic(ci, (type == 2) ? SPCCalculatedValueRecord.SPC_MEDIAN_CALC : SPCCalculatedValueRecord.SPC_MEAN_CALC);
                         spread = center;
                         break;
                     case 6:
@@ -1069,7 +1072,7 @@ namespace com.ixnerel.spcchartwpf6
         }
 
         /// <summary>
-        /// Fills the lower and upper limits at the three sigma levels (k+1)/3 * sigmaLevel, using the
+        /// Fills the lower and upper limits at 1 sigma, 2 sigma and sigmaLevel sigma, using the
         /// SPC factor formulas of SPCControlParameters for the chart type. index is the record for
         /// limits that change per record, -1 for the steady state limits.
         /// </summary>
@@ -1084,7 +1087,7 @@ namespace com.ixnerel.spcchartwpf6
             int weff = ((index < 0) || ewma_UseSSLimits) ? w : Math.Max(1, Math.Min(index + 1, w));
             for (int k = 0; k < 3; k++)
             {
-                double cl = sigmaLevel * (k + 1) / 3.0;
+                double cl = (k == 2) ? sigmaLevel : k + 1;
                 double lo = center - cl * spread;
                 double hi = center + cl * spread;
                 if (chartpos == 0)

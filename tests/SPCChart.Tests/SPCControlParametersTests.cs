@@ -19,6 +19,8 @@ namespace SPCChart.Tests
             // n = 5: A3 1.427, B4 2.089; sigma-bar 1.
             Assert.Equal(11.427, SPCControlParameters.XBarSigmaCalculateXBarUCL(5, 10, 1), 9);
             Assert.Equal(2.089, SPCControlParameters.XBarSigmaCalculateSigmaUCL(5, 1), 9);
+            // n = 23: A3 = 3 / (c4 sqrt(n)) = 0.633.
+            Assert.Equal(10.633, SPCControlParameters.XBarSigmaCalculateXBarUCL(23, 10, 1), 9);
             // Subgroup sizes past the table use its last row (n = 25: A2 0.153).
             Assert.Equal(10.153, SPCControlParameters.XBarRangeCalculateXBarUCL(40, 10, 1), 9);
         }
