@@ -59,7 +59,7 @@ namespace com.ixnerel.spcchartwpf6
         /// the same place).
         /// </summary>
         public const int C_CHART = 5;
-        /// <summary>Chart type with a third chart (SPCChartTypes.SPC_THREE_WAY_CHART).</summary>
+        /// <summary>Chart type with a third chart (the three-way chart, type 16).</summary>
         public const int THREE_WAY_CHART = 16;
 
         /// <summary>

@@ -10,7 +10,7 @@ public class NumberDefectivePartsControlChart
 {
     private com.ixnerel.spcchartwpf6.SPCTimeAttributeControlChart spcChart;
     private com.ixnerel.chart2dwpf6.ChartCalendar startTime = new com.ixnerel.chart2dwpf6.ChartCalendar();
-    int charttype = com.ixnerel.spcchartwpf6.SPCChartTypes.SPC_NUMBER_DEFECTIVE_PARTS_CHART;
+    int charttype = 23;
     int numsamplespersubgroup = 50;
     int numcategories = 6;
     int numdatapointsinview = 17;

@@ -10,7 +10,7 @@ public class NumberDefectsControlChart
 {
     private com.ixnerel.spcchartwpf6.SPCTimeAttributeControlChart spcChart;
     private com.ixnerel.chart2dwpf6.ChartCalendar startTime = new com.ixnerel.chart2dwpf6.ChartCalendar();
-    int charttype = com.ixnerel.spcchartwpf6.SPCChartTypes.SPC_NUMBER_DEFECTS_CHART;
+    int charttype = 24;
     int numsamplespersubgroup = 1;
     int numcategories = 5;
     int numdatapointsinview = 17;

@@ -10,7 +10,7 @@ public class NumberDefectsPerUnitControlChart
 {
     private com.ixnerel.spcchartwpf6.SPCTimeAttributeControlChart spcChart;
     private com.ixnerel.chart2dwpf6.ChartCalendar startTime = new com.ixnerel.chart2dwpf6.ChartCalendar();
-    int charttype = com.ixnerel.spcchartwpf6.SPCChartTypes.SPC_NUMBER_DEFECTS_PER_UNIT_CHART;
+    int charttype = 25;
     int numsamplespersubgroup = 25;
     int numcategories = 5;
     int numdatapointsinview = 17;

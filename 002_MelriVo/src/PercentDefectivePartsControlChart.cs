@@ -10,7 +10,7 @@ public class PercentDefectivePartsControlChart
 {
     private com.ixnerel.spcchartwpf6.SPCTimeAttributeControlChart spcChart;
     private com.ixnerel.chart2dwpf6.ChartCalendar startTime = new com.ixnerel.chart2dwpf6.ChartCalendar();
-    int charttype = com.ixnerel.spcchartwpf6.SPCChartTypes.SPC_PERCENT_DEFECTIVE_PARTS_CHART;
+    int charttype = 21;
     int numsamplespersubgroup = 50;
     int numcategories = 6;
     int numdatapointsinview = 17;

@@ -16,7 +16,7 @@ namespace MelriVo
 
         ChartCalendar startTime = new ChartCalendar();
 
-        int charttype = SPCChartTypes.SPC_MEAN_SIGMA_VSS_CHART;
+        int charttype = 6;
 
         /// <summary>
         /// Largest subgroup size; each batch keeps between 4 and 15 of the simulated values.

@@ -10,7 +10,7 @@ public class VSSNumberDefectsPerUnitControlChart
 {
     private com.ixnerel.spcchartwpf6.SPCTimeAttributeControlChart spcChart;
     private com.ixnerel.chart2dwpf6.ChartCalendar startTime = new com.ixnerel.chart2dwpf6.ChartCalendar();
-    int charttype = com.ixnerel.spcchartwpf6.SPCChartTypes.SPC_NUMBER_DEFECTS_PER_UNIT_VSS_CHART;
+    int charttype = 28;
     /// <summary>
     /// Largest subgroup size; the size of each subgroup is held with its record, so the control
     /// limits are worked out again for every point.

@@ -10,7 +10,7 @@ public class VSSPercentDefectivePartsControlChart
 {
     private com.ixnerel.spcchartwpf6.SPCTimeAttributeControlChart spcChart;
     private com.ixnerel.chart2dwpf6.ChartCalendar startTime = new com.ixnerel.chart2dwpf6.ChartCalendar();
-    int charttype = com.ixnerel.spcchartwpf6.SPCChartTypes.SPC_PERCENT_DEFECTIVE_PARTS_VSS_CHART;
+    int charttype = 27;
     /// <summary>
     /// Largest subgroup size; the size of each subgroup is held with its record, so the control
     /// limits are worked out again for every point.

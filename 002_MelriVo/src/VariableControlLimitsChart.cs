@@ -16,7 +16,7 @@ namespace MelriVo
         SPCTimeVariableControlChart spcChart;
         ChartCalendar startTime = new ChartCalendar();
 
-        int charttype = SPCChartTypes.SPC_MEAN_RANGE_CHART;
+        int charttype = 1;
         int numsamplespersubgroup = 5;
         int numdatapointsinview = 17;
         int timeincrementminutes = 15;

@@ -26,9 +26,6 @@ namespace com.ixnerel.chart2dwpf6
         /// <summary>How overlapping labels are handled.</summary>
         public int OverlapLabelMode { get; set; }
 
-        /// <summary>The label of each major tick, in tick order (made by CalcAutoAxisLabels).</summary>
-        public string[] AxisLabelStrings { get { return labelStrings.ToArray(); } }
-
         public void SetBaseAxis(Axis axis)
         {
             baseAxis = axis;
