@@ -146,6 +146,12 @@ namespace com.ixnerel.spcchartwpf6
             double countstop = Math.Max(1.0, Math.Ceiling(maxcount * 1.1));
             double valuestart = nbins > 0 ? freqLimits[0] : 0.0;
             double valuestop = nbins > 0 ? freqLimits[nbins] : 1.0;
+            // The value axis also takes in the control lines.
+            foreach (double x in controlLineValues)
+            {
+                valuestart = Math.Min(valuestart, x);
+                valuestop = Math.Max(valuestop, x);
+            }
 
             coordinateSystem.SetGraphBorderDiagonal(graphBorder.X, graphBorder.Y,
                 graphBorder.X + graphBorder.Width, graphBorder.Y + graphBorder.Height);

@@ -675,6 +675,7 @@ namespace com.ixnerel.spcchartwpf6
                 // Recalculate control limits
                 AutoCalculatePrimaryControlLimits();
                 AutoCalculateSecondaryControlLimits();
+                chartData.AssignFirstControlLimits();
             }
             return;
         }
@@ -811,6 +812,7 @@ namespace com.ixnerel.spcchartwpf6
             // lcl and ucl must hold at least three entries, for 1, 2 and 3 sigma. Index 0 is 1
             // sigma. The target takes the target value; specification limits keep their own
             // value, like unlisted limit types.
+            // An attribute chart's lower limit at or below zero raises no alarms.
             switch (pobjdata.SPCControlLimitType)
             {
                 // Assign the target, lower and upper control limit values by limit type
@@ -818,12 +820,15 @@ namespace com.ixnerel.spcchartwpf6
                     break;
                 case (int)SPCChartLibrary.SPC_CONTROL_LIMIT_TYPE.CONTROL_LIMIT_TYPE_LOWER_CONTROL1:		// 1Sigma Lower Control Limit
                     pobjdata.LimitValue = lcl[0];
+                    CheckAttributeLCLValueForZero(pobjdata.ControlLimitRecord, lcl[0]);
                     break;
                 case (int)SPCChartLibrary.SPC_CONTROL_LIMIT_TYPE.CONTROL_LIMIT_TYPE_LOWER_CONTROL2:		// 2Sigma Lower Control Limit
                     pobjdata.LimitValue = lcl[1];
+                    CheckAttributeLCLValueForZero(pobjdata.ControlLimitRecord, lcl[1]);
                     break;
                 case (int)SPCChartLibrary.SPC_CONTROL_LIMIT_TYPE.CONTROL_LIMIT_TYPE_LOWER_CONTROL3:		// 3Sigma Lower Control Limit
                     pobjdata.LimitValue = lcl[2];
+                    CheckAttributeLCLValueForZero(pobjdata.ControlLimitRecord, lcl[2]);
                     break;
                 case (int)SPCChartLibrary.SPC_CONTROL_LIMIT_TYPE.CONTROL_LIMIT_TYPE_TARGET:	// Target
                     pobjdata.LimitValue = target;

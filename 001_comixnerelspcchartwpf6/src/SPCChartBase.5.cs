@@ -1353,6 +1353,8 @@ namespace com.ixnerel.spcchartwpf6
         /// CalcOptionDisplayState: 0 not saved and toggles off, 1 saved and toggles off, 2 saved,
         /// toggles on and the option off, 3 saved, toggles on and the option on. With the toggles
         /// off the option cannot be switched, so it is shown exactly when it is saved (state 1).
+        /// State 0 is also given for an option not saved while the toggles are on, so it leaves
+        /// the shared toggle flag of the table rows or charts, and the option's display, as they are.
         /// </summary>
         /// <param name="optionid">the option id, INPUT_STRINGS0 to ZOOM_OPTION.</param>
         /// <param name="state">the state that GetSPCChartDisplayOptionState returned for it.</param>
@@ -1361,6 +1363,8 @@ namespace com.ixnerel.spcchartwpf6
             bool savestate = state >= 1;
             bool toggleson = state >= 2;
             bool currentstate = (state == 1) || (state == 3);
+            if ((state == 0) && (optionid < ZOOM_OPTION))
+                toggleson = (optionid <= ENTIRE_TABLE_8) ? EnableTableRowToggles : EnableChartToggles;
             switch (optionid)
             {
                 case 0:
@@ -1417,6 +1421,8 @@ namespace com.ixnerel.spcchartwpf6
                     EnableZoomToggles = toggleson;
                     break;
             }
+            if (state == 0)
+                return;
             if (optionid == ENTIRE_TABLE_8)
             {
                 // The rows of the table have their own states, so only the flag is set here.

@@ -121,6 +121,8 @@ namespace com.ixnerel.spcchartwpf6
         // Alarm handling.
         internal bool autoLogAlarmsAsNotes = false;
         internal bool alarmStateEventEnable = true;
+        // Set by the first limit calculation; see AssignFirstControlLimits.
+        private bool controlLimitsCalculated = false;
         internal double calculatedValue = 0.0;
         internal ChartCalendar timeStamp = new ChartCalendar();
 
@@ -381,10 +383,6 @@ namespace com.ixnerel.spcchartwpf6
                 else    // a record without valid samples keeps its double.MaxValue values, which stay invalid
                     cvr.SetCalculatedValue((validvalues.Length > 0) ? validvalues : categoryvalues);
             }
-            for (int i = 0; i < processCapabilityValues.Count; i++)
-            {
-                ((SPCProcessCapabilityRecord)processCapabilityValues[i]).SetProcessCapabilityValue(validvalues);
-            }
 
             ChartCalendar time = (timeval != null) ? timeval : new ChartCalendar();
             timeValues.Add(time);
@@ -396,6 +394,11 @@ namespace com.ixnerel.spcchartwpf6
             thirdControlLimitAlarms.Add(0);
             currentNumberRecords++;
             timeStamp = time;
+            // After the count, so that the total sigma of the P indices takes in this record too.
+            for (int i = 0; i < processCapabilityValues.Count; i++)
+            {
+                ((SPCProcessCapabilityRecord)processCapabilityValues[i]).SetProcessCapabilityValue(validvalues);
+            }
 
             CheckNewRecordAlarms(currentNumberRecords - 1);
         }
@@ -405,29 +408,72 @@ namespace com.ixnerel.spcchartwpf6
         /// </summary>
         private void CheckNewRecordAlarms(int index)
         {
-            // The first moving range of an individual-range chart has no previous value and is not tested.
-            bool testrecord = !(SPCChartBase.IsIndividualRangeChartType(spcChartType) && (index == 0));
             for (int i = 0; i < controlLimitValues.Count; i++)
             {
                 SPCControlLimitRecord clr = (SPCControlLimitRecord)controlLimitValues[i];
                 clr.AddControlLimitHistoryValue(clr.ControlLimitValue);
-                // Limits of a chart not shown (the unused secondary chart of attribute, EWMA, MA
-                // and CUSUM charts) are not tested.
-                if (!testrecord || (clr.controlLimitType <= 0) || (clr.calculatedValueSrc == null) ||
-                    ((clr.spcChartObject != null) && !clr.spcChartObject.DisplayChart))
+                if (!IsTestedLimit(clr, index))
                     continue;
                 double value = clr.calculatedValueSrc.CalculatedValue;
-                bool alarm = clr.CheckAlarm(value, index);
-                if (alarm)
-                {
-                    RegisterAlarm(GetLimitChartPosition(clr), index, clr);
-                    if (autoLogAlarmsAsNotes)
-                        AddAlarmToNotes(index, GetTimeValue(index), clr);
-                }
+                CheckRecordAlarm(clr, value, index);
                 if (clr.AlarmState != clr.PrevAlarmState)
                 {
                     calculatedValue = value;
                     RaiseAlarmStateEvent(clr);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Limits of a chart not shown (the unused secondary chart of attribute, EWMA, MA and CUSUM
+        /// charts) and limits that are no alarm level are not tested; nor is the first moving range
+        /// of an individual-range chart, which has no previous value.
+        /// </summary>
+        private bool IsTestedLimit(SPCControlLimitRecord clr, int index)
+        {
+            return (clr.controlLimitType > 0) && (clr.calculatedValueSrc != null) &&
+                ((clr.spcChartObject == null) || clr.spcChartObject.DisplayChart) &&
+                !(SPCChartBase.IsIndividualRangeChartType(spcChartType) && (index == 0));
+        }
+
+        private void CheckRecordAlarm(SPCControlLimitRecord clr, double value, int index)
+        {
+            if (clr.CheckAlarm(value, index))
+            {
+                RegisterAlarm(GetLimitChartPosition(clr), index, clr);
+                if (autoLogAlarmsAsNotes)
+                    AddAlarmToNotes(index, GetTimeValue(index), clr);
+            }
+        }
+
+        /// <summary>
+        /// Called after each limit calculation. The first one gives its limits to the records added
+        /// before it, which were stored with the limits' initial values, and checks them again.
+        /// The constant limit modes are left out: the calculation rewrites their history itself.
+        /// </summary>
+        internal void AssignFirstControlLimits()
+        {
+            if (controlLimitsCalculated)
+                return;
+            controlLimitsCalculated = true;
+            ArrayList limits = new ArrayList();
+            foreach (SPCControlLimitRecord clr in controlLimitValues)
+            {
+                if ((clr.spcPlotObjectData == null) || (clr.spcPlotObjectData.limitMode == QCSPCConstants.CONST1_CONTROLLIMIT) ||
+                    (clr.spcPlotObjectData.limitMode == QCSPCConstants.CONST2_CONTROLLIMIT))
+                    continue;
+                limits.Add(clr);
+                IntArray alarms = GetAlarmArray(GetLimitChartPosition(clr));
+                for (int j = 0; j < currentNumberRecords; j++)
+                    alarms[j] = 0;
+            }
+            for (int j = 0; j < currentNumberRecords; j++)
+            {
+                foreach (SPCControlLimitRecord clr in limits)
+                {
+                    clr.SetControlLimitHistoryValue(j, clr.ControlLimitValue);
+                    if (IsTestedLimit(clr, j))
+                        CheckRecordAlarm(clr, clr.calculatedValueSrc.CalculatedValues[j], j);
                 }
             }
         }
@@ -438,11 +484,7 @@ namespace com.ixnerel.spcchartwpf6
         /// </summary>
         private void RegisterAlarm(int chartpos, int index, SPCControlLimitRecord clr)
         {
-            IntArray alarms = primaryControlLimitAlarms;
-            if (chartpos == 1)
-                alarms = secondaryControlLimitAlarms;
-            else if (chartpos == 2)
-                alarms = thirdControlLimitAlarms;
+            IntArray alarms = GetAlarmArray(chartpos);
             int current = alarms[index];
             if (current == 0)
                 alarms[index] = clr.spcControlLimitIndex;
@@ -450,6 +492,18 @@ namespace com.ixnerel.spcchartwpf6
                 alarms[index] = clr.spcControlLimitIndex;
             else if ((clr.ControlLimitType == SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT) && (clr.ControlLimitValue > GetControlLimitValue(current)))
                 alarms[index] = clr.spcControlLimitIndex;
+        }
+
+        /// <summary>
+        /// Alarm array of a chart (0 primary, 1 secondary, 2 third).
+        /// </summary>
+        private IntArray GetAlarmArray(int chartpos)
+        {
+            if (chartpos == 1)
+                return secondaryControlLimitAlarms;
+            if (chartpos == 2)
+                return thirdControlLimitAlarms;
+            return primaryControlLimitAlarms;
         }
 
         private void RaiseAlarmStateEvent(SPCControlLimitRecord clr)

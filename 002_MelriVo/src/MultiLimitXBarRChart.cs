@@ -61,7 +61,8 @@ namespace MelriVo
             spcChart.EnableTimeValues = true;
             spcChart.EnableScrollBar = true;
 
-            // The alarm row names the highest limit level each subgroup crosses.
+            // The alarm row names the limit or run rule each subgroup breaks: a 3 sigma limit,
+            // 2 of 3 points beyond 2 sigma, or 4 of 5 points beyond 1 sigma.
             spcChart.EnableAlarmStatusValues = true;
             spcChart.TableAlarmEmphasisMode = 2;
             spcChart.ChartAlarmEmphasisMode = 1;
@@ -96,8 +97,8 @@ namespace MelriVo
             SimulateData(100, 30.0, 10.0);
             spcChart.AutoCalculateControlLimits();
 
-            // The next 100 subgroups drift up to mean 33 and spread to std 12, so they cross the
-            // 1 and 2 sigma levels more often than the baseline did.
+            // The next 100 subgroups drift up to mean 33 and spread to std 12, so they break the
+            // 1 and 2 sigma run rules more often than the baseline did.
             SimulateData(100, 33.0, 12.0);
 
             spcChart.AutoScalePrimaryChartYRange();

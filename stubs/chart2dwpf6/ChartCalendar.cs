@@ -48,5 +48,8 @@ namespace com.ixnerel.chart2dwpf6
         public long GetCalendarMsecs() { return (dateTime.Ticks - epoch.Ticks) / TimeSpan.TicksPerMillisecond; }
 
         public DateTime GetDateTimeValue() { return dateTime; }
+
+        /// <summary>The date and time in the current culture's general format.</summary>
+        public override string ToString() { return dateTime.ToString(); }
     }
 }

@@ -179,7 +179,11 @@ namespace com.ixnerel.chart2dwpf6
             if (!ZoomObjActive || ErrorCheck(ERR_TEXT) != 0)
                 return;
             Point2D p = PhysicalMousePos(mouseevent);
-            ZoomMaxLocation.SetLocation(p.X, p.Y);
+            // The box's corners are ordered when the drag ends, so that a box dragged right to left
+            // or upward has ZoomMinLocation <= ZoomMaxLocation, as a later move or stretch expects.
+            Point2D start = ZoomMinLocation.Clone();
+            ZoomMinLocation.SetLocation(Math.Min(start.X, p.X), Math.Min(start.Y, p.Y));
+            ZoomMaxLocation.SetLocation(Math.Max(start.X, p.X), Math.Max(start.Y, p.Y));
             ZoomObjActive = false;
             if (!rescale)
                 return;
@@ -188,13 +192,13 @@ namespace com.ixnerel.chart2dwpf6
             // A box without width or height (a click) leaves the scales as they are.
             if (ZoomXEnable && min.X != max.X)
             {
-                chartObjScale.ScaleStartX = Math.Min(min.X, max.X);
-                chartObjScale.ScaleStopX = Math.Max(min.X, max.X);
+                chartObjScale.ScaleStartX = min.X;
+                chartObjScale.ScaleStopX = max.X;
             }
             if (ZoomYEnable && min.Y != max.Y)
             {
-                chartObjScale.ScaleStartY = Math.Min(min.Y, max.Y);
-                chartObjScale.ScaleStopY = Math.Max(min.Y, max.Y);
+                chartObjScale.ScaleStartY = min.Y;
+                chartObjScale.ScaleStopY = max.Y;
             }
             if (FillRectangleShape != null)
             {
