@@ -78,29 +78,5 @@ namespace com.ixnerel.chart2dwpf6
             double nice = f <= 1.0 ? 1.0 : f <= 2.0 ? 2.0 : f <= 5.0 ? 5.0 : 10.0;
             return nice * magnitude;
         }
-
-        public void Copy(Axis source)
-        {
-            if (source == null) return;
-            base.Copy(source);
-            axisType = source.axisType;
-            axisMin = source.axisMin;
-            axisMax = source.axisMax;
-            axisTickSpace = source.axisTickSpace;
-            axisTickOrigin = source.axisTickOrigin;
-            AxisIntercept = source.AxisIntercept;
-            AxisMajorTickLength = source.AxisMajorTickLength;
-            AxisMinorTickLength = source.AxisMinorTickLength;
-            AxisTickDir = source.AxisTickDir;
-            TickRule = source.TickRule;
-            axisTicksArrayList = new ArrayList(source.axisTicksArrayList);
-        }
-
-        public override object Clone()
-        {
-            Axis a = new Axis();
-            a.Copy(this);
-            return a;
-        }
     }
 }

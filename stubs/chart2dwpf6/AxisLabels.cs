@@ -1,17 +1,15 @@
 // Stand-in for the charting library com.ixnerel.chart2dwpf6: the base of the axis label types.
 using System;
-using System.Collections.Generic;
 using System.Windows;
 
 namespace com.ixnerel.chart2dwpf6
 {
     /// <summary>The labels of an axis: the axis they belong to, their font, rotation and overlap
-    /// handling, and the label strings worked out for the axis's major ticks.</summary>
+    /// handling.</summary>
     public class AxisLabels : GraphObj
     {
         protected Axis baseAxis;
         protected ChartFont textFont = new ChartFont(ChartText.DefaultFontName, 10, FontStyles.Normal);
-        protected List<string> labelStrings = new List<string>();
 
         public AxisLabels() { }
 
@@ -36,40 +34,8 @@ namespace com.ixnerel.chart2dwpf6
 
         public void SetOverlapLabelMode(int mode) { OverlapLabelMode = mode; }
 
-        /// <summary>Makes one label per major tick of the base axis.</summary>
-        public virtual void CalcAutoAxisLabels()
-        {
-            labelStrings = new List<string>();
-            if (baseAxis == null) return;
-            foreach (TickMark tick in baseAxis.AxisTicksArrayList)
-            {
-                if (tick.MajorTick)
-                    labelStrings.Add(MakeLabel(tick));
-            }
-        }
-
-        /// <summary>The label text of a tick.</summary>
-        protected virtual string MakeLabel(TickMark tick)
-        {
-            return ChartSupport.NumToString(tick.TickLocation, 0, 0, "");
-        }
-
-        public void Copy(AxisLabels source)
-        {
-            if (source == null) return;
-            base.Copy(source);
-            baseAxis = source.baseAxis;
-            textFont = source.textFont;
-            TextRotation = source.TextRotation;
-            OverlapLabelMode = source.OverlapLabelMode;
-            labelStrings = new List<string>(source.labelStrings);
-        }
-
-        public override object Clone()
-        {
-            AxisLabels a = new AxisLabels();
-            a.Copy(this);
-            return a;
-        }
+        /// <summary>Works out the label settings for the base axis; the stand-in makes no label
+        /// strings, and derived classes set their own settings here.</summary>
+        public virtual void CalcAutoAxisLabels() { }
     }
 }

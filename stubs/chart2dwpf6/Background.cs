@@ -30,19 +30,5 @@ namespace com.ixnerel.chart2dwpf6
             BackgroundType = backgroundType;
             chartObjAttributes = new ChartAttribute(color, 1.0, DashStyles.Solid, color);
         }
-
-        public void Copy(Background source)
-        {
-            if (source == null) return;
-            base.Copy(source);
-            BackgroundType = source.BackgroundType;
-        }
-
-        public override object Clone()
-        {
-            Background b = new Background();
-            b.Copy(this);
-            return b;
-        }
     }
 }

@@ -10,9 +10,6 @@ namespace com.ixnerel.chart2dwpf6
 
         public BoolArray() { }
 
-        /// <summary>An array of n false values.</summary>
-        public BoolArray(int n) { items.AddRange(new bool[n]); }
-
         public int Length
         {
             get { return items.Count; }
@@ -32,7 +29,5 @@ namespace com.ixnerel.chart2dwpf6
         public void Clear() { items.Clear(); }
 
         public BoolArray Clone() { BoolArray a = new BoolArray(); a.items.AddRange(items); return a; }
-
-        public bool[] GetElements() { return items.ToArray(); }
     }
 }

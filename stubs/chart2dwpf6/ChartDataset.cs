@@ -17,8 +17,6 @@ namespace com.ixnerel.chart2dwpf6
 
         public virtual double GetYDataValue(int index) { throw new ArgumentOutOfRangeException(nameof(index)); }
 
-        public override object Clone() { ChartDataset d = new ChartDataset(); d.Copy(this); return d; }
-
         public void Copy(ChartDataset source)
         {
             base.Copy(source);

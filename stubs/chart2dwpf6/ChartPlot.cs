@@ -23,12 +23,5 @@ namespace com.ixnerel.chart2dwpf6
             base.Copy(source);
             dataset = source.dataset;
         }
-
-        public override object Clone()
-        {
-            ChartPlot p = new ChartPlot();
-            p.Copy(this);
-            return p;
-        }
     }
 }

@@ -149,12 +149,5 @@ namespace com.ixnerel.chart2dwpf6
             TextBoxColor = source.TextBoxColor;
             TextBoxLineWidth = source.TextBoxLineWidth;
         }
-
-        public override object Clone()
-        {
-            ChartText t = new ChartText();
-            t.Copy(this);
-            return t;
-        }
     }
 }

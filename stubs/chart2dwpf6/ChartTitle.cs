@@ -10,19 +10,5 @@ namespace com.ixnerel.chart2dwpf6
         public ChartTitle() { }
 
         public int TitleType { get; set; }
-
-        public void Copy(ChartTitle source)
-        {
-            if (source == null) return;
-            base.Copy(source);
-            TitleType = source.TitleType;
-        }
-
-        public override object Clone()
-        {
-            ChartTitle t = new ChartTitle();
-            t.Copy(this);
-            return t;
-        }
     }
 }

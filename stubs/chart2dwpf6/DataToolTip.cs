@@ -178,12 +178,5 @@ namespace com.ixnerel.chart2dwpf6
             DataToolTipFormat = source.DataToolTipFormat;
             TooltipMaxWidth = source.TooltipMaxWidth;
         }
-
-        public override object Clone()
-        {
-            DataToolTip t = new DataToolTip();
-            t.Copy(this);
-            return t;
-        }
     }
 }

@@ -23,8 +23,6 @@ namespace com.ixnerel.chart2dwpf6
 
         public void Add(double value) { items.Add(value); }
 
-        public void Insert(int index, double value) { items.Insert(index, value); }
-
         public void Delete(int index) { items.RemoveAt(index); }
 
         public void Clear() { items.Clear(); }

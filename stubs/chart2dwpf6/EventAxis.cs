@@ -7,8 +7,6 @@ namespace com.ixnerel.chart2dwpf6
     /// positions, and each tick carries the event at its position.</summary>
     public class EventAxis : LinearAxis
     {
-        public EventAxis() { }
-
         public EventAxis(EventCoordinates transform, int axistype)
         {
             InitAxis(transform, axistype);
@@ -36,13 +34,6 @@ namespace com.ixnerel.chart2dwpf6
                 }
             }
             return tick;
-        }
-
-        public override object Clone()
-        {
-            EventAxis a = new EventAxis();
-            a.Copy(this);
-            return a;
         }
     }
 }

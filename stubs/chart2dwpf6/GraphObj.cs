@@ -108,12 +108,5 @@ namespace com.ixnerel.chart2dwpf6
             MoveableType = source.MoveableType;
             ZOrder = source.ZOrder;
         }
-
-        public override object Clone()
-        {
-            GraphObj g = new GraphObj();
-            g.Copy(this);
-            return g;
-        }
     }
 }

@@ -26,22 +26,5 @@ namespace com.ixnerel.chart2dwpf6
             GridType = gridType;
             if (xAxis != null) chartObjScale = xAxis.ChartObjScale;
         }
-
-        public void Copy(Grid source)
-        {
-            if (source == null) return;
-            base.Copy(source);
-            XAxis = source.XAxis;
-            YAxis = source.YAxis;
-            GridAxisType = source.GridAxisType;
-            GridType = source.GridType;
-        }
-
-        public override object Clone()
-        {
-            Grid g = new Grid();
-            g.Copy(this);
-            return g;
-        }
     }
 }

@@ -10,9 +10,6 @@ namespace com.ixnerel.chart2dwpf6
 
         public IntArray() { }
 
-        /// <summary>An array of n zeros.</summary>
-        public IntArray(int n) { items.AddRange(new int[n]); }
-
         public int Length
         {
             get { return items.Count; }
@@ -26,8 +23,6 @@ namespace com.ixnerel.chart2dwpf6
         public int this[int index] { get { return items[index]; } set { items[index] = value; } }
 
         public void Add(int value) { items.Add(value); }
-
-        public void Delete(int index) { items.RemoveAt(index); }
 
         public void Clear() { items.Clear(); }
 

@@ -47,12 +47,5 @@ namespace com.ixnerel.chart2dwpf6
         {
             return NiceStep(range);
         }
-
-        public override object Clone()
-        {
-            LinearAxis a = new LinearAxis();
-            a.Copy(this);
-            return a;
-        }
     }
 }

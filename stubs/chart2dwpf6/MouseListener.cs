@@ -60,12 +60,5 @@ namespace com.ixnerel.chart2dwpf6
             ButtonMask = source.ButtonMask;
             ObjEnable = source.ObjEnable;
         }
-
-        public override object Clone()
-        {
-            MouseListener m = new MouseListener();
-            m.Copy(this);
-            return m;
-        }
     }
 }

@@ -32,24 +32,5 @@ namespace com.ixnerel.chart2dwpf6
             }
             return 8;
         }
-
-        protected override string MakeLabel(TickMark tick)
-        {
-            return ChartSupport.NumToString(tick.TickLocation, 1, AxisLabelsDecimalPos, "");
-        }
-
-        public void Copy(NumericAxisLabels source)
-        {
-            if (source == null) return;
-            base.Copy(source);
-            AxisLabelsDecimalPos = source.AxisLabelsDecimalPos;
-        }
-
-        public override object Clone()
-        {
-            NumericAxisLabels a = new NumericAxisLabels();
-            a.Copy(this);
-            return a;
-        }
     }
 }

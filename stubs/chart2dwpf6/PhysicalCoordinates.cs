@@ -25,7 +25,6 @@ namespace com.ixnerel.chart2dwpf6
         /// <summary>AutoScale rounding: 0 = the exact data range, 1 = out to the nearest nice step,
         /// 2 = out to a nice step with at least one step of room beyond the data.</summary>
         internal const int AUTOAXES_EXACT = 0;
-        internal const int AUTOAXES_NEAR = 1;
         internal const int AUTOAXES_FAR = 2;
 
         protected double scaleStartX = 0.0, scaleStopX = 1.0, scaleStartY = 0.0, scaleStopY = 1.0;

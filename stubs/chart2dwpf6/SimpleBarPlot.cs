@@ -7,8 +7,6 @@ namespace com.ixnerel.chart2dwpf6
     /// BarOrientation ChartObj.Y gives vertical bars (values along y), ChartObj.X horizontal ones.</summary>
     public class SimpleBarPlot : SimplePlot
     {
-        public SimpleBarPlot() { }
-
         public SimpleBarPlot(PhysicalCoordinates transform, SimpleDataset dataset, double barWidth, double barBase,
             ChartAttribute attrib, int barOrientation)
             : base(transform, dataset, attrib)
@@ -26,22 +24,5 @@ namespace com.ixnerel.chart2dwpf6
 
         /// <summary>True shows each bar's value next to it.</summary>
         public bool ShowDatapointValue { get; set; }
-
-        public void Copy(SimpleBarPlot source)
-        {
-            if (source == null) return;
-            base.Copy(source);
-            BarWidth = source.BarWidth;
-            BarBase = source.BarBase;
-            BarOrientation = source.BarOrientation;
-            ShowDatapointValue = source.ShowDatapointValue;
-        }
-
-        public override object Clone()
-        {
-            SimpleBarPlot p = new SimpleBarPlot();
-            p.Copy(this);
-            return p;
-        }
     }
 }

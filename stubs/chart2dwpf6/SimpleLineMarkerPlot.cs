@@ -34,12 +34,5 @@ namespace com.ixnerel.chart2dwpf6
             symbolAttributes = source.symbolAttributes.Clone();
             PlotSymbol = source.PlotSymbol;
         }
-
-        public override object Clone()
-        {
-            SimpleLineMarkerPlot p = new SimpleLineMarkerPlot();
-            p.Copy(this);
-            return p;
-        }
     }
 }

@@ -12,12 +12,5 @@ namespace com.ixnerel.chart2dwpf6
             : base(transform, dataset, attrib)
         {
         }
-
-        public override object Clone()
-        {
-            SimpleLinePlot p = new SimpleLinePlot();
-            p.Copy(this);
-            return p;
-        }
     }
 }

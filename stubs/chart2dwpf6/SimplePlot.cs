@@ -73,12 +73,5 @@ namespace com.ixnerel.chart2dwpf6
             foreach (ChartAttribute a in source.segmentAttributes)
                 segmentAttributes.Add(a == null ? null : a.Clone());
         }
-
-        public override object Clone()
-        {
-            SimplePlot p = new SimplePlot();
-            p.Copy(this);
-            return p;
-        }
     }
 }

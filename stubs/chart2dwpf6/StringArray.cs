@@ -10,9 +10,6 @@ namespace com.ixnerel.chart2dwpf6
 
         public StringArray() { }
 
-        /// <summary>An array of n empty strings.</summary>
-        public StringArray(int n) { Length = n; }
-
         public int Length
         {
             get { return items.Count; }
@@ -27,12 +24,6 @@ namespace com.ixnerel.chart2dwpf6
 
         public void Add(string value) { items.Add(value); }
 
-        public void Delete(int index) { items.RemoveAt(index); }
-
         public void Clear() { items.Clear(); }
-
-        public StringArray Clone() { StringArray a = new StringArray(); a.items.AddRange(items); return a; }
-
-        public string[] GetElements() { return items.ToArray(); }
     }
 }

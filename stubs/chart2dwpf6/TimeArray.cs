@@ -8,18 +8,8 @@ namespace com.ixnerel.chart2dwpf6
     {
         List<ChartCalendar> items = new List<ChartCalendar>();
 
-        public TimeArray() { }
-
         public int Length { get { return items.Count; } }
 
         public ChartCalendar this[int index] { get { return items[index]; } set { items[index] = value; } }
-
-        public void Add(ChartCalendar value) { items.Add(value); }
-
-        public void Delete(int index) { items.RemoveAt(index); }
-
-        public void Clear() { items.Clear(); }
-
-        public ChartCalendar[] GetElements() { return items.ToArray(); }
     }
 }
