@@ -7,9 +7,13 @@ namespace com.ixnerel.chart2dwpf6
     {
         double[,] items;
 
+        public DoubleArray2D(int rows, int columns) { items = new double[rows, columns]; }
+
         public int NumRows { get { return items.GetLength(0); } }
 
         public int NumColumns { get { return items.GetLength(1); } }
+
+        public double this[int row, int column] { get { return items[row, column]; } set { items[row, column] = value; } }
 
         /// <summary>A copy of row i as a plain array.</summary>
         public double[] GetRow(int i)

@@ -11,5 +11,7 @@ namespace com.ixnerel.chart2dwpf6
         public int Length { get { return items.Count; } }
 
         public ChartCalendar this[int index] { get { return items[index]; } set { items[index] = value; } }
+
+        public void Add(ChartCalendar value) { items.Add(value); }
     }
 }
