@@ -106,6 +106,9 @@ namespace com.ixnerel.spcchartwpf6
                     if (rr.Contains(hitRect))
                     {
                         int calculatedValueIndex = chartobj.chartData.datatableStartIndex + j;
+                        // A column past the last record has no alarm entry.
+                        if (calculatedValueIndex >= chartobj.chartData.CurrentNumberRecords)
+                            continue;
                         int primaryIndex = chartobj.chartData.primaryControlLimitAlarms[calculatedValueIndex];
                         int secondadryIndex = chartobj.chartData.secondaryControlLimitAlarms[calculatedValueIndex];
                         // The primary alarm wins over the secondary one; when neither is set,

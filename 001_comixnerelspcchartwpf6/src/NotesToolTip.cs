@@ -17,7 +17,7 @@ namespace com.ixnerel.spcchartwpf6
                                          
         internal Point2D startMouseLocation = new Point2D();
         internal Point2D endMouseLocation = new Point2D();
-        internal NotesLabel? selectedObj = new NotesLabel();
+        internal NotesLabel? selectedObj = null;
         internal ArrayList notesList = new ArrayList();
         internal TextBox notesRichTextBox = new TextBox();
         internal int toolTipMode = MOUSETOGGLE_TOOLTIP;

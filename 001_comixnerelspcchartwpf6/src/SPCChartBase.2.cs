@@ -675,6 +675,7 @@ namespace com.ixnerel.spcchartwpf6
                 // Recalculate control limits
                 AutoCalculatePrimaryControlLimits();
                 AutoCalculateSecondaryControlLimits();
+                AutoCalculateThirdControlLimits();
                 chartData.AssignFirstControlLimits();
             }
             return;

@@ -420,6 +420,14 @@ namespace com.ixnerel.spcchartwpf6
                                 hScrollBarMaxValueAdjust);
                         }
                     }
+                    // The first update fixes the Save* row enables before the toggle buttons are
+                    // offered from them. These set the upper bound that the toggle buttons can
+                    // restore later.
+                    if (FirstUpdate)
+                    {
+                        SaveTableStartingRowEnables();
+                        FirstUpdate = false;
+                    }
                     // The toggle buttons are rebuilt last and placed in the table's default
                     // coordinates.
                     InitButtonToggles();
@@ -427,13 +435,6 @@ namespace com.ixnerel.spcchartwpf6
                     PostAddCustomChartObjects();
                 }
 
-            }
-            // The first completed update fixes the Save* row enables. These set the upper bound
-            // that the toggle buttons can restore later.
-            if (FirstUpdate)
-            {
-                SaveTableStartingRowEnables();
-                FirstUpdate = false;
             }
             Draw();
         }

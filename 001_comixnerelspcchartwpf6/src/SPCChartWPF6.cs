@@ -188,6 +188,7 @@ public class SPCEventAttributeControlChart : SPCChartBase
 
 	public SPCEventAttributeControlChart(int charttype, int numcategories, int numsamplespersubgroup, int numdatapointsinview) : base()
 	{
+		InitDefaults();
 		InitSPCEventAttributeControlChart(charttype, numcategories, numsamplespersubgroup, (numdatapointsinview));
 	}
 }

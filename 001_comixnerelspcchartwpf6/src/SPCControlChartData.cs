@@ -296,6 +296,9 @@ namespace com.ixnerel.spcchartwpf6
                     // The CUSUM lower limit tests the C- values.
                     if ((spcChartType == 12) && (chartpos == 0) && (k == SPCControlLimitRecord.SPC_LOWERTHAN_LIMIT))
                         src = (SPCCalculatedValueRecord)calculatedValues[1];
+                    // The DPMO chart plots, and so tests, its second value.
+                    if ((spcChartType == 30) && (chartpos == 0))
+                        src = (SPCCalculatedValueRecord)calculatedValues[1];
                     string text = "";
                     string alarmtext = "";
                     switch (k)
@@ -1440,6 +1443,13 @@ namespace com.ixnerel.spcchartwpf6
         {
             get { return controlLimitValues; }
             set { controlLimitValues = value; }
+        }
+
+        /// <summary>The alarm forcing (SPCChartForceAlarm) of each record.</summary>
+        public ArrayList ControlLimitForcingValues
+        {
+            get { return controlLimitForcingValues; }
+            set { controlLimitForcingValues = value; }
         }
 
         /// <summary>Calculated value that raised the last alarm event.</summary>

@@ -1203,7 +1203,7 @@ namespace com.ixnerel.spcchartwpf6
                 // An alarm needs the newest point above its upper limit with the one before below
                 // its lower limit, or the reverse. Each point uses the limits recorded for its own
                 // index.
-                if (((value > highcontrollimit) && (lowvalue < lowlimit2)) || ((value < hilimit2) && (lowvalue > lowcontrollimit)))
+                if (((value > highcontrollimit) && (lowvalue < hilimit2)) || ((value < lowlimit2) && (lowvalue > lowcontrollimit)))
                 {
                     alarmStateLocal = true;
                 }
