@@ -124,9 +124,14 @@ namespace com.ixnerel.spcchartwpf6
             if (mostRecentSampledValues != null)
             {
                 // Dropping the last samples makes the next range or absolute range calculation
-                // start from 0 again. maBuffer and mrBuffer are not cleared here.
+                // start from 0 again.
                 mostRecentSampledValues = null;
             }
+            // The moving buffers and the running result are history too, so the next moving
+            // average, moving range or CUSUM starts fresh.
+            maBuffer.Clear();
+            mrBuffer.Clear();
+            calculatedValue = 0;
             if (calculatedValues != null)
             {
                 calculatedValues.Clear();
@@ -148,12 +153,13 @@ namespace com.ixnerel.spcchartwpf6
             // deletes the last entry of all Samples^ and CalculatedValues.
 
             if (calculatedValues.Length <= 0) { return 0; }
-            // This removes the newest value and its flag and returns the removed index, or 0 when
-            // the history is empty.
+            // This removes the newest value, its flag and, for VSS types, its subgroup size, and
+            // returns the removed index, or 0 when the history is empty.
             int i = calculatedValues.Length-1;
             calculatedValues.Delete(i);
 
             validValueFlags.Delete(i);
+            if (i < samplesPerGroup.Length) samplesPerGroup.Delete(i);
             return i;
         }
 
@@ -471,7 +477,7 @@ namespace com.ixnerel.spcchartwpf6
                     den = tmpSampSum - v.Length;
                     if (den != 0)
                     {
-                        double weightAverage = (wt / den);
+                        double weightAverage = Math.Sqrt(wt / den);
                         result = weightAverage;
                     }
 
@@ -675,6 +681,9 @@ namespace com.ixnerel.spcchartwpf6
                     result = SPCArrayStatistics.GetMean(v);
                     samplesPerGroup.Add(v.Length);
                     break;
+                case SPC_MEAN_N_MINUS_1_CALC:
+                    result = SPCArrayStatistics.GetSum(v) / (v.Length - 1);
+                    break;
                 case SPC_MEDIAN_CALC:
                     result = SPCArrayStatistics.GetMedian(v);
                     break;
@@ -845,18 +854,24 @@ namespace com.ixnerel.spcchartwpf6
         // Only points flagged valid feed the control-limit statistics, so invalidated subgroups
         // are left out of means and sigmas.
         DoubleArray newdata = new DoubleArray();
+        IntArray allsizes = samplesPerGroup;
+        IntArray newsizes = new IntArray();
         
         for (int i = 0; i < calculatedValues.Length; i++)
         {
             if (validValueFlags[i])
             {
                 newdata.Add(calculatedValues[i]);
+                if (i < allsizes.Length) newsizes.Add(allsizes[i]);
             }
         }
         
-         // VSS history types index samplesPerGroup by position in the filtered list. They line up
-         // only when no point has been flagged invalid.
-         return CalculateHistoryStatistic(newdata,stattype);
+         // VSS history types index samplesPerGroup by position in the filtered list, so the sizes
+         // of the invalid points are left out for the calculation too.
+         samplesPerGroup = newsizes;
+         double result = CalculateHistoryStatistic(newdata,stattype);
+         samplesPerGroup = allsizes;
+         return result;
 
         }
 
@@ -932,8 +947,9 @@ namespace com.ixnerel.spcchartwpf6
             set
             { 
                 calculatedValue = value;
-                // Unlike SaveCalculatedValue, this setter adds no validity flag.
+                // Like SaveCalculatedValue, this setter adds a validity flag with the value.
                 calculatedValues.Add(calculatedValue);
+                validValueFlags.Add(true);
             }
         }
 

@@ -592,7 +592,6 @@ namespace com.ixnerel.spcchartwpf6
 			grandMeanValues  = new DoubleArray();
 			for(int i=0;i < ncount;i++)
 			{
-			grandMeanValues.Add(chartData.GetBatchNumberValue(i));
 			grandMeanValues.Add(i);
 			grandMeanBatchValues.Add(bcnt);
 			}
@@ -655,9 +654,9 @@ namespace com.ixnerel.spcchartwpf6
 		{
 			if(adjEnableScrollBar==false)
 			{
-				// The extra minus 1 leaves one more record in view; with 100 records and 20 per
-				// chart the start is 79 and the stop 98.
-				chartData.datatableStartIndex = Math.Max(0,chartData.CurrentNumberRecords - chartData.numRecordsPerChart - 1);
+				// The view ends at the newest record; with 100 records and 20 per chart the start
+				// is 80 and the stop 99.
+				chartData.datatableStartIndex = Math.Max(0,chartData.CurrentNumberRecords - chartData.numRecordsPerChart);
 				chartData.datatableStopIndex = Math.Min(chartData.CurrentNumberRecords-1,chartData.datatableStartIndex
 				     + chartData.numRecordsPerChart - 1);
 				chartData.chartStartTime = chartData.GetTimeValue(0);

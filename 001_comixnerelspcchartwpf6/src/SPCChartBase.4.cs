@@ -23,7 +23,7 @@ namespace com.ixnerel.spcchartwpf6
             // after its alarm clears.
             chartobjects.processVariableData.spcPlotObj.InitSegmentAttributes(attrib1, chartData.currentNumberRecords);
 
-            ChartAttribute attrib2 = (ChartAttribute)((SimpleLineMarkerPlot)chartobjects.processVariableData.spcPlotObj).SymbolAttributes.Clone();
+            ChartAttribute attrib2 = (ChartAttribute)((SimpleLineMarkerPlot)chartobjects.processVariableData2.spcPlotObj).SymbolAttributes.Clone();
 
             chartobjects.processVariableData2.spcPlotObj.InitSegmentAttributes(attrib2, chartData.currentNumberRecords);
 
@@ -39,7 +39,7 @@ namespace com.ixnerel.spcchartwpf6
                 for (int i = chartData.datatableStartIndex; i < chartData.datatableStopIndex; i++)
                 {
                     attrib1 = (ChartAttribute)((SimpleLineMarkerPlot)chartobjects.processVariableData.spcPlotObj).SymbolAttributes.Clone();
-                    attrib2 = (ChartAttribute)((SimpleLineMarkerPlot)chartobjects.processVariableData.spcPlotObj).SymbolAttributes.Clone();
+                    attrib2 = (ChartAttribute)((SimpleLineMarkerPlot)chartobjects.processVariableData2.spcPlotObj).SymbolAttributes.Clone();
 
                     emphasizeFlag = false;
                     // The fill flag is read from the segment's current attributes before they are
@@ -586,7 +586,7 @@ namespace com.ixnerel.spcchartwpf6
 
                                                     if (((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(QCSPCConstants.SECONDARY_CHART) == QCSPCConstants.ALARM_IS_ON)
                                                     {
-                                                        chartData.secondaryControlLimitAlarms[j] = QCSPCConstants.NO_ALARM;
+                                                        chartData.secondaryControlLimitAlarms[j] = spccontrolLimitRecord.spcControlLimitIndex;
                                                     }
 
                                                     if (spccontrolLimitRecord.ControlLimitType == QCSPCConstants.UPPER_CONTROL_LIMIT)
@@ -598,7 +598,7 @@ namespace com.ixnerel.spcchartwpf6
 
                                                         if (((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(QCSPCConstants.SECONDARY_CHART) == QCSPCConstants.ALARM_IS_ON)
                                                         {
-                                                            chartData.secondaryControlLimitAlarms[j] = QCSPCConstants.NO_ALARM;
+                                                            chartData.secondaryControlLimitAlarms[j] = spccontrolLimitRecord.spcControlLimitIndex;
                                                         }
                                                     }
 

@@ -354,7 +354,7 @@ namespace com.ixnerel.spcchartwpf6
                         // This gives the highest start index that still fills a whole chart. For
                         // example, 100 records with 20 per chart and an adjust of 0 gives a
                         // Maximum of 80.
-                        HScrollBar1.Maximum = chartData.CurrentNumberRecords - chartData.NumRecordsPerChart - hScrollBarMaxValueAdjust;
+                        HScrollBar1.Maximum = chartData.CurrentNumberRecords - chartData.NumRecordsPerChart + hScrollBarMaxValueAdjust;
                         
                         
 
@@ -367,8 +367,8 @@ namespace com.ixnerel.spcchartwpf6
                             // A page step moves one chart width less one record, so one sample
                             // stays visible across a page.
                             HScrollBar1.LargeChange = chartData.numRecordsPerChart - 1;
-                            // This recomputes Maximum with the adjust added instead of subtracted.
-                            // Math.Abs keeps the value from going negative.
+                            // This recomputes Maximum, and Math.Abs keeps the value from going
+                            // negative.
                             HScrollBar1.Maximum = Math.Abs(chartData.CurrentNumberRecords - chartData.NumRecordsPerChart + hScrollBarMaxValueAdjust);
                             // A value of 2 pins the view to the newest data and 1 pins it to the
                             // start. Any other value keeps the current scrollbarPos.
@@ -610,6 +610,7 @@ namespace com.ixnerel.spcchartwpf6
                 EnableScrollBar = true;
                 HScrollBar1.Value = pos;
                 ProcessToggleButton(ZOOM_OPTION, true, true);
+                EnableScrollBar = false;
             }
             else
             {

@@ -466,9 +466,12 @@ public partial class SPCChartBase : ChartView
             adjEnableScrollBar = source.adjEnableScrollBar;
             enableScrollBar = source.enableScrollBar;
             // A new timer is created so the copy keeps its own timer and takes only the source's
-            // interval.
+            // interval. The old timer is stopped and the scroll handler moves to the new one.
+            timer1.Stop();
+            timer1.Tick -= Timer1_Tick;
             timer1 = new DispatcherTimer();
             timer1.Interval = source.timer1.Interval;
+            timer1.Tick += Timer1_Tick;
             scrollbarPos = source.scrollbarPos;
             defaultControlLimitSigma = source.defaultControlLimitSigma;
             tableAlarmEmphasisMode = source.tableAlarmEmphasisMode;
@@ -652,14 +655,19 @@ public partial class SPCChartBase : ChartView
             tableTemplates[TOTAL_SAMPLES_VALUES_OPTION] = defaultToggleTemplate;
         }
 
-        if (enableNotes == false)
+        if (enableAlarmStatusValues == false)
         {
             tableTemplates[ALARM_STATUS_VALUES_OPTION] = defaultToggleTemplate;
         }
 
-        if (enableEntireTable == false)
+        if (enableNotes == false)
         {
             tableTemplates[NOTES_OPTION] = defaultToggleTemplate;
+        }
+
+        if (enableEntireTable == false)
+        {
+            tableTemplates[ENTIRE_TABLE_OPTION] = defaultToggleTemplate;
         }
 
         // primaryChart and secondaryChart must already exist here, so InitDefaults creates them
@@ -689,6 +697,8 @@ public partial class SPCChartBase : ChartView
         /*  initialize default values */
         EventCoordinates.staticAutoScaleStartingValue = 0;
         /* set up event handler for horizontal scroll bar */
+        // Each handler is removed before it is added, so running this again attaches it once.
+        this.HScrollBar1.ValueChanged -= HScrollBar1_ValueChangedx;
         this.HScrollBar1.ValueChanged += HScrollBar1_ValueChangedx;
         // With LargeChange 10 and SmallChange 1, a page click moves the scroll bar ten units and
         // an arrow click moves it one.
@@ -697,8 +707,10 @@ public partial class SPCChartBase : ChartView
 
         // Ticks every 50 ms, which is 20 ticks a second, while the timer is running.
         timer1.Interval = TimeSpan.FromMilliseconds(50);
+        timer1.Tick -= Timer1_Tick;
         timer1.Tick += Timer1_Tick;
         this.EnableHScrollBar1 = enableScrollBar;
+        this.SizeChanged -= ControlGrid_SizeChanged;
         this.SizeChanged += ControlGrid_SizeChanged;
         if (primaryChart == null)
         {

@@ -49,6 +49,9 @@ public class SPCDataToolTipEventArgs : EventArgs
 		{
 			this.sampleValues = source.sampleValues;
 			this.sampleIndex = source.sampleIndex;
+			this.timeStamp = source.timeStamp;
+			this.clickedValue = source.clickedValue;
+			this.clickedChart = source.clickedChart;
 		}
 	}
 }

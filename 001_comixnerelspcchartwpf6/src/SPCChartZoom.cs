@@ -227,6 +227,10 @@ namespace com.ixnerel.spcchartwpf6
 		{
 			if(add)
 			{
+				// A repeated add first removes the objects of the previous add, which only
+				// zoomPlot still refers to.
+				if(zoomPlot!=null)
+					DefineZoomPlot(false);
 				ChartObjAttributes = zoomRectangleAttrib;
 				zoomPlotBackground=new Background(zoomChartTransform,1,new ChartAttribute(System.Windows.Media.Colors.Black,1,System.Windows.Media.DashStyles.Solid,spcbase.PrimaryChart.PlotBackground.ChartObjAttributes.FillColor));
 				zoomPlot=new SimpleLinePlot(zoomChartTransform,zoomDataset,spcbase.PrimaryChart.processVariableData.plotLineAttrib);
@@ -256,8 +260,7 @@ namespace com.ixnerel.spcchartwpf6
                 ChartAttribute lattrib2 = (ChartAttribute)spcbase.PrimaryChart.GetControlLimitData(SPCChartObjects.lcl).plotLineAttrib.Clone();
 				lattrib2.LineWidth=1;
                 zoomLowAlarmPlot = new SimpleLinePlot(zoomChartTransform, tdataset2, lattrib2);			/* the control plot uses SimpleDataset for zooming */
-				// zoomPlot acts as the marker for whether the overview objects are already added,
-				// so a repeated add does not duplicate them.
+				// zoomPlot acts as the marker for whether the overview objects are already added.
 				if(!spcbase.GetChartObjectsArrayList().Contains(zoomPlot))
 				{
 					spcbase.AddChartObject(zoomXAxis);
@@ -460,6 +463,10 @@ namespace com.ixnerel.spcchartwpf6
 				else
 					base.OnMouseMove(mouseevent);
 			}
+			else
+				// A press outside the box started a new box in the base class, which draws it
+				// while the mouse is dragged.
+				base.OnMouseMove(mouseevent);
 		}	// End of OnMouseMove()
 		/** Method ProcessZoomRectangle
 		 *

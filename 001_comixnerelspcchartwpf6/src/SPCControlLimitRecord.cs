@@ -348,6 +348,9 @@ namespace com.ixnerel.spcchartwpf6
                 centerlineValue = source.centerlineValue;
                 sigmaBasedLimit = source.sigmaBasedLimit;
                 altNofMRule = source.altNofMRule;
+                numberValuesInCalculation = source.numberValuesInCalculation;
+                numberValuesForRuleViolation = source.numberValuesForRuleViolation;
+                alarmRule = source.alarmRule;
                 // The recenter list is cloned so the copies do not share later edits. The limit
                 // history and mirrored limit are not copied.
                 recenterList = (IntArray)source.recenterList.Clone();
@@ -366,9 +369,10 @@ namespace com.ixnerel.spcchartwpf6
         {
             int len = controlLimitValues.Length;
             int index = len - 1;
-            // The current limit becomes the second-to-last entry before the last one is removed.
-            // The returned index is where the removed entry was.
-            controlLimitValue = controlLimitValues[index - 1];
+            // The current limit becomes the second-to-last entry before the last one is removed;
+            // a single entry leaves the current limit as it is. The returned index is where the
+            // removed entry was.
+            if (index > 0) controlLimitValue = controlLimitValues[index - 1];
             controlLimitValues.Delete(index);
             return index;
         }

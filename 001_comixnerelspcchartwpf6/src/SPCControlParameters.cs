@@ -441,17 +441,18 @@ namespace com.ixnerel.spcchartwpf6
         }
 
         /// <summary>
-        /// index does not affect this limit. Every point gets the full-window width for w.
+        /// A time-varying MA limit for point index, counted from 0. Until the window is full the
+        /// average holds index + 1 subgroups, so those points get the wider width for index + 1.
         /// </summary>
         public static double MACalculateUCL(int samplesize, double u, double sigma, double clsigma, int index, int w)
         {
-            sigma /= Math.Sqrt((double)samplesize * w);
+            sigma /= Math.Sqrt((double)samplesize * Math.Min(index + 1, w));
             return u + sigma * clsigma;
         }
 
         public static double MACalculateLCL(int samplesize, double u, double sigma, double clsigma, int index, int w)
         {
-            sigma /= Math.Sqrt((double)samplesize * w);
+            sigma /= Math.Sqrt((double)samplesize * Math.Min(index + 1, w));
             return u - sigma * clsigma;
         }
 

@@ -152,14 +152,10 @@ public class SPCControlPlotObjectData : ChartObj
                 plotSymbol = defaultMeasuredDataPlotSymbol;
                 break;
 
-            // In this overload types 9 and 10 fall into the lower and upper control limit styles,
-            // unlike the overload that takes a limit record, which gives them the specification
-            // limit colours.
             case 1:
             case 3:
             case 5:
             case 7:
-            case 9:
 
                 plotLineAttrib.Copy(defaultLCLPlotLineAttrib);                
                 break;
@@ -173,9 +169,20 @@ public class SPCControlPlotObjectData : ChartObj
             case 4:
             case 6:
             case 8:
-            case 10:
 
                 plotLineAttrib.Copy(defaultUCLPlotLineAttrib);
+                break;
+
+            // Types 9 and 10 take the specification limit colours, as in the overload that takes
+            // a limit record.
+            case 9:
+
+                plotLineAttrib.Copy(defaultLowSpecLimitPlotLineAttrib);
+                break;
+
+            case 10:
+
+                plotLineAttrib.Copy(defaultHighSpecLimitPlotLineAttrib);
                 break;
 
             // Type 12 is the sampled data series and mirrors type 11 with the sample line style
@@ -241,8 +248,8 @@ public class SPCControlPlotObjectData : ChartObj
                 plotLineAttrib.Copy(defaultUCLPlotLineAttrib);
                 break;
 
-            // Types 9 and 10 take the specification limit colours here rather than the control
-            // limit colours used by the other overload.
+            // Types 9 and 10 take the specification limit colours rather than the control limit
+            // colours.
             case 9:
 
                 plotLineAttrib.Copy(defaultLowSpecLimitPlotLineAttrib);
@@ -519,9 +526,13 @@ public class SPCControlPlotObjectData : ChartObj
             plotLineAttrib = (ChartAttribute)source.plotLineAttrib.Clone();
             labelAttrib = (ChartAttribute)source.labelAttrib.Clone();
             plotSymbolAttrib = (ChartAttribute)source.plotSymbolAttrib.Clone();
-            // The specification limit defaults, controlLimitSigmaLevel, enable,
-            // controlLimitRecord, parentChartObjects and lineLabelObj are not copied and keep the
-            // target's own values.
+            defaultLowSpecLimitPlotLineAttrib = (ChartAttribute)source.defaultLowSpecLimitPlotLineAttrib.Clone();
+            defaultHighSpecLimitPlotLineAttrib = (ChartAttribute)source.defaultHighSpecLimitPlotLineAttrib.Clone();
+            // The limit record and the parent chart objects are shared, not cloned. lineLabelObj
+            // is not copied and keeps the target's own value.
+            controlLimitRecord = source.controlLimitRecord;
+            parentChartObjects = source.parentChartObjects;
+            controlLimitSigmaLevel = source.controlLimitSigmaLevel;
             labelFont = source.labelFont;
             defaultMeasuredDataPlotSymbol = source.defaultMeasuredDataPlotSymbol;
             defaultSampledDataPlotSymbol = source.defaultSampledDataPlotSymbol;
@@ -538,6 +549,8 @@ public class SPCControlPlotObjectData : ChartObj
             limitMode = source.limitMode;
             labelLimit = source.labelLimit;
             controlLimitLabelNudge = (Point2D)source.controlLimitLabelNudge.Clone();
+            // Set last, so the cloned plot and the label take the source's enable state.
+            Enable = source.enable;
         }
     }
 

@@ -438,14 +438,15 @@ namespace com.ixnerel.spcchartwpf6
             set
             {
                 // Assigning a handler saves the current tooltip format and sets it to 0; assigning
-                // null restores the saved format. Assigning two handlers in a row overwrites the
-                // saved format with 0.
+                // null restores the saved format. Replacing one handler with another keeps the
+                // format saved by the first.
+                bool hadHandler = spcDataToolTipEventHandler != null;
                 spcDataToolTipEventHandler = value;
 
                 // Switch the tooltip format while a handler is assigned.
                 if (spcDataToolTipEventHandler != null)
                 {
-                    oldToolTipFormat = DataToolTipFormat;
+                    if (!hadHandler) oldToolTipFormat = DataToolTipFormat;
                     DataToolTipFormat = 0;
                 }
                 else

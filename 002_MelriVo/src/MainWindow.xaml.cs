@@ -145,12 +145,16 @@ namespace MelriVo
         /// </summary>
         private ChartView GetCurrentChart()
             {
-            // Only the Introduction tab index is tested, and ch starts as spcChart1, so this
-            // returns spcChart1 whichever tab is selected and never returns null.
+            // Every tab but the Introduction holds a tab control with one chart on each of its
+            // tabs; the chart on its selected tab is returned.
             ChartView ch = spcChart1;
             if( tabControl1.SelectedIndex == 0) // Introduction panel
                 {
                 ch = spcChart1;
+                }
+            else if (((TabItem)tabControl1.SelectedItem).Content is TabControl page && page.SelectedItem is TabItem item)
+                {
+                ch = item.Content as ChartView;
                 }
         return ch;
             }
@@ -209,8 +213,7 @@ namespace MelriVo
                 else 
 					imageType = imageType = BufferedImage.ImageFormats.IF_JPEG;
 
-                // The image is rendered from the chart returned by GetCurrentChart, not from the
-                // tab on screen.
+                // The image is rendered from the chart on the selected tab.
                 BufferedImage buff = new BufferedImage(ch, imageType);
                 buff.SaveImage(pfilename);
                 }

@@ -24,6 +24,8 @@ namespace com.ixnerel.chart2dwpf6
 
         public void Add(int value) { items.Add(value); }
 
+        public void Delete(int index) { items.RemoveAt(index); }
+
         public void Clear() { items.Clear(); }
 
         /// <summary>Empties the array.</summary>

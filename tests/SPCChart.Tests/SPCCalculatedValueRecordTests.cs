@@ -29,6 +29,9 @@ namespace SPCChart.Tests
             // Squared deviations 9 + 1 + 1 + 9 = 20 over n - 1 = 3.
             Assert.Equal(System.Math.Sqrt(20.0 / 3.0), Calc(SPCCalculatedValueRecord.SPC_STD_DEVIATION_CALC, 2, 4, 6, 8), 12);
             Assert.Equal(20.0, Calc(SPCCalculatedValueRecord.SPC_SUM_CALC, 2, 4, 6, 8));
+            // With the sample count given apart from the values, the n - 1 mean still divides by 3.
+            SPCCalculatedValueRecord nminus1 = new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_MEAN_N_MINUS_1_CALC, "");
+            Assert.Equal(20.0 / 3.0, nminus1.SetCalculatedValue(new DoubleArray(new double[] { 2, 4, 6, 8 }), 4), 12);
         }
 
         [Fact]
@@ -50,6 +53,9 @@ namespace SPCChart.Tests
             double[] r = Series(ma, 1, 2, 3, 4, 5, 6);
             Assert.Equal(1.5, r[1], 12);
             Assert.Equal(4.0, r[5], 12);
+            // After a reset the average starts again from the new means alone.
+            ma.Reset();
+            Assert.Equal(10.0, Series(ma, 10)[0], 12);
         }
 
         [Fact]
@@ -110,6 +116,23 @@ namespace SPCChart.Tests
             fraction.SetCalculatedValue(new DoubleArray(new double[] { 6 }), 40);
             // (0.1 * 20 + 0.15 * 40) / 60.
             Assert.Equal(8.0 / 60.0, fraction.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_FRACTION_DEFECTIVE_PARTS_VSS_CALC), 12);
+
+            SPCCalculatedValueRecord range = new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_RANGE_VSS_CALC, "");
+            range.SetCalculatedValue(new DoubleArray(new double[] { 1, 3 }));
+            range.SetCalculatedValue(new DoubleArray(new double[] { 4, 6, 4, 6 }));
+            // Pooled like sigma, in range units: sqrt((4 * 1 + 4 * 3) / (6 - 2)).
+            Assert.Equal(2.0, range.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_RANGE_VSS_CALC), 12);
+
+            // An invalid or deleted subgroup takes its size with it: (2 * 2 + 8 * 6) / 8.
+            double[] six = { 8, 8, 8, 8, 8, 8 };
+            mean.SetCalculatedValue(new DoubleArray(six));
+            mean.ValidValueFlags[1] = false;
+            Assert.Equal(6.5, mean.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_VSS_CALC), 12);
+            mean.ValidValueFlags[1] = true;
+            mean.Delete();
+            mean.Delete();
+            mean.SetCalculatedValue(new DoubleArray(six));
+            Assert.Equal(6.5, mean.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_VSS_CALC), 12);
         }
 
         [Fact]
@@ -122,6 +145,10 @@ namespace SPCChart.Tests
             Assert.Equal(double.MaxValue, mean.CalculatedValues[1]);
             mean.ValidValueFlags[2] = false;
             Assert.Equal(double.MaxValue, mean.CalculatedValue);
+            // A value assigned directly joins the history as a valid point.
+            mean.CalculatedValue = 6;
+            Assert.Equal(6.0, mean.CalculatedValues[3]);
+            Assert.Equal(4.0, mean.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC), 12);
         }
     }
 }

@@ -34,6 +34,9 @@ namespace SPCChart.Tests
             Assert.Equal(11.0, SPCControlParameters.EWMASSCalculateUCL(1, 10, 1, 3, 0.2), 9);
             // Moving average over w = 4 subgroups of 1: sigma / 2.
             Assert.Equal(8.5, SPCControlParameters.MASSCalculateLCL(1, 10, 1, 3, 4), 9);
+            // Time-varying: the first point averages one subgroup, the fourth the whole window.
+            Assert.Equal(13.0, SPCControlParameters.MACalculateUCL(1, 10, 1, 3, 0, 4), 9);
+            Assert.Equal(8.5, SPCControlParameters.MACalculateLCL(1, 10, 1, 3, 3, 4), 9);
         }
 
         [Fact]
