@@ -553,13 +553,7 @@ namespace com.ixnerel.spcchartwpf6
             for (int i = 0; i < sampledValues.Count; i++)
                 ((SPCSampledValueRecord)sampledValues[i]).Reset();
             for (int i = 0; i < calculatedValues.Count; i++)
-            {
-                SPCCalculatedValueRecord cvr = (SPCCalculatedValueRecord)calculatedValues[i];
-                cvr.Reset();
-                cvr.calculatedValue = 0.0;
-                cvr.maBuffer.Clear();
-                cvr.mrBuffer.Clear();
-            }
+                ((SPCCalculatedValueRecord)calculatedValues[i]).Reset();
             for (int i = 0; i < processCapabilityValues.Count; i++)
                 ((SPCProcessCapabilityRecord)processCapabilityValues[i]).Reset();
             for (int i = 0; i < controlLimitValues.Count; i++)

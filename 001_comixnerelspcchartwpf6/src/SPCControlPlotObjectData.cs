@@ -173,8 +173,8 @@ public class SPCControlPlotObjectData : ChartObj
                 plotLineAttrib.Copy(defaultUCLPlotLineAttrib);
                 break;
 
-            // Types 9 and 10 take the specification limit colours, as in the overload that takes
-            // a limit record.
+            // Types 9 and 10 take the specification limit colours rather than the control limit
+            // colours.
             case 9:
 
                 plotLineAttrib.Copy(defaultLowSpecLimitPlotLineAttrib);
@@ -206,72 +206,11 @@ public class SPCControlPlotObjectData : ChartObj
     //@exclude
     public void InitSPCControlPlotObjectData(SPCChartObjects chartobjects, SPCControlLimitRecord controllimitrecord, int limittype, double sigmalevel)
     {
-        // The record and parent are stored before the switch so that they are set even when the
-        // limit type matches no case.
+        // The record and parent are stored first; the styles by limit type are the same as in the
+        // overload without them.
         controlLimitRecord = controllimitrecord;
         parentChartObjects = chartobjects;
-        spcControlLimitType = limittype;
-        controlLimitSigmaLevel = sigmalevel;
-
-        switch(spcControlLimitType)
-        {
-            case 11:
-
-                plotLineAttrib.Copy(defaultMeasuredPlotLineAttrib);
-                plotSymbolAttrib.Copy(defaultMeasuredPlotLineAttrib);
-
-                plotSymbolAttrib.FillFlag = true;
-                plotSymbolAttrib.FillColor = plotSymbolAttrib.PrimaryColor;
-                plotSymbolAttrib.SymbolSize = (double)defaultPlotSymbolSize;
-                plotSymbol = defaultMeasuredDataPlotSymbol;
-
-                break;
-
-            case 1:
-            case 3:
-            case 5:
-            case 7:
-
-                plotLineAttrib.Copy(defaultLCLPlotLineAttrib);
-                break;
-
-            case 0:
-
-                plotLineAttrib.Copy(defaultTargetPlotLineAttrib);
-                break;
-
-            case 2:
-            case 4:
-            case 6:
-            case 8:
-
-                plotLineAttrib.Copy(defaultUCLPlotLineAttrib);
-                break;
-
-            // Types 9 and 10 take the specification limit colours rather than the control limit
-            // colours.
-            case 9:
-
-                plotLineAttrib.Copy(defaultLowSpecLimitPlotLineAttrib);
-                break;
-
-            case 10:
-
-                plotLineAttrib.Copy(defaultHighSpecLimitPlotLineAttrib);
-                break;
- 
-
-            case 12:
-
-                plotLineAttrib.Copy(defaultSamplePlotLineAttrib);
-                plotSymbolAttrib.Copy(defaultSamplePlotLineAttrib);
-                
-                plotSymbolAttrib.FillFlag = true;
-                plotSymbolAttrib.FillColor = plotSymbolAttrib.PrimaryColor;
-                plotSymbolAttrib.SymbolSize = (double)defaultPlotSymbolSize;
-                plotSymbol = defaultSampledDataPlotSymbol;
-                break;
-        }
+        InitSPCControlPlotObjectData(limittype, sigmalevel);
     }
 
     // ACCESSORS
