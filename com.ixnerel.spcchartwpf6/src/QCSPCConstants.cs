@@ -2,7 +2,7 @@ namespace com.ixnerel.spcchartwpf6
 {
     /// <summary>
     /// Constants shared by the alarm, limit and layout code of the chart classes. The values match
-    /// the literal numbers that the older code paths (SPCChartBase.3.cs, SPCChartForceAlarm,
+    /// the literal numbers that the older code paths (SPCChartBase.PrimaryLimits.cs, SPCChartForceAlarm,
     /// SPCControlPlotObjectData) use for the same things.
     /// </summary>
     public static class QCSPCConstants
@@ -55,7 +55,7 @@ namespace com.ixnerel.spcchartwpf6
 
         /// <summary>
         /// Chart type whose first record is not checked for an alarm: the individual-range chart
-        /// (type 5), whose first moving range does not exist (SPCChartBase.3.cs tests type 5 in
+        /// (type 5), whose first moving range does not exist (SPCChartBase.PrimaryLimits.cs tests type 5 in
         /// the same place).
         /// </summary>
         public const int C_CHART = 5;

@@ -10,7 +10,7 @@ namespace com.ixnerel.spcchartwpf6
     {
         // Value sources (SPCChartObjects.ChartValueSource). The charts read the sampled values
         // unless the source is 1, in which case they read the calculated values
-        // (SPCChartBase.3.cs). Every chart type plots calculated values.
+        // (SPCChartBase.PrimaryLimits.cs). Every chart type plots calculated values.
 
         /// <summary>The chart plots the calculated values (means, ranges, sums...) of the process variable.</summary>
         public const int SPCCHARTVALUETYPE_PROCESS_VARIABLE = 1;
