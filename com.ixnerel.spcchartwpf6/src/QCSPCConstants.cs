@@ -2,8 +2,8 @@ namespace com.ixnerel.spcchartwpf6
 {
     /// <summary>
     /// Constants shared by the alarm, limit and layout code of the chart classes. The values match
-    /// the literal numbers that the older code paths (SPCChartBase.PrimaryLimits.cs, SPCChartForceAlarm,
-    /// SPCControlPlotObjectData) use for the same things.
+    /// the literal numbers that SPCChartBase.PrimaryLimits.cs, SPCChartForceAlarm and
+    /// SPCControlPlotObjectData use for the same things.
     /// </summary>
     public static class QCSPCConstants
     {
@@ -40,13 +40,6 @@ namespace com.ixnerel.spcchartwpf6
         public const int CONST1_CONTROLLIMIT = 1;
         public const int CONST2_CONTROLLIMIT = 3;
 
-        /// <summary>
-        /// Plot object limit type (SPCControlPlotObjectData.SPCControlLimitType) of the
-        /// cumulative-sum limit line; like SPCChartBase.SECONDARY_CHART_OPTION it keeps its own
-        /// limit history instead of being overwritten with the current value.
-        /// </summary>
-        public const int Cumsum_Chart = 9;
-
         // Chart positions (SPCChartForceAlarm chart numbers, SPCChartObjects.chartPosition).
 
         public const int SECONDARY_CHART = 1;
@@ -58,7 +51,7 @@ namespace com.ixnerel.spcchartwpf6
         /// (type 5), whose first moving range does not exist (SPCChartBase.PrimaryLimits.cs tests type 5 in
         /// the same place).
         /// </summary>
-        public const int C_CHART = 5;
+        public const int INDIVIDUAL_RANGE_CHART = 5;
         /// <summary>Chart type with a third chart (the three-way chart, type 16).</summary>
         public const int THREE_WAY_CHART = 16;
 

@@ -154,9 +154,9 @@ namespace com.ixnerel.spcchartwpf6
 					for(int j=0;j< limits.ControlLimitValues.Length;j++)
 						{
 
-				 // Limits of the secondary-chart type or type 9 keep their existing history
+				 // The specification limits (types 9 and 10) keep their existing history
 				 // instead of being overwritten with the single current value.
-				 if(limits.spcPlotObjectData.spcControlLimitType == SPCChartBase.SECONDARY_CHART_OPTION || limits.spcPlotObjectData.spcControlLimitType == 9)
+				 if(limits.spcPlotObjectData.spcControlLimitType == (int)SPCChartLibrary.SPC_CONTROL_LIMIT_TYPE.CONTROL_LIMIT_TYPE_RIGHT_SPEC || limits.spcPlotObjectData.spcControlLimitType == (int)SPCChartLibrary.SPC_CONTROL_LIMIT_TYPE.CONTROL_LIMIT_TYPE_LEFT_SPEC)
 					{
 
 					}

@@ -1268,16 +1268,16 @@ namespace com.ixnerel.spcchartwpf6
             // Restore reads each entry by option id. The adds must therefore stay in id order, 0
             // through ZOOM_OPTION.
             displayOptionState.Reset();
-            displayOptionState.Add(GetSPCChartDisplayOptionState(SPCChartBase.INPUT_STRINGS0));
-            displayOptionState.Add(GetSPCChartDisplayOptionState(SPCChartBase.CATEGORY_VALUES1));
-            displayOptionState.Add(GetSPCChartDisplayOptionState(SPCChartBase.TIME_VALUES2));
-            displayOptionState.Add(GetSPCChartDisplayOptionState(SPCChartBase.CALCULATED_VALUES3));
-            displayOptionState.Add(GetSPCChartDisplayOptionState(SPCChartBase.PROCESS_CAPABILITY_VALUES4));
-            displayOptionState.Add(GetSPCChartDisplayOptionState(SPCChartBase.TOTAL_SAMPLES_5));
-            displayOptionState.Add(GetSPCChartDisplayOptionState(SPCChartBase.ALARM_STATUS_6));
-            displayOptionState.Add(GetSPCChartDisplayOptionState(SPCChartBase.NOTES_7));
-            displayOptionState.Add(GetSPCChartDisplayOptionState(SPCChartBase.ENTIRE_TABLE_8));
-            displayOptionState.Add(GetSPCChartDisplayOptionState(SPCChartBase.PRIMARY_CHART_9));
+            displayOptionState.Add(GetSPCChartDisplayOptionState(SPCChartBase.INPUT_STRINGS_OPTION));
+            displayOptionState.Add(GetSPCChartDisplayOptionState(SPCChartBase.TIME_VALUES_OPTION));
+            displayOptionState.Add(GetSPCChartDisplayOptionState(SPCChartBase.CATEGORY_VALUES_OPTION));
+            displayOptionState.Add(GetSPCChartDisplayOptionState(SPCChartBase.CALCULATED_VALUES_OPTION));
+            displayOptionState.Add(GetSPCChartDisplayOptionState(SPCChartBase.PROCESS_CAPABILITY_VALUES_OPTION));
+            displayOptionState.Add(GetSPCChartDisplayOptionState(SPCChartBase.TOTAL_SAMPLES_VALUES_OPTION));
+            displayOptionState.Add(GetSPCChartDisplayOptionState(SPCChartBase.ALARM_STATUS_VALUES_OPTION));
+            displayOptionState.Add(GetSPCChartDisplayOptionState(SPCChartBase.NOTES_OPTION));
+            displayOptionState.Add(GetSPCChartDisplayOptionState(SPCChartBase.ENTIRE_TABLE_OPTION));
+            displayOptionState.Add(GetSPCChartDisplayOptionState(SPCChartBase.PRIMARY_CHART_OPTION));
             displayOptionState.Add(GetSPCChartDisplayOptionState(SPCChartBase.SECONDARY_CHART_OPTION));
             displayOptionState.Add(GetSPCChartDisplayOptionState(SPCChartBase.THIRD_CHART_OPTION));
             displayOptionState.Add(GetSPCChartDisplayOptionState(SPCChartBase.ZOOM_OPTION));
@@ -1334,16 +1334,16 @@ namespace com.ixnerel.spcchartwpf6
         /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="M:GetChartDisplayOptionState(System.Int32)"]/*' />
         public void RestoreCurrentSPCDisplayOptionState()
         {
-            RestoreSPCChartDisplayOptionState(SPCChartBase.INPUT_STRINGS0, displayOptionState[SPCChartBase.INPUT_STRINGS0]);
-            RestoreSPCChartDisplayOptionState(SPCChartBase.CATEGORY_VALUES1, displayOptionState[SPCChartBase.CATEGORY_VALUES1]);
-            RestoreSPCChartDisplayOptionState(SPCChartBase.TIME_VALUES2, displayOptionState[SPCChartBase.TIME_VALUES2]);
-            RestoreSPCChartDisplayOptionState(SPCChartBase.CALCULATED_VALUES3, displayOptionState[SPCChartBase.CALCULATED_VALUES3]);
-            RestoreSPCChartDisplayOptionState(SPCChartBase.PROCESS_CAPABILITY_VALUES4, displayOptionState[SPCChartBase.PROCESS_CAPABILITY_VALUES4]);
-            RestoreSPCChartDisplayOptionState(SPCChartBase.TOTAL_SAMPLES_5, displayOptionState[SPCChartBase.TOTAL_SAMPLES_5]);
-            RestoreSPCChartDisplayOptionState(SPCChartBase.ALARM_STATUS_6, displayOptionState[SPCChartBase.ALARM_STATUS_6]);
-            RestoreSPCChartDisplayOptionState(SPCChartBase.NOTES_7, displayOptionState[SPCChartBase.NOTES_7]);
-            RestoreSPCChartDisplayOptionState(SPCChartBase.ENTIRE_TABLE_8, displayOptionState[SPCChartBase.ENTIRE_TABLE_8]);
-            RestoreSPCChartDisplayOptionState(SPCChartBase.PRIMARY_CHART_9, displayOptionState[SPCChartBase.PRIMARY_CHART_9]);
+            RestoreSPCChartDisplayOptionState(SPCChartBase.INPUT_STRINGS_OPTION, displayOptionState[SPCChartBase.INPUT_STRINGS_OPTION]);
+            RestoreSPCChartDisplayOptionState(SPCChartBase.TIME_VALUES_OPTION, displayOptionState[SPCChartBase.TIME_VALUES_OPTION]);
+            RestoreSPCChartDisplayOptionState(SPCChartBase.CATEGORY_VALUES_OPTION, displayOptionState[SPCChartBase.CATEGORY_VALUES_OPTION]);
+            RestoreSPCChartDisplayOptionState(SPCChartBase.CALCULATED_VALUES_OPTION, displayOptionState[SPCChartBase.CALCULATED_VALUES_OPTION]);
+            RestoreSPCChartDisplayOptionState(SPCChartBase.PROCESS_CAPABILITY_VALUES_OPTION, displayOptionState[SPCChartBase.PROCESS_CAPABILITY_VALUES_OPTION]);
+            RestoreSPCChartDisplayOptionState(SPCChartBase.TOTAL_SAMPLES_VALUES_OPTION, displayOptionState[SPCChartBase.TOTAL_SAMPLES_VALUES_OPTION]);
+            RestoreSPCChartDisplayOptionState(SPCChartBase.ALARM_STATUS_VALUES_OPTION, displayOptionState[SPCChartBase.ALARM_STATUS_VALUES_OPTION]);
+            RestoreSPCChartDisplayOptionState(SPCChartBase.NOTES_OPTION, displayOptionState[SPCChartBase.NOTES_OPTION]);
+            RestoreSPCChartDisplayOptionState(SPCChartBase.ENTIRE_TABLE_OPTION, displayOptionState[SPCChartBase.ENTIRE_TABLE_OPTION]);
+            RestoreSPCChartDisplayOptionState(SPCChartBase.PRIMARY_CHART_OPTION, displayOptionState[SPCChartBase.PRIMARY_CHART_OPTION]);
             RestoreSPCChartDisplayOptionState(SPCChartBase.SECONDARY_CHART_OPTION, displayOptionState[SPCChartBase.SECONDARY_CHART_OPTION]);
             RestoreSPCChartDisplayOptionState(SPCChartBase.THIRD_CHART_OPTION, displayOptionState[SPCChartBase.THIRD_CHART_OPTION]);
             RestoreSPCChartDisplayOptionState(SPCChartBase.ZOOM_OPTION, displayOptionState[SPCChartBase.ZOOM_OPTION]);
@@ -1358,7 +1358,7 @@ namespace com.ixnerel.spcchartwpf6
         /// State 0 is also given for an option not saved while the toggles are on, so it leaves
         /// the shared toggle flag of the table rows or charts, and the option's display, as they are.
         /// </summary>
-        /// <param name="optionid">the option id, INPUT_STRINGS0 to ZOOM_OPTION.</param>
+        /// <param name="optionid">the option id, INPUT_STRINGS_OPTION to ZOOM_OPTION.</param>
         /// <param name="state">the state that GetSPCChartDisplayOptionState returned for it.</param>
         public void RestoreSPCChartDisplayOptionState(int optionid, int state)
         {
@@ -1366,7 +1366,7 @@ namespace com.ixnerel.spcchartwpf6
             bool toggleson = state >= 2;
             bool currentstate = (state == 1) || (state == 3);
             if ((state == 0) && (optionid < ZOOM_OPTION))
-                toggleson = (optionid <= ENTIRE_TABLE_8) ? EnableTableRowToggles : EnableChartToggles;
+                toggleson = (optionid <= ENTIRE_TABLE_OPTION) ? EnableTableRowToggles : EnableChartToggles;
             switch (optionid)
             {
                 case 0:
@@ -1425,7 +1425,7 @@ namespace com.ixnerel.spcchartwpf6
             }
             if (state == 0)
                 return;
-            if (optionid == ENTIRE_TABLE_8)
+            if (optionid == ENTIRE_TABLE_OPTION)
             {
                 // The rows of the table have their own states, so only the flag is set here.
                 enableEntireTable = currentstate;

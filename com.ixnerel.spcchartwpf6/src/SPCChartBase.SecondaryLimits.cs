@@ -548,14 +548,14 @@ namespace com.ixnerel.spcchartwpf6
 
                                     // store the control limit value
                                     // if it's a control limit that indicates an alarm
-                                    if (spccontrolLimitRecord.spcPlotObjectData.spcControlLimitType != SECONDARY_CHART_OPTION && spccontrolLimitRecord.spcPlotObjectData.spcControlLimitType != QCSPCConstants.Cumsum_Chart)
+                                    if (spccontrolLimitRecord.spcPlotObjectData.spcControlLimitType != (int)SPCChartLibrary.SPC_CONTROL_LIMIT_TYPE.CONTROL_LIMIT_TYPE_RIGHT_SPEC && spccontrolLimitRecord.spcPlotObjectData.spcControlLimitType != (int)SPCChartLibrary.SPC_CONTROL_LIMIT_TYPE.CONTROL_LIMIT_TYPE_LEFT_SPEC)
                                         spccontrolLimitRecord.SetControlLimitHistoryValue(j, spccontrolLimitRecord.ControlLimitValue);
 
                                     if (spccontrolLimitRecord.controlLimitType > 0)
                                     {
-                                        // For C charts the first record is never checked for an
+                                        // For individual-range charts the first record is never checked for an
                                         // alarm.
-                                        if (spcChartType != QCSPCConstants.C_CHART || (spcChartType == QCSPCConstants.C_CHART && j > 0))
+                                        if (spcChartType != QCSPCConstants.INDIVIDUAL_RANGE_CHART || (spcChartType == QCSPCConstants.INDIVIDUAL_RANGE_CHART && j > 0))
                                         {
                                             if (j < chartData.CurrentNumberRecords)
                                             {
@@ -735,7 +735,7 @@ namespace com.ixnerel.spcchartwpf6
 
                                     if (spccontrolLimitRecord.controlLimitType > 0)
                                     {
-                                        if (spcChartType != QCSPCConstants.C_CHART || (spcChartType == QCSPCConstants.C_CHART && j > 0))
+                                        if (spcChartType != QCSPCConstants.INDIVIDUAL_RANGE_CHART || (spcChartType == QCSPCConstants.INDIVIDUAL_RANGE_CHART && j > 0))
                                         {
                                             if (j < chartData.CurrentNumberRecords)
                                             {
@@ -832,7 +832,7 @@ namespace com.ixnerel.spcchartwpf6
                             {
                                 // store the control limit value
                                 // if it's a control limit that indicates an alarm
-                                if (spccontrolLimitRecord.spcPlotObjectData.spcControlLimitType != SECONDARY_CHART_OPTION && spccontrolLimitRecord.spcPlotObjectData.spcControlLimitType != QCSPCConstants.Cumsum_Chart)
+                                if (spccontrolLimitRecord.spcPlotObjectData.spcControlLimitType != (int)SPCChartLibrary.SPC_CONTROL_LIMIT_TYPE.CONTROL_LIMIT_TYPE_RIGHT_SPEC && spccontrolLimitRecord.spcPlotObjectData.spcControlLimitType != (int)SPCChartLibrary.SPC_CONTROL_LIMIT_TYPE.CONTROL_LIMIT_TYPE_LEFT_SPEC)
                                     spccontrolLimitRecord.SetControlLimitHistoryValue(j, spccontrolLimitRecord.ControlLimitValue);
 
                                 if (spccontrolLimitRecord.controlLimitType > 0)

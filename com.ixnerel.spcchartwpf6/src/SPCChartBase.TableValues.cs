@@ -646,10 +646,10 @@ namespace com.ixnerel.spcchartwpf6
                 chartobjects.frequencyHistogramChart.ResetOnDraw = false;
                 chartobjects.frequencyHistogramChart.AutoNormalCurve = true;
                 chartobjects.frequencyHistogramChart.BuildChart(this);
-                chartobjects.frequencyHistogramChart.YAxis.ChartObjEnable = (int)SPCChartLibrary.BOOLEANFALSE;
-                chartobjects.frequencyHistogramChart.YAxisLab.ChartObjEnable = (int)SPCChartLibrary.BOOLEANFALSE;
-                chartobjects.frequencyHistogramChart.YAxisTitle.ChartObjEnable = (int)SPCChartLibrary.BOOLEANFALSE;
-                chartobjects.frequencyHistogramChart.XAxisTitle.ChartObjEnable = (int)SPCChartLibrary.BOOLEANFALSE;
+                chartobjects.frequencyHistogramChart.YAxis.ChartObjEnable = SPCChartLibrary.BOOLEANFALSE;
+                chartobjects.frequencyHistogramChart.YAxisLab.ChartObjEnable = SPCChartLibrary.BOOLEANFALSE;
+                chartobjects.frequencyHistogramChart.YAxisTitle.ChartObjEnable = SPCChartLibrary.BOOLEANFALSE;
+                chartobjects.frequencyHistogramChart.XAxisTitle.ChartObjEnable = SPCChartLibrary.BOOLEANFALSE;
                 // Set histogram upper and lower y values to be the same as the control limits data
                 chartobjects.frequencyHistogramChart.CoordinateSystem.ScaleStartY = ptransform.ScaleStartY;
                 chartobjects.frequencyHistogramChart.CoordinateSystem.ScaleStopY = ptransform.ScaleStopY;
@@ -662,8 +662,8 @@ namespace com.ixnerel.spcchartwpf6
                 chartobjects.frequencyHistogramChart.YAxis.CalcAutoAxis();
 
                 chartobjects.frequencyHistogramChart.FrequencyHistogramPlot.ShowDatapointValue = false;
-                chartobjects.frequencyHistogramChart.MainTitle.ChartObjEnable = (int)SPCChartLibrary.BOOLEANFALSE;
-                chartobjects.frequencyHistogramChart.GraphBackground.ChartObjEnable = (int)SPCChartLibrary.BOOLEANFALSE;
+                chartobjects.frequencyHistogramChart.MainTitle.ChartObjEnable = SPCChartLibrary.BOOLEANFALSE;
+                chartobjects.frequencyHistogramChart.GraphBackground.ChartObjEnable = SPCChartLibrary.BOOLEANFALSE;
                 chartobjects.frequencyHistogramChart.Datatooltip.SetEnable(false);
             }
             return;

@@ -334,18 +334,6 @@ public partial class SPCChartBase : ChartView
     /// </summary>
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:ZOOM_OPTION"]/*' />
     public const int ZOOM_OPTION = 12;
-    // Option ids of the saved display state. Each name ends in its number, which is also its index
-    // in displayOptionState, so SaveCurrentSPCDisplayOptionState adds them in this order.
-    public const int INPUT_STRINGS0 = 0;
-    public const int CATEGORY_VALUES1 = 1;
-    public const int TIME_VALUES2 = 2;
-    public const int CALCULATED_VALUES3 = 3;
-    public const int PROCESS_CAPABILITY_VALUES4 = 4;
-    public const int TOTAL_SAMPLES_5 = 5;
-    public const int ALARM_STATUS_6 = 6;
-    public const int NOTES_7 = 7;
-    public const int ENTIRE_TABLE_8 = 8;
-    public const int PRIMARY_CHART_9 = 9;
     // Table row ids of the zoom controller. They equal the *_OPTION ids, because
     // ProcessToggleButton passes its option id to UpdateZoomPreParameter.
     public const int INPUTSTRINGS_ID = INPUT_STRINGS_OPTION;
