@@ -1329,7 +1329,7 @@ namespace com.ixnerel.spcchartwpf6
         public DoubleArray SimulateMeasurementRecord(int mean)
         {
             double range = (simulationSpread >= 0.0) ? simulationSpread : Math.Abs(mean) / 10.0;
-            return SimulateMeasurementRecord((double)mean, range);
+            return SimulateMeasurementRecord(mean, range);
         }
 
         /// <summary>

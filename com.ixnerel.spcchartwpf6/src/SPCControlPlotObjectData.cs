@@ -148,7 +148,7 @@ public class SPCControlPlotObjectData : ChartObj
                
                 plotSymbolAttrib.FillFlag = true;
                 plotSymbolAttrib.FillColor = plotSymbolAttrib.PrimaryColor;
-                plotSymbolAttrib.SymbolSize = (double)defaultPlotSymbolSize;
+                plotSymbolAttrib.SymbolSize = defaultPlotSymbolSize;
                 plotSymbol = defaultMeasuredDataPlotSymbol;
                 break;
 
@@ -194,7 +194,7 @@ public class SPCControlPlotObjectData : ChartObj
                 
                 plotSymbolAttrib.FillFlag = true;
                 plotSymbolAttrib.FillColor = plotSymbolAttrib.PrimaryColor;
-                plotSymbolAttrib.SymbolSize = (double)defaultPlotSymbolSize;
+                plotSymbolAttrib.SymbolSize = defaultPlotSymbolSize;
                 plotSymbol = defaultSampledDataPlotSymbol;
                 break;
 
@@ -456,7 +456,7 @@ public class SPCControlPlotObjectData : ChartObj
         {
             // Attributes, datasets, the plot object and the nudge point are cloned so the copy can
             // be restyled without touching the source; labelFont is assigned by reference.
-            base.Copy((ChartObj)source);
+            base.Copy(source);
             defaultSamplePlotLineAttrib = (ChartAttribute)source.defaultSamplePlotLineAttrib.Clone();
             defaultMeasuredPlotLineAttrib = (ChartAttribute)source.defaultMeasuredPlotLineAttrib.Clone();
             defaultLCLPlotLineAttrib = (ChartAttribute)source.defaultLCLPlotLineAttrib.Clone();
