@@ -717,9 +717,9 @@ namespace com.ixnerel.spcchartwpf6
         /// <summary>
         /// True for the attribute chart types (20 and above).
         /// </summary>
-        public bool IsAttributeControlChart(int sPCChartType)
+        public bool IsAttributeControlChart(int charttype)
         {
-            return sPCChartType >= 20;
+            return charttype >= 20;
         }
 
         private static bool IsVariableSampleSizeType(int charttype)
