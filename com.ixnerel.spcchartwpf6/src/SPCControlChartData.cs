@@ -284,7 +284,7 @@ namespace com.ixnerel.spcchartwpf6
         /// </summary>
         private void InitControlLimits()
         {
-            int numcharts = (spcChartType == 16) ? 3 : 2;
+            int numcharts = (spcChartType == QCSPCConstants.THREE_WAY_CHART) ? 3 : 2;
             for (int chartpos = 0; chartpos < numcharts; chartpos++)
             {
                 int ci = Math.Min(chartpos, calculatedValues.Count - 1);
