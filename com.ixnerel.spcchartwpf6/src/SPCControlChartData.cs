@@ -284,7 +284,7 @@ namespace com.ixnerel.spcchartwpf6
         /// </summary>
         private void InitControlLimits()
         {
-            int numcharts = (spcChartType == 16) ? 3 : 2;
+            int numcharts = (spcChartType == QCSPCConstants.THREE_WAY_CHART) ? 3 : 2;
             for (int chartpos = 0; chartpos < numcharts; chartpos++)
             {
                 int ci = Math.Min(chartpos, calculatedValues.Count - 1);
@@ -717,9 +717,9 @@ namespace com.ixnerel.spcchartwpf6
         /// <summary>
         /// True for the attribute chart types (20 and above).
         /// </summary>
-        public bool IsAttributeControlChart(int sPCChartType)
+        public bool IsAttributeControlChart(int charttype)
         {
-            return sPCChartType >= 20;
+            return charttype >= 20;
         }
 
         private static bool IsVariableSampleSizeType(int charttype)
@@ -1329,7 +1329,7 @@ namespace com.ixnerel.spcchartwpf6
         public DoubleArray SimulateMeasurementRecord(int mean)
         {
             double range = (simulationSpread >= 0.0) ? simulationSpread : Math.Abs(mean) / 10.0;
-            return SimulateMeasurementRecord((double)mean, range);
+            return SimulateMeasurementRecord(mean, range);
         }
 
         /// <summary>
