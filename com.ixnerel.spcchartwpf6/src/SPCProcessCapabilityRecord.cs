@@ -221,13 +221,13 @@ namespace com.ixnerel.spcchartwpf6
             // (39 or 12) by the same chart-type test, so the two must agree.
             if (SPCChartBase.IsIndividualRangeChartType(processvar.SPCChartType))
             {
-                  calculatedValueMeanSrc = new SPCCalculatedValueRecord(30, "PC Mean");
-                  calculatedValueSigmaSrc = new SPCCalculatedValueRecord(32, "PC_RANGE");
+                  calculatedValueMeanSrc = new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_INDIVIDUAL_COPY_VALUE, "PC Mean");
+                  calculatedValueSigmaSrc = new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_INDIVIDUAL_ABS_RANGE_CALC, "PC_RANGE");
             }
             else
             {
-                  calculatedValueMeanSrc = new SPCCalculatedValueRecord(12, "PC Mean");
-                calculatedValueSigmaSrc = new SPCCalculatedValueRecord(14, "PC_RANGE");
+                  calculatedValueMeanSrc = new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_MEAN_CALC, "PC Mean");
+                calculatedValueSigmaSrc = new SPCCalculatedValueRecord(SPCCalculatedValueRecord.SPC_RANGE_CALC, "PC_RANGE");
             }
         }
        /// <summary>
@@ -278,19 +278,19 @@ namespace com.ixnerel.spcchartwpf6
             double tempVar4 = 0.0;
             // d2 is the bias constant for the sample size; short-term sigma is the average range
             // divided by d2. For example, an average range of 2.326 with d2 2.326 gives sigma 1.0.
-            double d2 = SPCControlParameters.GetSPCControlParameter(samplesize, 2);
-            int searchIndex = 12;
+            double d2 = SPCControlParameters.GetSPCControlParameter(samplesize, SPCControlParameters.SPC_d2);
+            int searchIndex = SPCCalculatedValueRecord.SPC_MEAN_CALC;
 
             // Individual-range charts look up the range statistic with code 39 instead of 12.
             if (SPCChartBase.IsIndividualRangeChartType(spcDataVar.spcChartType))
-                searchIndex = 39;
+                searchIndex = SPCCalculatedValueRecord.SPC_MEAN_N_MINUS_1_CALC;
 
             // An unknown calctype, including SPC_CUSTOM_PC_CALC and the PPM codes, falls through
             // and returns 0.0.
             switch (calctype)
             {
                 case SPC_CP_CALC:
-                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(12);
+                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
                     tempVar4 = calculatedValueSigmaSrc.GetCalculatedValueStatistic(searchIndex) / d2;
                     // A sigma near zero would divide by zero, so the index stays 0.0 instead of
                     // becoming infinite.
@@ -298,13 +298,13 @@ namespace com.ixnerel.spcchartwpf6
                         capability = (usl - lsl) / (6.0 * tempVar4);
                     break;
                 case SPC_CPL_CALC:
-                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(12);
+                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
                     tempVar4 = calculatedValueSigmaSrc.GetCalculatedValueStatistic(searchIndex) / d2;
                     if (Math.Abs(tempVar4) > 1.0E-30)
                         capability = (tempVar1 - lsl) / (3.0 * tempVar4);
                     break;
                 case SPC_CPU_CALC:
-                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(12);
+                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
                     tempVar4 = calculatedValueSigmaSrc.GetCalculatedValueStatistic(searchIndex) / d2;
                     if (Math.Abs(tempVar4) > 1.0E-30)
                         capability = (usl - tempVar1) / (3.0 * tempVar4);
@@ -312,7 +312,7 @@ namespace com.ixnerel.spcchartwpf6
                 // Cpk is the smaller one-sided index. For example, mean 8, LSL 4, USL 10 and sigma
                 // 1 give min(4/3, 2/3) = 0.667.
                 case SPC_CPK_CALC:
-                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(12);
+                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
                     tempVar4 = calculatedValueSigmaSrc.GetCalculatedValueStatistic(searchIndex) / d2;
                     if (Math.Abs(tempVar4) > 1.0E-30)
                     {
@@ -322,7 +322,7 @@ namespace com.ixnerel.spcchartwpf6
                     }
                     break;
                 case SPC_CPM_CALC:
-                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(12);
+                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
                     tempVar4 = calculatedValueSigmaSrc.GetCalculatedValueStatistic(searchIndex) / d2;
                     if (Math.Abs(tempVar4) > 1.0E-30)
                     {
@@ -335,7 +335,7 @@ namespace com.ixnerel.spcchartwpf6
                     }
                     break;
                 case SPC_PP_CALC:
-                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(12);
+                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
                     // The P indices use the overall sample sigma of all data instead of the range
                     // / d2 estimate.
                     tempVar4 = spcDataVar.GetTotalSampleSigma();
@@ -343,19 +343,19 @@ namespace com.ixnerel.spcchartwpf6
                         capability = (usl - lsl) / (6.0 * tempVar4);
                     break;
                 case SPC_PPL_CALC:
-                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(12);
+                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
                     tempVar4 = spcDataVar.GetTotalSampleSigma();
                     if (Math.Abs(tempVar4) > 1.0E-30)
                         capability = (tempVar1 - lsl) / (3.0 * tempVar4);
                     break;
                 case SPC_PPU_CALC:
-                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(12);
+                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
                     tempVar4 = spcDataVar.GetTotalSampleSigma();
                     if (Math.Abs(tempVar4) > 1.0E-30)
                         capability = (usl - tempVar1) / (3.0 * tempVar4);
                     break;
                 case SPC_PPK_CALC:
-                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(12);
+                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
                     tempVar4 = spcDataVar.GetTotalSampleSigma();
                     if (Math.Abs(tempVar4) > 1.0E-30)
                     {
@@ -378,8 +378,8 @@ namespace com.ixnerel.spcchartwpf6
         {
             double tempVar1 = 0.0;
             double tempVar2 = 0.0;
-            double d2 = SPCControlParameters.GetSPCControlParameter(samplesize, 2);
-            int searchIndex = 12;
+            double d2 = SPCControlParameters.GetSPCControlParameter(samplesize, SPCControlParameters.SPC_d2);
+            int searchIndex = SPCCalculatedValueRecord.SPC_MEAN_CALC;
             // The array is indexed by the SPC_*_CALC constants, with 10 slots from 0 to 9; slot 0
             // and Cpm are always left at 0.0.
             double[] capability = new double[SPC_PPK_CALC+1];
@@ -388,9 +388,9 @@ namespace com.ixnerel.spcchartwpf6
                 capability[i] = 0.0;
             }
             if (SPCChartBase.IsIndividualRangeChartType(spcDataVar.spcChartType))
-                searchIndex = 39;
+                searchIndex = SPCCalculatedValueRecord.SPC_MEAN_N_MINUS_1_CALC;
 
-            tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(12);
+            tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
             tempVar2 = calculatedValueSigmaSrc.GetCalculatedValueStatistic(searchIndex) / d2;
             if (Math.Abs(tempVar2) > 1.0E-30)
             {
