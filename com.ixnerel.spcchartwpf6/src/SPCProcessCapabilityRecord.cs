@@ -272,95 +272,95 @@ namespace com.ixnerel.spcchartwpf6
         public double CalculateProcessCapabilityValue(double lsl,double usl, int calctype, int samplesize)
         {
             double capability = 0.0;
-            double tempVar1 = 0.0;
+            double mean = 0.0;
             double tempVar2 = 0.0;
             double tempVar3 = 0.0;
-            double tempVar4 = 0.0;
+            double sigma = 0.0;
             // d2 is the bias constant for the sample size; short-term sigma is the average range
             // divided by d2. For example, an average range of 2.326 with d2 2.326 gives sigma 1.0.
             double d2 = SPCControlParameters.GetSPCControlParameter(samplesize, SPCControlParameters.SPC_d2);
-            int searchIndex = SPCCalculatedValueRecord.SPC_MEAN_CALC;
+            int rangeStatType = SPCCalculatedValueRecord.SPC_MEAN_CALC;
 
             // Individual-range charts look up the range statistic with code 39 instead of 12.
             if (SPCChartBase.IsIndividualRangeChartType(spcDataVar.spcChartType))
-                searchIndex = SPCCalculatedValueRecord.SPC_MEAN_N_MINUS_1_CALC;
+                rangeStatType = SPCCalculatedValueRecord.SPC_MEAN_N_MINUS_1_CALC;
 
             // An unknown calctype, including SPC_CUSTOM_PC_CALC and the PPM codes, falls through
             // and returns 0.0.
             switch (calctype)
             {
                 case SPC_CP_CALC:
-                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
-                    tempVar4 = calculatedValueSigmaSrc.GetCalculatedValueStatistic(searchIndex) / d2;
+                    mean = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
+                    sigma = calculatedValueSigmaSrc.GetCalculatedValueStatistic(rangeStatType) / d2;
                     // A sigma near zero would divide by zero, so the index stays 0.0 instead of
                     // becoming infinite.
-                    if (Math.Abs(tempVar4) > 1.0E-30)
-                        capability = (usl - lsl) / (6.0 * tempVar4);
+                    if (Math.Abs(sigma) > 1.0E-30)
+                        capability = (usl - lsl) / (6.0 * sigma);
                     break;
                 case SPC_CPL_CALC:
-                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
-                    tempVar4 = calculatedValueSigmaSrc.GetCalculatedValueStatistic(searchIndex) / d2;
-                    if (Math.Abs(tempVar4) > 1.0E-30)
-                        capability = (tempVar1 - lsl) / (3.0 * tempVar4);
+                    mean = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
+                    sigma = calculatedValueSigmaSrc.GetCalculatedValueStatistic(rangeStatType) / d2;
+                    if (Math.Abs(sigma) > 1.0E-30)
+                        capability = (mean - lsl) / (3.0 * sigma);
                     break;
                 case SPC_CPU_CALC:
-                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
-                    tempVar4 = calculatedValueSigmaSrc.GetCalculatedValueStatistic(searchIndex) / d2;
-                    if (Math.Abs(tempVar4) > 1.0E-30)
-                        capability = (usl - tempVar1) / (3.0 * tempVar4);
+                    mean = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
+                    sigma = calculatedValueSigmaSrc.GetCalculatedValueStatistic(rangeStatType) / d2;
+                    if (Math.Abs(sigma) > 1.0E-30)
+                        capability = (usl - mean) / (3.0 * sigma);
                     break;
                 // Cpk is the smaller one-sided index. For example, mean 8, LSL 4, USL 10 and sigma
                 // 1 give min(4/3, 2/3) = 0.667.
                 case SPC_CPK_CALC:
-                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
-                    tempVar4 = calculatedValueSigmaSrc.GetCalculatedValueStatistic(searchIndex) / d2;
-                    if (Math.Abs(tempVar4) > 1.0E-30)
+                    mean = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
+                    sigma = calculatedValueSigmaSrc.GetCalculatedValueStatistic(rangeStatType) / d2;
+                    if (Math.Abs(sigma) > 1.0E-30)
                     {
-                        tempVar2 = (tempVar1 - lsl) / (3.0 * tempVar4);
-                        tempVar3 = (usl - tempVar1) / (3.0 * tempVar4);
+                        tempVar2 = (mean - lsl) / (3.0 * sigma);
+                        tempVar3 = (usl - mean) / (3.0 * sigma);
                         capability = Math.Min(tempVar2, tempVar3);
                     }
                     break;
                 case SPC_CPM_CALC:
-                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
-                    tempVar4 = calculatedValueSigmaSrc.GetCalculatedValueStatistic(searchIndex) / d2;
-                    if (Math.Abs(tempVar4) > 1.0E-30)
+                    mean = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
+                    sigma = calculatedValueSigmaSrc.GetCalculatedValueStatistic(rangeStatType) / d2;
+                    if (Math.Abs(sigma) > 1.0E-30)
                     {
-                        tempVar2 = (usl - lsl) / (6.0 * tempVar4);
+                        tempVar2 = (usl - lsl) / (6.0 * sigma);
                         // This is the offset of the mean from the midpoint of the limits, in sigma
                         // units. Cpm = Cp / sqrt(1 + offset²), so an off-centre mean lowers the
                         // index.
-                        tempVar3 = (tempVar1 - (usl + lsl) / 2.0) / tempVar4;
+                        tempVar3 = (mean - (usl + lsl) / 2.0) / sigma;
                         capability = tempVar2 / Math.Sqrt(1.0 + tempVar3 * tempVar3);
                     }
                     break;
                 case SPC_PP_CALC:
-                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
+                    mean = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
                     // The P indices use the overall sample sigma of all data instead of the range
                     // / d2 estimate.
-                    tempVar4 = spcDataVar.GetTotalSampleSigma();
-                    if (Math.Abs(tempVar4) > 1.0E-30)
-                        capability = (usl - lsl) / (6.0 * tempVar4);
+                    sigma = spcDataVar.GetTotalSampleSigma();
+                    if (Math.Abs(sigma) > 1.0E-30)
+                        capability = (usl - lsl) / (6.0 * sigma);
                     break;
                 case SPC_PPL_CALC:
-                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
-                    tempVar4 = spcDataVar.GetTotalSampleSigma();
-                    if (Math.Abs(tempVar4) > 1.0E-30)
-                        capability = (tempVar1 - lsl) / (3.0 * tempVar4);
+                    mean = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
+                    sigma = spcDataVar.GetTotalSampleSigma();
+                    if (Math.Abs(sigma) > 1.0E-30)
+                        capability = (mean - lsl) / (3.0 * sigma);
                     break;
                 case SPC_PPU_CALC:
-                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
-                    tempVar4 = spcDataVar.GetTotalSampleSigma();
-                    if (Math.Abs(tempVar4) > 1.0E-30)
-                        capability = (usl - tempVar1) / (3.0 * tempVar4);
+                    mean = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
+                    sigma = spcDataVar.GetTotalSampleSigma();
+                    if (Math.Abs(sigma) > 1.0E-30)
+                        capability = (usl - mean) / (3.0 * sigma);
                     break;
                 case SPC_PPK_CALC:
-                    tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
-                    tempVar4 = spcDataVar.GetTotalSampleSigma();
-                    if (Math.Abs(tempVar4) > 1.0E-30)
+                    mean = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
+                    sigma = spcDataVar.GetTotalSampleSigma();
+                    if (Math.Abs(sigma) > 1.0E-30)
                     {
-                        tempVar2 = (tempVar1 - lsl) / (3.0 * tempVar4);
-                        tempVar3 = (usl - tempVar1) / (3.0 * tempVar4);
+                        tempVar2 = (mean - lsl) / (3.0 * sigma);
+                        tempVar3 = (usl - mean) / (3.0 * sigma);
                         capability = Math.Min(tempVar2, tempVar3);
                     }
                     break;
@@ -376,10 +376,10 @@ namespace com.ixnerel.spcchartwpf6
         /// <returns>Array of all process capability values.</returns>
         public double[] CalculateProcessCapabilityValues(double lsl, double usl, int samplesize)
         {
-            double tempVar1 = 0.0;
-            double tempVar2 = 0.0;
+            double mean = 0.0;
+            double sigma = 0.0;
             double d2 = SPCControlParameters.GetSPCControlParameter(samplesize, SPCControlParameters.SPC_d2);
-            int searchIndex = SPCCalculatedValueRecord.SPC_MEAN_CALC;
+            int rangeStatType = SPCCalculatedValueRecord.SPC_MEAN_CALC;
             // The array is indexed by the SPC_*_CALC constants, with 10 slots from 0 to 9; slot 0
             // and Cpm are always left at 0.0.
             double[] capability = new double[SPC_PPK_CALC+1];
@@ -388,25 +388,25 @@ namespace com.ixnerel.spcchartwpf6
                 capability[i] = 0.0;
             }
             if (SPCChartBase.IsIndividualRangeChartType(spcDataVar.spcChartType))
-                searchIndex = SPCCalculatedValueRecord.SPC_MEAN_N_MINUS_1_CALC;
+                rangeStatType = SPCCalculatedValueRecord.SPC_MEAN_N_MINUS_1_CALC;
 
-            tempVar1 = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
-            tempVar2 = calculatedValueSigmaSrc.GetCalculatedValueStatistic(searchIndex) / d2;
-            if (Math.Abs(tempVar2) > 1.0E-30)
+            mean = calculatedValueMeanSrc.GetCalculatedValueStatistic(SPCCalculatedValueRecord.SPC_MEAN_CALC);
+            sigma = calculatedValueSigmaSrc.GetCalculatedValueStatistic(rangeStatType) / d2;
+            if (Math.Abs(sigma) > 1.0E-30)
             {
-                capability[SPC_CP_CALC] = (usl - lsl) / (6.0 * tempVar2);
-                capability[SPC_CPL_CALC] = (tempVar1 - lsl) / (3.0 * tempVar2);
-                capability[SPC_CPU_CALC] = (usl - tempVar1) / (3.0 * tempVar2);
+                capability[SPC_CP_CALC] = (usl - lsl) / (6.0 * sigma);
+                capability[SPC_CPL_CALC] = (mean - lsl) / (3.0 * sigma);
+                capability[SPC_CPU_CALC] = (usl - mean) / (3.0 * sigma);
                 capability[SPC_CPK_CALC] = Math.Min(capability[SPC_CPL_CALC], capability[SPC_CPU_CALC]);
             }
-            // tempVar2 is reused here for the total sigma; tempVar1 still holds the mean used by
+            // sigma is reused here for the total sigma; mean is still the mean used by
             // the P indices.
-            tempVar2 = spcDataVar.GetTotalSampleSigma();
-            if (Math.Abs(tempVar2) > 1.0E-30)
+            sigma = spcDataVar.GetTotalSampleSigma();
+            if (Math.Abs(sigma) > 1.0E-30)
             {
-                capability[SPC_PP_CALC] = (usl - lsl) / (6.0 * tempVar2);
-                capability[SPC_PPL_CALC] = (tempVar1 - lsl) / (3.0 * tempVar2);
-                capability[SPC_PPU_CALC] = (usl - tempVar1) / (3.0 * tempVar2);
+                capability[SPC_PP_CALC] = (usl - lsl) / (6.0 * sigma);
+                capability[SPC_PPL_CALC] = (mean - lsl) / (3.0 * sigma);
+                capability[SPC_PPU_CALC] = (usl - mean) / (3.0 * sigma);
                 capability[SPC_PPK_CALC] = Math.Min(capability[SPC_PPL_CALC], capability[SPC_PPU_CALC]);
             }
             return capability;
