@@ -84,7 +84,7 @@ namespace com.ixnerel.spcchartwpf6
             {
                 // An empty or all-gap input returns 0.0 rather than dividing by zero, so a mean of
                 // 0 does not prove the data averaged to zero.
-                XMEAN = SPCArrayStatistics.GetSum(datavalues) / (double)length;
+                XMEAN = SPCArrayStatistics.GetSum(datavalues) / length;
             }
             return (XMEAN);
         }
@@ -281,7 +281,7 @@ namespace com.ixnerel.spcchartwpf6
                 xbar = GetMean(y);
                 // Shortcut form (SSQ - n*mean^2)/div. Example for 2, 4, 6 with n-1: SSQ 56,
                 // n*mean^2 48, variance 8/2 = 4.
-                xvar = ((x - (double)n * xbar * xbar) / ((double)div));
+                xvar = ((x - n * xbar * xbar) / div);
                 // Rounding in the shortcut can leave a tiny negative result when the values are
                 // nearly equal; taking the absolute value keeps Math.Sqrt in GetStandardDeviation
                 // from returning NaN.
@@ -694,7 +694,7 @@ namespace com.ixnerel.spcchartwpf6
             {
                 TOL = ALAMBA;
                 TOL = 2.0 * TOL;
-                XKONT = (int)X;
+                XKONT = X;
                 XKONT = 2 * (XKONT + 1);
                 XSQRT = Math.Sqrt(TOL);
 
@@ -724,7 +724,7 @@ namespace com.ixnerel.spcchartwpf6
                     // of 1 + lambda, then multiplied by e^-lambda.
                     for (KJF = I1; KJF <= I2; KJF += 2)
                     {   // begin of loop
-                        TERMN = (double)J;
+                        TERMN = J;
                         TERM = TERM * (TOL / TERMN);
                         XPBR = XPBR + TERM;
                         J = J + 2;
@@ -829,7 +829,7 @@ namespace com.ixnerel.spcchartwpf6
                     {
                         for (KJL = r1; KJL <= q2; KJL += 2)
                         {   // begin of loop
-                            NUDY = (double)KJL;
+                            NUDY = KJL;
                             TERM = TERM * (C / NUDY);
                             sumi = sumi + TERM;
                         }

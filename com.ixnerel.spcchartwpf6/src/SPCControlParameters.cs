@@ -123,7 +123,7 @@ namespace com.ixnerel.spcchartwpf6
         public override object Clone()
         {
             SPCControlParameters c = new SPCControlParameters();
-            c.Copy((ChartObj)this);
+            c.Copy(this);
             return c;
         }
 
