@@ -28,8 +28,7 @@ namespace com.ixnerel.spcchartwpf6
         override public Object Clone() // Clone the object
         {
             // The class holds no instance state, so a fresh object is a complete copy.
-            SPCArrayStatistics tempobj = new SPCArrayStatistics();
-            return (tempobj);
+            return new SPCArrayStatistics();
         }
 
         /// <summary>
