@@ -112,7 +112,7 @@ namespace com.ixnerel.spcchartwpf6
         /// </summary>
         internal double currentValue = 0.0;
         /// <summary>
-        /// Source of the IndividualData for this process capability recor d.
+        /// Source of the IndividualData for this process capability record.
         /// </summary>
         internal SPCControlChartData spcDataVar = null;
         /// <summary>
@@ -213,7 +213,7 @@ namespace com.ixnerel.spcchartwpf6
        /// <summary>
        /// Initializes sources of calculated values used to calculate this parameter.
        /// </summary>
-       /// <param name="processvar">Source of the IndividualData for this process capability recor d.</param>
+       /// <param name="processvar">Source of the IndividualData for this process capability record.</param>
         private void InitializeCalculatedValues(SPCControlChartData processvar)
         {
             // Individual-range charts and subgrouped charts use different statistic codes for the
@@ -233,7 +233,7 @@ namespace com.ixnerel.spcchartwpf6
        /// <summary>
        /// Constructor. 
        /// </summary>
-       /// <param name="processvar">Source of the IndividualData for this process capability recor d.</param>
+       /// <param name="processvar">Source of the IndividualData for this process capability record.</param>
        /// <param name="lsl">Lower specification limit (or process control limit) for the process capability parameter.</param>
        /// <param name="usl">Upper specification limit (or process control limit) for the process capability parameter.</param>
        /// <param name="calctype">Type of process capability parameter that is to be calculated .</param>
