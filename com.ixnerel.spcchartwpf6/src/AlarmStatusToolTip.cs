@@ -35,7 +35,7 @@ namespace com.ixnerel.spcchartwpf6
         /// Offset added to the mouse point when placing the note; the negative Y lifts it slightly
         /// above the cursor.
         /// </summary>
-        internal Point2D tooTipNudge = new Point2D(0.0, -4.0);
+        internal Point2D toolTipNudge = new Point2D(0.0, -4.0);
 
         public const int MOUSEDOWN_TOOLTIP = 1;
         public const int MOUSETOGGLE_TOOLTIP = 2;
@@ -130,10 +130,10 @@ namespace com.ixnerel.spcchartwpf6
                         alarmStringTextBox.Background = new SolidColorBrush(Color.FromRgb(255, 255, 204));
                         alarmStringTextBox.Text = temp.LongString;
 
-                        double xout = mouseLocation.X + tooTipNudge.X;
+                        double xout = mouseLocation.X + toolTipNudge.X;
                         // The note is placed above the cursor by default: with the mouse at Y 300
                         // and height 100, the top is 300 - 100 - 4 = 196.
-                        double yout = mouseLocation.Y - defaultTextBoxSize.Height + tooTipNudge.Y;
+                        double yout = mouseLocation.Y - defaultTextBoxSize.Height + toolTipNudge.Y;
                         // If the note would run off the top edge, it is moved down by its own
                         // height so it sits below the cursor.
                         if (yout < 1.0)
@@ -267,11 +267,11 @@ namespace com.ixnerel.spcchartwpf6
         {
             get
             {
-                return (tooTipNudge);
+                return (toolTipNudge);
             }
             set
             {
-                tooTipNudge = value;
+                toolTipNudge = value;
             }
         }
 

@@ -21,7 +21,7 @@ namespace com.ixnerel.spcchartwpf6
         internal ArrayList notesList = new ArrayList();
         internal TextBox notesRichTextBox = new TextBox();
         internal int toolTipMode = MOUSETOGGLE_TOOLTIP;
-        internal Point2D tooTipNudge = new Point2D(0, -4);
+        internal Point2D toolTipNudge = new Point2D(0, -4);
         internal StringArray? notesString;
 
         public override int ErrorCheck(int nerror)
@@ -96,11 +96,11 @@ namespace com.ixnerel.spcchartwpf6
                         notesRichTextBox.Visibility = Visibility.Visible;
                         notesRichTextBox.IsEnabled = true;
                         notesRichTextBox.Text = regisObj.LongString;
-                        double xcoord = mouseLocation.X + tooTipNudge.X;
+                        double xcoord = mouseLocation.X + toolTipNudge.X;
                         // Place the box so its bottom edge sits at the pointer, then shift it by
                         // the nudge. E.g. pointer Y 60, height 100, nudge Y -4: top = 60 - 100 - 4
                         // = -44.
-                        double ycoord = mouseLocation.Y - defaultTextBoxSize.Height + tooTipNudge.Y;
+                        double ycoord = mouseLocation.Y - defaultTextBoxSize.Height + toolTipNudge.Y;
                         // A box that would start above the surface's top edge is flipped below the
                         // pointer instead. In the example, -44 becomes 56.
                         if (ycoord < 1)
@@ -247,8 +247,8 @@ namespace com.ixnerel.spcchartwpf6
 
         public Point2D TooTipNudge
         {
-            get { return tooTipNudge; }
-            set { tooTipNudge = value; }
+            get { return toolTipNudge; }
+            set { toolTipNudge = value; }
         }
 
         public int ToolTipMode
