@@ -110,15 +110,15 @@ namespace com.ixnerel.spcchartwpf6
                         if (calculatedValueIndex >= chartobj.chartData.CurrentNumberRecords)
                             continue;
                         int primaryIndex = chartobj.chartData.primaryControlLimitAlarms[calculatedValueIndex];
-                        int secondadryIndex = chartobj.chartData.secondaryControlLimitAlarms[calculatedValueIndex];
+                        int secondaryIndex = chartobj.chartData.secondaryControlLimitAlarms[calculatedValueIndex];
                         // The primary alarm wins over the secondary one; when neither is set,
                         // index 0 is used.
                         int indx = 0;
                         if (primaryIndex != 0)
                             indx = primaryIndex;
                         else
-                            if (secondadryIndex != 0)
-                            indx = secondadryIndex;
+                            if (secondaryIndex != 0)
+                            indx = secondaryIndex;
 
                         SPCControlLimitRecord clRecord = (SPCControlLimitRecord)chartobj.chartData.controlLimitValues[indx];
                         // Cloned so that CheckAlarm does not change the shared control-limit

@@ -87,15 +87,15 @@ namespace com.ixnerel.spcchartwpf6
 
                 for (int i = 0; i < notesList.Count; i++)
                 {
-                    NotesLabel regisObj = (NotesLabel)notesList[i];
+                    NotesLabel notesLabel = (NotesLabel)notesList[i];
 
                     /*  Determine which notes label was selected. */
-                    if (regisObj.CheckIntersection(mouseLocation, nearestPointData))
+                    if (notesLabel.CheckIntersection(mouseLocation, nearestPointData))
                     {
-                        selectedObj = regisObj;
+                        selectedObj = notesLabel;
                         notesRichTextBox.Visibility = Visibility.Visible;
                         notesRichTextBox.IsEnabled = true;
-                        notesRichTextBox.Text = regisObj.LongString;
+                        notesRichTextBox.Text = notesLabel.LongString;
                         double xcoord = mouseLocation.X + toolTipNudge.X;
                         // Place the box so its bottom edge sits at the pointer, then shift it by
                         // the nudge. E.g. pointer Y 60, height 100, nudge Y -4: top = 60 - 100 - 4

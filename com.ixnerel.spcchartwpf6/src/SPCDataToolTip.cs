@@ -70,11 +70,11 @@ namespace com.ixnerel.spcchartwpf6
 
                 desc = chartData.NotesHeader;
 
-                string datestring = chartData.GetNotesString(index);
+                string notestring = chartData.GetNotesString(index);
 
                 // The leading newline puts the note on its own line after the default tooltip
                 // text.
-                retval = "\n" + desc + " - " + datestring;
+                retval = "\n" + desc + " - " + notestring;
 
             }
 
@@ -193,7 +193,7 @@ namespace com.ixnerel.spcchartwpf6
 
         private void DrawSPCDataToolTip()
         {
-            bool retval = true;
+            bool outsideCharts = true;
 
             if (GetSelectedDataset() == null)
                 return;
@@ -202,16 +202,16 @@ namespace com.ixnerel.spcchartwpf6
 
             PhysicalCoordinates currentcoords = GetSelectedCoordinateSystem();
 
-            bool i1 = IsTooltipInChart(spcchartbase.PrimaryChart, currentcoords);
-            bool i2 = IsTooltipInChart(spcchartbase.SecondaryChart, currentcoords);
-            bool i3 = IsTooltipInChart(spcchartbase.ThirdChart, currentcoords);
+            bool inPrimaryChart = IsTooltipInChart(spcchartbase.PrimaryChart, currentcoords);
+            bool inSecondaryChart = IsTooltipInChart(spcchartbase.SecondaryChart, currentcoords);
+            bool inThirdChart = IsTooltipInChart(spcchartbase.ThirdChart, currentcoords);
 
             // The tooltip is drawn only when the mouse lies over one of the three charts;
             // otherwise the method returns without drawing.
-            if (i1 || i2 || i3)
-                retval = false;
+            if (inPrimaryChart || inSecondaryChart || inThirdChart)
+                outsideCharts = false;
 
-            if (retval == true)
+            if (outsideCharts == true)
                 return;
 
             int index = GetNearestPoint().GetNearestPointIndex();
