@@ -72,7 +72,7 @@ namespace com.ixnerel.spcchartwpf6
         {
             if (source != null)
             {
-                base.Copy((MouseListener)source);
+                base.Copy(source);
                 this.ButtonMask = source.ButtonMask;
                 this.ObjEnable = source.ObjEnable;
             }

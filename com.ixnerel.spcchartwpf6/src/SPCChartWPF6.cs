@@ -73,7 +73,7 @@ public class SPCEventAttributeControlChart : SPCChartBase
 		// The X scale mode is set only when a primary chart exists, yet the line above already
 		// uses PrimaryChart, so this test never skips anything that has not already run.
 		if (PrimaryChart != null)
-			xScaleMode = (int)SPCChartBase.xAXISSCALING_SAMPLE_VALUE;
+			xScaleMode = SPCChartBase.xAXISSCALING_SAMPLE_VALUE;
 		xAxisTickMode = (ChartObj.TICK_RULE)SPCChartBase.AXIS_TICK_MODE_SPC_AUTO;
 		XAxisStringLabelMode = SPCChartBase.SPCXAXIS_LABEL_TIME;
 	}
@@ -211,7 +211,7 @@ public class SPCEventVariableControlChart : SPCChartBase
 		GraphStartPosX = 0.2;
 		GraphStopPosX = 0.875;
 		SPCChartType = 2;
-		XScaleMode = (int)SPCChartBase.xAXISSCALING_SAMPLE_VALUE;
+		XScaleMode = SPCChartBase.xAXISSCALING_SAMPLE_VALUE;
 		xAxisTickMode = (ChartObj.TICK_RULE)SPCChartBase.AXIS_TICK_MODE_SPC_AUTO;
 		XAxisStringLabelMode = SPCChartBase.SPCXAXIS_LABEL_TIME;
 	}

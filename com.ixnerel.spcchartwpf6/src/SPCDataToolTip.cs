@@ -97,7 +97,7 @@ namespace com.ixnerel.spcchartwpf6
                     desc = ((SPCProcessCapabilityRecord)chartData.processCapabilityValues[i]).ValueDescription;
                     double val = chartData.GetProcessCapabilityValue(i, index);
 
-                    NumericLabel template = (NumericLabel)GetYValueTemplate();
+                    NumericLabel template = GetYValueTemplate();
                     if (template != null)
                     {
                         template.NumericValue = val;
@@ -130,7 +130,7 @@ namespace com.ixnerel.spcchartwpf6
                     desc = ((SPCSampledValueRecord)chartData.sampledValues[i]).ValueDescription;
                     double val = chartData.GetSampledValue(i, index);
 
-                    NumericLabel template = (NumericLabel)GetYValueTemplate();
+                    NumericLabel template = GetYValueTemplate();
                     if (template != null)
                     {
                         template.NumericValue = val;
@@ -160,7 +160,7 @@ namespace com.ixnerel.spcchartwpf6
                     desc = ((SPCCalculatedValueRecord)chartData.calculatedValues[i]).ValueDescription;
                     double val = chartData.GetCalculatedValue(i, index);
 
-                    NumericLabel template = (NumericLabel)GetYValueTemplate();
+                    NumericLabel template = GetYValueTemplate();
                     if (template != null)
                     {
                         template.NumericValue = val;
@@ -247,12 +247,12 @@ namespace com.ixnerel.spcchartwpf6
             if (tooltiptext.Length > 0)
             {
                 PhysicalCoordinates coords = GetSelectedCoordinateSystem();
-                ((GraphObj)TextTemplate).SetChartObjScale(coords);
+                TextTemplate.SetChartObjScale(coords);
                 Point2D drawcursorpos = coords.ConvertCoord(0, GetActualCursorPosition(), GetSelectedPlotObj().GetPositionType());
                 double xpos = drawcursorpos.X;
                 double ypos = drawcursorpos.Y;
 
-                ((GraphObj)TextTemplate).SetLocation(xpos, ypos, 0);
+                TextTemplate.SetLocation(xpos, ypos, 0);
                 TextTemplate.PreCalcTextBoundingBox();
 
                 // Keep the tooltip inside the chart component.
@@ -262,10 +262,10 @@ namespace com.ixnerel.spcchartwpf6
                 if ((xpos + TextTemplate.BoundingBoxRect.Width) > (ChartObjComponent.ActualWidth - 1))
                     xpos = xpos - TextTemplate.BoundingBoxRect.Width;
 
-                ((GraphObj)TextTemplate).SetLocation(xpos, ypos, 0);
-                ((GraphObj)TextTemplate).SetChartObjEnable(1);
-                ((GraphObj)TextTemplate).ChartObjComponent = ChartObjComponent;
-                ((GraphObj)TextTemplate).Draw();
+                TextTemplate.SetLocation(xpos, ypos, 0);
+                TextTemplate.SetChartObjEnable(1);
+                TextTemplate.ChartObjComponent = ChartObjComponent;
+                TextTemplate.Draw();
                 TooltipActive = true;
             }
 
