@@ -30,7 +30,7 @@ namespace com.ixnerel.spcchartwpf6
         /// Defaults to MOUSETOGGLE_TOOLTIP, so one press opens the note and the next press closes
         /// it.
         /// </summary>
-        internal int toolTipMode = 2;
+        internal int toolTipMode = MOUSETOGGLE_TOOLTIP;
         /// <summary>
         /// Offset added to the mouse point when placing the note; the negative Y lifts it slightly
         /// above the cursor.

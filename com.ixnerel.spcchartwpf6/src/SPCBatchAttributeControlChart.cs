@@ -81,7 +81,7 @@ namespace com.ixnerel.spcchartwpf6
             // batch.
             xAxisTickMode = ChartObj.TICK_RULE.USEBASE_OUTSIDE;
             // Mode 3 labels the X axis with batch numbers instead of numeric positions or times.
-            xAxisStringLabelMode = 3;       // draw lot numbers on the axis
+            xAxisStringLabelMode = SPCChartBase.SPCXAXIS_LABEL_BATCH;       // draw lot numbers on the axis
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace com.ixnerel.spcchartwpf6
             // This overload does not use charttype; only the axis mode is set, and the chart stays
             // uninitialized until an init method is called.
             xAxisTickMode = ChartObj.TICK_RULE.USEBASE_OUTSIDE;
-            xAxisStringLabelMode = 3;
+            xAxisStringLabelMode = SPCChartBase.SPCXAXIS_LABEL_BATCH;
         }
  
         /// <summary>
@@ -113,7 +113,7 @@ namespace com.ixnerel.spcchartwpf6
             InitSPCBatchAttributeControlChart(charttype, numcategories, numsamplespersubgroup, numdatapointsinview);
 
             xAxisTickMode = ChartObj.TICK_RULE.USEBASE_OUTSIDE;
-            xAxisStringLabelMode = 3;
+            xAxisStringLabelMode = SPCChartBase.SPCXAXIS_LABEL_BATCH;
         }
 
     }

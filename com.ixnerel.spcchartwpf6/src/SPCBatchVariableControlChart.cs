@@ -79,7 +79,7 @@ namespace com.ixnerel.spcchartwpf6
             if (IsDesignMode)
                 return;
             xAxisTickMode = ChartObj.TICK_RULE.USEBASE_OUTSIDE;
-            xAxisStringLabelMode = 3;       // draw lot numbers on the axis
+            xAxisStringLabelMode = SPCChartBase.SPCXAXIS_LABEL_BATCH;       // draw lot numbers on the axis
         }
 
         public SPCBatchVariableControlChart(int charttype)
@@ -87,7 +87,7 @@ namespace com.ixnerel.spcchartwpf6
         {
             // charttype is ignored; the chart is not initialized here.
             xAxisTickMode = ChartObj.TICK_RULE.USEBASE_OUTSIDE;
-            xAxisStringLabelMode = 3;
+            xAxisStringLabelMode = SPCChartBase.SPCXAXIS_LABEL_BATCH;
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace com.ixnerel.spcchartwpf6
             // None of the arguments are used; only the batch axis mode is set and the chart stays
             // uninitialized.
             xAxisTickMode = ChartObj.TICK_RULE.USEBASE_OUTSIDE;
-            xAxisStringLabelMode = 3;       // draw lot numbers on the axis
+            xAxisStringLabelMode = SPCChartBase.SPCXAXIS_LABEL_BATCH;       // draw lot numbers on the axis
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace com.ixnerel.spcchartwpf6
             // Set after initialization so the batch axis mode wins over what the event init
             // assigns.
             xAxisTickMode = ChartObj.TICK_RULE.USEBASE_OUTSIDE;
-            xAxisStringLabelMode = 3;       // draw lot numbers on the axis
+            xAxisStringLabelMode = SPCChartBase.SPCXAXIS_LABEL_BATCH;       // draw lot numbers on the axis
         }
 
     }

@@ -248,7 +248,7 @@ namespace com.ixnerel.spcchartwpf6
             {
                 PhysicalCoordinates coords = GetSelectedCoordinateSystem();
                 TextTemplate.SetChartObjScale(coords);
-                Point2D drawcursorpos = coords.ConvertCoord(0, GetActualCursorPosition(), GetSelectedPlotObj().GetPositionType());
+                Point2D drawcursorpos = coords.ConvertCoord(PhysicalCoordinates.PHYSICAL_TO_DEVICE, GetActualCursorPosition(), GetSelectedPlotObj().GetPositionType());
                 double xpos = drawcursorpos.X;
                 double ypos = drawcursorpos.Y;
 

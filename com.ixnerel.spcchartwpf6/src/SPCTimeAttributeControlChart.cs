@@ -16,7 +16,7 @@ namespace com.ixnerel.spcchartwpf6
         {
 		    // Selects time-based tick marks and labels for the x axis instead of the
 		    // event-numbered axis of the base class.
-		    xAxisStringLabelMode = 1;
+		    xAxisStringLabelMode = SPCChartBase.SPCXAXIS_LABEL_TIME;
 		 	xAxisTickMode = ChartObj.TICK_RULE.TICK_TIME;
         }	
 		/// <summary>
@@ -25,7 +25,7 @@ namespace com.ixnerel.spcchartwpf6
         public SPCTimeAttributeControlChart(int charttype)
             : base(charttype)
         {
-		   xAxisStringLabelMode = 1;
+		   xAxisStringLabelMode = SPCChartBase.SPCXAXIS_LABEL_TIME;
 		 	xAxisTickMode = ChartObj.TICK_RULE.TICK_TIME;
         }
 		/// <summary>
@@ -35,7 +35,7 @@ namespace com.ixnerel.spcchartwpf6
             : base(charttype, numcategories, numsamplespersubgroup, numdatapointsinview)
         {
 			 // timeincrementminutes is accepted but not used by this constructor.
-			 xAxisStringLabelMode = 1;
+			 xAxisStringLabelMode = SPCChartBase.SPCXAXIS_LABEL_TIME;
 			xAxisTickMode = ChartObj.TICK_RULE.TICK_TIME;
         }
     }

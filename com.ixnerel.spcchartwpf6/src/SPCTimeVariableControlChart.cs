@@ -15,7 +15,7 @@ namespace com.ixnerel.spcchartwpf6
         {
 		    // Selects time-based tick marks and labels for the x axis instead of the
 		    // event-numbered axis of the base class.
-		    xAxisStringLabelMode = 1;
+		    xAxisStringLabelMode = SPCChartBase.SPCXAXIS_LABEL_TIME;
 		 	xAxisTickMode = ChartObj.TICK_RULE.TICK_TIME;
         }	
 		/// <summary>
@@ -24,7 +24,7 @@ namespace com.ixnerel.spcchartwpf6
         public SPCTimeVariableControlChart(int charttype)
             : base(charttype)
         {
-		   xAxisStringLabelMode = 1;
+		   xAxisStringLabelMode = SPCChartBase.SPCXAXIS_LABEL_TIME;
 		 	xAxisTickMode = ChartObj.TICK_RULE.TICK_TIME;
         }
 		/// <summary>
@@ -34,7 +34,7 @@ namespace com.ixnerel.spcchartwpf6
             : base(charttype, numsamplespersubgroup, numdatapointsinview)
         {
 			 // timeincrementminutes is accepted but not used by this constructor.
-			 xAxisStringLabelMode = 1;
+			 xAxisStringLabelMode = SPCChartBase.SPCXAXIS_LABEL_TIME;
   			xAxisTickMode = ChartObj.TICK_RULE.TICK_TIME;
         }
         /// <summary>
