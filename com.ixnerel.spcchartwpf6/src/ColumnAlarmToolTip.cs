@@ -99,11 +99,11 @@ namespace com.ixnerel.spcchartwpf6
                     // centered on the column instead of starting at it.
                     temp.X = temp.X - (chartobj.ChartTable.NumericColumnSpacing / 2.0);
 
-                    Rectangle2D rr = (ChartObjComponent as SPCChartBase).ChartTable.DefaultCoordinates.ConvertRect(PhysicalCoordinates.PHYSICAL_TO_DEVICE, temp, 3);
+                    Rectangle2D deviceRect = (ChartObjComponent as SPCChartBase).ChartTable.DefaultCoordinates.ConvertRect(PhysicalCoordinates.PHYSICAL_TO_DEVICE, temp, 3);
                     // A 3 by 3 box around the cursor must lie fully inside the column rectangle,
                     // so presses on a column border miss.
                     Rectangle2D hitRect = new Rectangle2D(mouseLocation.X - 1.0, mouseLocation.Y - 1.0, 3, 3);
-                    if (rr.Contains(hitRect))
+                    if (deviceRect.Contains(hitRect))
                     {
                         int calculatedValueIndex = chartobj.chartData.datatableStartIndex + j;
                         // A column past the last record has no alarm entry.
