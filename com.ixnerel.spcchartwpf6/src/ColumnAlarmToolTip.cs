@@ -39,7 +39,7 @@ namespace com.ixnerel.spcchartwpf6
         {
             if (source != null)
             {
-                base.Copy((MouseListener)source);
+                base.Copy(source);
                 this.ButtonMask = source.ButtonMask;
                 this.ObjEnable = source.ObjEnable;
             }
@@ -94,31 +94,31 @@ namespace com.ixnerel.spcchartwpf6
                     Rectangle2D temp = (Rectangle2D)columnRectangleList[j];
                     // Cloned so that the shift below does not move the stored rectangle, which
                     // would drift on every press.
-                    temp = (Rectangle2D)temp.Clone();
+                    temp = temp.Clone();
                     // Moves the rectangle left by half the column spacing, so the hit area is
                     // centered on the column instead of starting at it.
                     temp.X = temp.X - (chartobj.ChartTable.NumericColumnSpacing / 2.0);
 
-                    Rectangle2D rr = (Rectangle2D)(((PhysicalCoordinates)(ChartObjComponent as SPCChartBase).ChartTable.DefaultCoordinates).ConvertRect(0, temp, 3));
+                    Rectangle2D deviceRect = (ChartObjComponent as SPCChartBase).ChartTable.DefaultCoordinates.ConvertRect(PhysicalCoordinates.PHYSICAL_TO_DEVICE, temp, 3);
                     // A 3 by 3 box around the cursor must lie fully inside the column rectangle,
                     // so presses on a column border miss.
                     Rectangle2D hitRect = new Rectangle2D(mouseLocation.X - 1.0, mouseLocation.Y - 1.0, 3, 3);
-                    if (rr.Contains(hitRect))
+                    if (deviceRect.Contains(hitRect))
                     {
                         int calculatedValueIndex = chartobj.chartData.datatableStartIndex + j;
                         // A column past the last record has no alarm entry.
                         if (calculatedValueIndex >= chartobj.chartData.CurrentNumberRecords)
                             continue;
                         int primaryIndex = chartobj.chartData.primaryControlLimitAlarms[calculatedValueIndex];
-                        int secondadryIndex = chartobj.chartData.secondaryControlLimitAlarms[calculatedValueIndex];
+                        int secondaryIndex = chartobj.chartData.secondaryControlLimitAlarms[calculatedValueIndex];
                         // The primary alarm wins over the secondary one; when neither is set,
                         // index 0 is used.
                         int indx = 0;
                         if (primaryIndex != 0)
                             indx = primaryIndex;
                         else
-                            if (secondadryIndex != 0)
-                            indx = secondadryIndex;
+                            if (secondaryIndex != 0)
+                            indx = secondaryIndex;
 
                         SPCControlLimitRecord clRecord = (SPCControlLimitRecord)chartobj.chartData.controlLimitValues[indx];
                         // Cloned so that CheckAlarm does not change the shared control-limit

@@ -70,11 +70,11 @@ namespace com.ixnerel.spcchartwpf6
 
                 desc = chartData.NotesHeader;
 
-                string datestring = chartData.GetNotesString(index);
+                string notestring = chartData.GetNotesString(index);
 
                 // The leading newline puts the note on its own line after the default tooltip
                 // text.
-                retval = "\n" + desc + " - " + datestring;
+                retval = "\n" + desc + " - " + notestring;
 
             }
 
@@ -97,7 +97,7 @@ namespace com.ixnerel.spcchartwpf6
                     desc = ((SPCProcessCapabilityRecord)chartData.processCapabilityValues[i]).ValueDescription;
                     double val = chartData.GetProcessCapabilityValue(i, index);
 
-                    NumericLabel template = (NumericLabel)GetYValueTemplate();
+                    NumericLabel template = GetYValueTemplate();
                     if (template != null)
                     {
                         template.NumericValue = val;
@@ -130,7 +130,7 @@ namespace com.ixnerel.spcchartwpf6
                     desc = ((SPCSampledValueRecord)chartData.sampledValues[i]).ValueDescription;
                     double val = chartData.GetSampledValue(i, index);
 
-                    NumericLabel template = (NumericLabel)GetYValueTemplate();
+                    NumericLabel template = GetYValueTemplate();
                     if (template != null)
                     {
                         template.NumericValue = val;
@@ -160,7 +160,7 @@ namespace com.ixnerel.spcchartwpf6
                     desc = ((SPCCalculatedValueRecord)chartData.calculatedValues[i]).ValueDescription;
                     double val = chartData.GetCalculatedValue(i, index);
 
-                    NumericLabel template = (NumericLabel)GetYValueTemplate();
+                    NumericLabel template = GetYValueTemplate();
                     if (template != null)
                     {
                         template.NumericValue = val;
@@ -193,7 +193,7 @@ namespace com.ixnerel.spcchartwpf6
 
         private void DrawSPCDataToolTip()
         {
-            bool retval = true;
+            bool outsideCharts = true;
 
             if (GetSelectedDataset() == null)
                 return;
@@ -202,16 +202,16 @@ namespace com.ixnerel.spcchartwpf6
 
             PhysicalCoordinates currentcoords = GetSelectedCoordinateSystem();
 
-            bool i1 = IsTooltipInChart(spcchartbase.PrimaryChart, currentcoords);
-            bool i2 = IsTooltipInChart(spcchartbase.SecondaryChart, currentcoords);
-            bool i3 = IsTooltipInChart(spcchartbase.ThirdChart, currentcoords);
+            bool inPrimaryChart = IsTooltipInChart(spcchartbase.PrimaryChart, currentcoords);
+            bool inSecondaryChart = IsTooltipInChart(spcchartbase.SecondaryChart, currentcoords);
+            bool inThirdChart = IsTooltipInChart(spcchartbase.ThirdChart, currentcoords);
 
             // The tooltip is drawn only when the mouse lies over one of the three charts;
             // otherwise the method returns without drawing.
-            if (i1 || i2 || i3)
-                retval = false;
+            if (inPrimaryChart || inSecondaryChart || inThirdChart)
+                outsideCharts = false;
 
-            if (retval == true)
+            if (outsideCharts == true)
                 return;
 
             int index = GetNearestPoint().GetNearestPointIndex();
@@ -247,12 +247,12 @@ namespace com.ixnerel.spcchartwpf6
             if (tooltiptext.Length > 0)
             {
                 PhysicalCoordinates coords = GetSelectedCoordinateSystem();
-                ((GraphObj)TextTemplate).SetChartObjScale(coords);
-                Point2D drawcursorpos = coords.ConvertCoord(0, GetActualCursorPosition(), GetSelectedPlotObj().GetPositionType());
+                TextTemplate.SetChartObjScale(coords);
+                Point2D drawcursorpos = coords.ConvertCoord(PhysicalCoordinates.PHYSICAL_TO_DEVICE, GetActualCursorPosition(), GetSelectedPlotObj().GetPositionType());
                 double xpos = drawcursorpos.X;
                 double ypos = drawcursorpos.Y;
 
-                ((GraphObj)TextTemplate).SetLocation(xpos, ypos, 0);
+                TextTemplate.SetLocation(xpos, ypos, 0);
                 TextTemplate.PreCalcTextBoundingBox();
 
                 // Keep the tooltip inside the chart component.
@@ -262,10 +262,10 @@ namespace com.ixnerel.spcchartwpf6
                 if ((xpos + TextTemplate.BoundingBoxRect.Width) > (ChartObjComponent.ActualWidth - 1))
                     xpos = xpos - TextTemplate.BoundingBoxRect.Width;
 
-                ((GraphObj)TextTemplate).SetLocation(xpos, ypos, 0);
-                ((GraphObj)TextTemplate).SetChartObjEnable(1);
-                ((GraphObj)TextTemplate).ChartObjComponent = ChartObjComponent;
-                ((GraphObj)TextTemplate).Draw();
+                TextTemplate.SetLocation(xpos, ypos, 0);
+                TextTemplate.SetChartObjEnable(1);
+                TextTemplate.ChartObjComponent = ChartObjComponent;
+                TextTemplate.Draw();
                 TooltipActive = true;
             }
 
