@@ -94,12 +94,12 @@ namespace com.ixnerel.spcchartwpf6
                     Rectangle2D temp = (Rectangle2D)columnRectangleList[j];
                     // Cloned so that the shift below does not move the stored rectangle, which
                     // would drift on every press.
-                    temp = temp.Clone();
+                    temp = (Rectangle2D)temp.Clone();
                     // Moves the rectangle left by half the column spacing, so the hit area is
                     // centered on the column instead of starting at it.
                     temp.X = temp.X - (chartobj.ChartTable.NumericColumnSpacing / 2.0);
 
-                    Rectangle2D deviceRect = (ChartObjComponent as SPCChartBase).ChartTable.DefaultCoordinates.ConvertRect(PhysicalCoordinates.PHYSICAL_TO_DEVICE, temp, 3);
+                    Rectangle2D deviceRect = (Rectangle2D)(((PhysicalCoordinates)(ChartObjComponent as SPCChartBase).ChartTable.DefaultCoordinates).ConvertRect(PhysicalCoordinates.PHYSICAL_TO_DEVICE, temp, 3));
                     // A 3 by 3 box around the cursor must lie fully inside the column rectangle,
                     // so presses on a column border miss.
                     Rectangle2D hitRect = new Rectangle2D(mouseLocation.X - 1.0, mouseLocation.Y - 1.0, 3, 3);

@@ -252,12 +252,12 @@ namespace com.ixnerel.spcchartwpf6
 				EventSimpleDataset tdataset1=spcbase.PrimaryChart.GetControlLimitData(SPCChartObjects.ucl).plotEventSimpleDataset;
                 // A clone is used so that setting the width to 1 leaves the primary chart's limit
                 // line unchanged.
-                ChartAttribute lattrib1 = spcbase.PrimaryChart.GetControlLimitData(SPCChartObjects.ucl).plotLineAttrib.Clone();
+                ChartAttribute lattrib1 = (ChartAttribute)spcbase.PrimaryChart.GetControlLimitData(SPCChartObjects.ucl).plotLineAttrib.Clone();
 				lattrib1.LineWidth=1;
 				zoomHighAlarmPlot=new SimpleLinePlot(zoomChartTransform,tdataset1,lattrib1);			/* the control plot uses SimpleDataset for zooming */
                 /* low alarm plot */
                 EventSimpleDataset tdataset2 = spcbase.PrimaryChart.GetControlLimitData(SPCChartObjects.lcl).plotEventSimpleDataset;
-                ChartAttribute lattrib2 = spcbase.PrimaryChart.GetControlLimitData(SPCChartObjects.lcl).plotLineAttrib.Clone();
+                ChartAttribute lattrib2 = (ChartAttribute)spcbase.PrimaryChart.GetControlLimitData(SPCChartObjects.lcl).plotLineAttrib.Clone();
 				lattrib2.LineWidth=1;
                 zoomLowAlarmPlot = new SimpleLinePlot(zoomChartTransform, tdataset2, lattrib2);			/* the control plot uses SimpleDataset for zooming */
 				// zoomPlot acts as the marker for whether the overview objects are already added.

@@ -97,7 +97,7 @@ namespace com.ixnerel.spcchartwpf6
                     desc = ((SPCProcessCapabilityRecord)chartData.processCapabilityValues[i]).ValueDescription;
                     double val = chartData.GetProcessCapabilityValue(i, index);
 
-                    NumericLabel template = GetYValueTemplate();
+                    NumericLabel template = (NumericLabel)GetYValueTemplate();
                     if (template != null)
                     {
                         template.NumericValue = val;
@@ -130,7 +130,7 @@ namespace com.ixnerel.spcchartwpf6
                     desc = ((SPCSampledValueRecord)chartData.sampledValues[i]).ValueDescription;
                     double val = chartData.GetSampledValue(i, index);
 
-                    NumericLabel template = GetYValueTemplate();
+                    NumericLabel template = (NumericLabel)GetYValueTemplate();
                     if (template != null)
                     {
                         template.NumericValue = val;
@@ -160,7 +160,7 @@ namespace com.ixnerel.spcchartwpf6
                     desc = ((SPCCalculatedValueRecord)chartData.calculatedValues[i]).ValueDescription;
                     double val = chartData.GetCalculatedValue(i, index);
 
-                    NumericLabel template = GetYValueTemplate();
+                    NumericLabel template = (NumericLabel)GetYValueTemplate();
                     if (template != null)
                     {
                         template.NumericValue = val;
@@ -247,12 +247,12 @@ namespace com.ixnerel.spcchartwpf6
             if (tooltiptext.Length > 0)
             {
                 PhysicalCoordinates coords = GetSelectedCoordinateSystem();
-                TextTemplate.SetChartObjScale(coords);
+                ((GraphObj)TextTemplate).SetChartObjScale(coords);
                 Point2D drawcursorpos = coords.ConvertCoord(PhysicalCoordinates.PHYSICAL_TO_DEVICE, GetActualCursorPosition(), GetSelectedPlotObj().GetPositionType());
                 double xpos = drawcursorpos.X;
                 double ypos = drawcursorpos.Y;
 
-                TextTemplate.SetLocation(xpos, ypos, 0);
+                ((GraphObj)TextTemplate).SetLocation(xpos, ypos, 0);
                 TextTemplate.PreCalcTextBoundingBox();
 
                 // Keep the tooltip inside the chart component.
@@ -262,10 +262,10 @@ namespace com.ixnerel.spcchartwpf6
                 if ((xpos + TextTemplate.BoundingBoxRect.Width) > (ChartObjComponent.ActualWidth - 1))
                     xpos = xpos - TextTemplate.BoundingBoxRect.Width;
 
-                TextTemplate.SetLocation(xpos, ypos, 0);
-                TextTemplate.SetChartObjEnable(1);
-                TextTemplate.ChartObjComponent = ChartObjComponent;
-                TextTemplate.Draw();
+                ((GraphObj)TextTemplate).SetLocation(xpos, ypos, 0);
+                ((GraphObj)TextTemplate).SetChartObjEnable(1);
+                ((GraphObj)TextTemplate).ChartObjComponent = ChartObjComponent;
+                ((GraphObj)TextTemplate).Draw();
                 TooltipActive = true;
             }
 

@@ -76,7 +76,7 @@ namespace com.ixnerel.spcchartwpf6
             // The button text is 80% of the table font size, truncated to a whole number. For
             // example, a 12 pt table font gives 9 pt.
             int fontsize = (int)(fontSizeMultiplier * SPCGeneralizedTableDisplay.defaultTableFont.FontSize);
-            toggleFont = ChartText.DeriveFont(SPCGeneralizedTableDisplay.defaultTableFont, fontsize);
+            toggleFont = ChartText.DeriveFont(SPCGeneralizedTableDisplay.defaultTableFont, (double)fontsize);
             // This replaces any font given to a constructor with the derived toggle font.
             buttonStringLabel.SetTextFont(toggleFont);
         }
