@@ -97,7 +97,7 @@ namespace com.ixnerel.spcchartwpf6
 					limits.AddControlLimitHistoryValue(limits.ControlLimitValue);
 
 					// calculate the alarm values
-					if((limits.controlLimitType>0)&&(j < (int)chartData.CurrentNumberRecords))
+					if((limits.controlLimitType>0)&&(j < chartData.CurrentNumberRecords))
 						{
 						double calcValue = chartData.GetCalculatedValue(primaryChart.chartValueIndex,j);	// Variables chart value;
 						bool alarmflag = limits.CheckAlarm(calcValue);
@@ -166,7 +166,7 @@ namespace com.ixnerel.spcchartwpf6
 					}
 
 					// calculate the alarm values
-			if((limits.controlLimitType>0)&&(j < (int)chartData.CurrentNumberRecords))
+			if((limits.controlLimitType>0)&&(j < chartData.CurrentNumberRecords))
 						  {
 						double calcValue = 0.0; 	   // Variables chart value;
 						 // A limit can take its test values from a separate calculated source
@@ -293,7 +293,7 @@ namespace com.ixnerel.spcchartwpf6
 					limits.AddControlLimitHistoryValue(limits.ControlLimitValue);
 
 					// calculate the alarm values
-					if((limits.controlLimitType>0)&&(j < (int)chartData.CurrentNumberRecords))
+					if((limits.controlLimitType>0)&&(j < chartData.CurrentNumberRecords))
 						{
 						double calcValue = chartData.GetCalculatedValue(primaryChart.chartValueIndex,j);	// Variables chart value;
 						bool alarmflag = limits.CheckAlarm(calcValue);
@@ -346,7 +346,7 @@ namespace com.ixnerel.spcchartwpf6
 					 // For chart type 5 the first point is never tested for alarms.
 					 if( spcChartType != 5 || (spcChartType == 5 && j > 0))
 					{
-					if((j < (int)chartData.CurrentNumberRecords))
+					if((j < chartData.CurrentNumberRecords))
 						  {
 						double calcValue = 0.0; 	   // Variables chart value;
 						 if(limits.calculatedValueSrc!=null)
@@ -673,7 +673,7 @@ namespace com.ixnerel.spcchartwpf6
 					{
 					// Tooltip values show two more decimal places than the Y axis labels.
 					int decLabel = primaryChart.yAxisLab.AxisLabelsDecimalPos+2;
-					((NumericLabel)chartobjects.datatooltip.YValueTemplate).DecimalPos = decLabel;
+					chartobjects.datatooltip.YValueTemplate.DecimalPos = decLabel;
 					}
 				if(xScaleMode == 0 )
 					{
@@ -689,12 +689,12 @@ namespace com.ixnerel.spcchartwpf6
 					chartobjects.datatooltip.SetXValueTemplate(chartobjects.xTimeValueTemplate);
 					}
 
-				((GraphObj)chartobjects.datatooltip).SetChartObjComponent(this);
+				chartobjects.datatooltip.SetChartObjComponent(this);
 				// A listener is added on every call when tooltips are on; SetEnable below still
 				// runs when they are off.
-				base.MouseListeners.AddMouseListener((MouseListener)chartobjects.datatooltip);
+				base.MouseListeners.AddMouseListener(chartobjects.datatooltip);
 				}
-			((MouseListener)chartobjects.datatooltip).SetEnable(enableDataToolTip);
+			chartobjects.datatooltip.SetEnable(enableDataToolTip);
 			}
 		}
 
@@ -731,7 +731,7 @@ namespace com.ixnerel.spcchartwpf6
 			// call autoscale
 
 			chartobjects.pPhysTransform1 = chartobjects.pCartesianTransform1;
-			chartobjects.pCartesianTransform1.AutoScale((ChartDataset)chartobjects.processVariableData.plotSimpleDataset,
+			chartobjects.pCartesianTransform1.AutoScale(chartobjects.processVariableData.plotSimpleDataset,
 			                                             0, 2);
 
 			// Taken before InitializeStartBatchIndexes, which overrides it only when the scroll
@@ -759,7 +759,7 @@ namespace com.ixnerel.spcchartwpf6
 
 			chartobjects.pEventTransform1.AutoScaleStartingValue=0.0;
 			chartobjects.pPhysTransform1 = chartobjects.pEventTransform1;
-			chartobjects.pEventTransform1.AutoScale((ChartDataset)chartobjects.processVariableData.plotEventSimpleDataset,
+			chartobjects.pEventTransform1.AutoScale(chartobjects.processVariableData.plotEventSimpleDataset,
 			                                                 0, 2);
 
 			chartobjects.batchStartValue = chartData.datatableStartIndex;
