@@ -70,7 +70,7 @@ namespace com.ixnerel.spcchartwpf6
 					// The alarm array is cleared once, on the first limit, so alarms from later
 					// limits accumulate rather than erase each other.
 					if(i==0)
-					chartData.primaryControlLimitAlarms.InitializeArray(0);
+					chartData.primaryControlLimitAlarms.InitializeArray(QCSPCConstants.NO_ALARM);
 						for(int j=0;j< chartData.CurrentNumberRecords;j++)
 						{
 						chartData.UpdateIndex = j;
@@ -101,27 +101,27 @@ namespace com.ixnerel.spcchartwpf6
 						{
 						double calcValue = chartData.GetCalculatedValue(primaryChart.chartValueIndex,j);	// Variables chart value;
 						bool alarmflag = limits.CheckAlarm(calcValue);
-						bool alarmforceflag = ((SPCChartForceAlarm)(chartData.controlLimitForcingValues[j])).CheckAlarmForcing(0,limits.ControlLimitType);
+						bool alarmforceflag = ((SPCChartForceAlarm)(chartData.controlLimitForcingValues[j])).CheckAlarmForcing(SPCChartObjects.PRIMARY_CHART,limits.ControlLimitType);
 						if (alarmflag || alarmforceflag)
 							{
-							if (limits.ControlLimitType == 1)
+							if (limits.ControlLimitType == QCSPCConstants.LOWER_CONTROL_LIMIT)
 								{
 								// For a type-1 limit, a point already flagged keeps the limit with
 								// the smaller value; an unflagged point (alarm index 0) takes this
 								// limit directly.
 								if (chartData.GetControlLimitValue(limits.spcControlLimitIndex) <
-								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == 0)
+								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == QCSPCConstants.NO_ALARM)
 									chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 								}
-							else if (limits.ControlLimitType == 2)
+							else if (limits.ControlLimitType == QCSPCConstants.UPPER_CONTROL_LIMIT)
 								{
 								// For a type-2 limit the larger limit value wins, mirroring the
 								// type-1 rule; index 0 means no alarm recorded yet.
 								if (chartData.GetControlLimitValue(limits.spcControlLimitIndex) >
-								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == 0)
+								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == QCSPCConstants.NO_ALARM)
 									chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 								}
-							else if(limits.ControlLimitType >= 3 && limits.ControlLimitType <= 7)
+							else if(limits.ControlLimitType >= QCSPCConstants.RULE1 && limits.ControlLimitType <= QCSPCConstants.RULE5)
 								{
 								// Types 3 to 7 overwrite any earlier alarm, so the last such limit
 								// in ControlLimitData order is the one kept for the point.
@@ -136,17 +136,17 @@ namespace com.ixnerel.spcchartwpf6
 					else
 					{
 
-				if(obj.limitMode == 1 || obj.limitMode == 3)
+				if(obj.limitMode == QCSPCConstants.CONST1_CONTROLLIMIT || obj.limitMode == QCSPCConstants.CONST2_CONTROLLIMIT)
 				{
 				SPCControlLimitRecord limits = obj.ControlLimitRecord;
 					// Cleared only when i is 0; if the first limit is not in mode 1 or 3, alarms
 					// from the previous run are not cleared here.
 					if(i==0)
-					chartData.primaryControlLimitAlarms.InitializeArray(0);
+					chartData.primaryControlLimitAlarms.InitializeArray(QCSPCConstants.NO_ALARM);
 
 					// Charts at position 1 skip the constant-limit history and alarm pass
 					// entirely.
-					if(limits.spcChartObject.chartPosition != 1)
+					if(limits.spcChartObject.chartPosition != QCSPCConstants.SECONDARY_CHART)
 						{
 
 					// Iterates over the history length, which can exceed the record count; the j
@@ -181,35 +181,35 @@ namespace com.ixnerel.spcchartwpf6
 							}
 
 						bool alarmflag = limits.CheckAlarm(calcValue,j);
-						bool alarmforceflag = ((SPCChartForceAlarm)(chartData.controlLimitForcingValues[j])).CheckAlarmForcing(0,limits.ControlLimitType);
+						bool alarmforceflag = ((SPCChartForceAlarm)(chartData.controlLimitForcingValues[j])).CheckAlarmForcing(SPCChartObjects.PRIMARY_CHART,limits.ControlLimitType);
 						if (alarmflag || alarmforceflag)
 							{
-							if (limits.ControlLimitType == 1)
+							if (limits.ControlLimitType == QCSPCConstants.LOWER_CONTROL_LIMIT)
 								{
 								if (chartData.GetControlLimitValue(limits.spcControlLimitIndex) <
-								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == 0)
+								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == QCSPCConstants.NO_ALARM)
 									chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 									// A forced alarm on this point assigns this limit even when
 									// the value comparison above kept a different one.
-									if(((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(0)==1)
+									if(((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.PRIMARY_CHART)==QCSPCConstants.ALARM_IS_ON)
 									chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 
 
 								}
-							else if (limits.ControlLimitType == 2)
+							else if (limits.ControlLimitType == QCSPCConstants.UPPER_CONTROL_LIMIT)
 								{
 								if (chartData.GetControlLimitValue(limits.spcControlLimitIndex) >
-								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == 0)
+								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == QCSPCConstants.NO_ALARM)
 									chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
-									if(((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(0)==1)
+									if(((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.PRIMARY_CHART)==QCSPCConstants.ALARM_IS_ON)
 									chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 
 
 								}
-							else if(limits.ControlLimitType >= 3 && limits.ControlLimitType <= 7)
+							else if(limits.ControlLimitType >= QCSPCConstants.RULE1 && limits.ControlLimitType <= QCSPCConstants.RULE5)
 								{
 								chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
-									if(((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(0)==1)
+									if(((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.PRIMARY_CHART)==QCSPCConstants.ALARM_IS_ON)
 									chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 								}
 							if(chartData.autoLogAlarmsAsNotes)
@@ -271,7 +271,7 @@ namespace com.ixnerel.spcchartwpf6
 					{
 					obj.Reset();
 					if(i==0)
-					chartData.primaryControlLimitAlarms.InitializeArray(0);
+					chartData.primaryControlLimitAlarms.InitializeArray(QCSPCConstants.NO_ALARM);
 						for(int j=0;j< chartData.CurrentNumberRecords;j++)
 						{
 						chartData.UpdateIndex = j;
@@ -299,24 +299,24 @@ namespace com.ixnerel.spcchartwpf6
 						bool alarmflag = limits.CheckAlarm(calcValue);
 						if (alarmflag)
 							{
-							if (limits.ControlLimitType == 1)
+							if (limits.ControlLimitType == QCSPCConstants.LOWER_CONTROL_LIMIT)
 								{
 								if (chartData.GetControlLimitValue(limits.spcControlLimitIndex) <
-								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == 0)
+								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == QCSPCConstants.NO_ALARM)
 									chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 								}
-							else if (limits.ControlLimitType == 2)
+							else if (limits.ControlLimitType == QCSPCConstants.UPPER_CONTROL_LIMIT)
 								{
 								if (chartData.GetControlLimitValue(limits.spcControlLimitIndex) >
-								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == 0)
+								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == QCSPCConstants.NO_ALARM)
 									chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 								}
-							else if(limits.ControlLimitType >= 3 && limits.ControlLimitType <= 7)
+							else if(limits.ControlLimitType >= QCSPCConstants.RULE1 && limits.ControlLimitType <= QCSPCConstants.RULE5)
 								{
 								// Unlike AutoCalculatePrimaryControlLimits, types 3 to 7 only
 								// claim a point that has no alarm yet, so an earlier limit is
 								// kept.
-								if(chartData.primaryControlLimitAlarms[j] == 0)
+								if(chartData.primaryControlLimitAlarms[j] == QCSPCConstants.NO_ALARM)
 								chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 								}
 							if(chartData.autoLogAlarmsAsNotes)
@@ -327,13 +327,13 @@ namespace com.ixnerel.spcchartwpf6
 					}
 					else
 					{
-					if(obj.limitMode == 1 || obj.limitMode == 3)
+					if(obj.limitMode == QCSPCConstants.CONST1_CONTROLLIMIT || obj.limitMode == QCSPCConstants.CONST2_CONTROLLIMIT)
 					{
 					SPCControlLimitRecord limits = obj.ControlLimitRecord;
 					if(i==0)
-					chartData.primaryControlLimitAlarms.InitializeArray(0);
+					chartData.primaryControlLimitAlarms.InitializeArray(QCSPCConstants.NO_ALARM);
 
-					if(limits.spcChartObject.chartPosition != 1)
+					if(limits.spcChartObject.chartPosition != QCSPCConstants.SECONDARY_CHART)
 						{
 
 					for(int j=0;j< limits.ControlLimitValues.Length;j++)
@@ -359,25 +359,25 @@ namespace com.ixnerel.spcchartwpf6
 							}
 
 						bool alarmflag = limits.CheckAlarm(calcValue,j);
-						bool alarmforceflag = ((SPCChartForceAlarm)(chartData.controlLimitForcingValues[j])).CheckAlarmForcing(0,limits.ControlLimitType);
+						bool alarmforceflag = ((SPCChartForceAlarm)(chartData.controlLimitForcingValues[j])).CheckAlarmForcing(SPCChartObjects.PRIMARY_CHART,limits.ControlLimitType);
 
 						if (alarmflag || alarmforceflag)
 							{
-							if (limits.ControlLimitType == 1)
+							if (limits.ControlLimitType == QCSPCConstants.LOWER_CONTROL_LIMIT)
 								{
 								if (chartData.GetControlLimitValue(limits.spcControlLimitIndex) <
-								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == 0)
+								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == QCSPCConstants.NO_ALARM)
 									chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 								}
-							else if (limits.ControlLimitType == 2)
+							else if (limits.ControlLimitType == QCSPCConstants.UPPER_CONTROL_LIMIT)
 								{
 								if (chartData.GetControlLimitValue(limits.spcControlLimitIndex) >
-								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == 0)
+								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == QCSPCConstants.NO_ALARM)
 									chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 								}
-							else if(limits.ControlLimitType >= 3 && limits.ControlLimitType <= 7) // out of control
+							else if(limits.ControlLimitType >= QCSPCConstants.RULE1 && limits.ControlLimitType <= QCSPCConstants.RULE5) // out of control
 								{
-								if(chartData.primaryControlLimitAlarms[j] == 0)
+								if(chartData.primaryControlLimitAlarms[j] == QCSPCConstants.NO_ALARM)
 								chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 								}
 							if(chartData.autoLogAlarmsAsNotes)
@@ -504,7 +504,7 @@ namespace com.ixnerel.spcchartwpf6
 				xdata[i]=i;
 				tlist[i]=chartData.GetTimeValue(i);
 
-				if(chartobjects.chartValueSource == 1)
+				if(chartobjects.chartValueSource == SPCChartObjects.CALCULATED_VALUE)
 				yvals[i]=chartData.GetCalculatedValue(chartobjects.chartValueIndex,i);
 				else
 				yvals[i]=chartData.GetSampledValue(chartobjects.chartValueIndex,i);
@@ -531,7 +531,7 @@ namespace com.ixnerel.spcchartwpf6
 				{
 				xdata[i]=i;
 
-				if(chartobjects.chartValueSource == 1)
+				if(chartobjects.chartValueSource == SPCChartObjects.CALCULATED_VALUE)
 				yvals[i]=chartData.GetCalculatedValue(chartobjects.chartValueIndex+1,i);
 				else
 				yvals[i]=chartData.GetSampledValue(chartobjects.chartValueIndex+1,i);
@@ -641,11 +641,11 @@ namespace com.ixnerel.spcchartwpf6
 			{
 			bool isxlinaxis = false;
 					// Only X scale mode 0 can be in string-label mode, with label modes 1 or 2.
-					if(xScaleMode == 0 )
+					if(xScaleMode == xAXISSCALING_SAMPLE_VALUE )
 					{
-					isxlinaxis = (xAxisStringLabelMode == 2
+					isxlinaxis = (xAxisStringLabelMode == QCSPCConstants.EVENTS_ONLY
 					                ||
-							  xAxisStringLabelMode == 1 );
+							  xAxisStringLabelMode == SPCXAXIS_LABEL_TIME );
 					}
 			return isxlinaxis;
 		}
@@ -675,7 +675,7 @@ namespace com.ixnerel.spcchartwpf6
 					int decLabel = primaryChart.yAxisLab.AxisLabelsDecimalPos+2;
 					chartobjects.datatooltip.YValueTemplate.DecimalPos = decLabel;
 					}
-				if(xScaleMode == 0 )
+				if(xScaleMode == xAXISSCALING_SAMPLE_VALUE )
 					{
 					chartobjects.XValueTemplate.DecimalPos = 0;
 					chartobjects.datatooltip.SetXValueTemplate(chartobjects.XValueTemplate);

@@ -905,7 +905,7 @@ namespace com.ixnerel.spcchartwpf6
 
             if (chartData != null)
             {
-                if (chart == 0)
+                if (chart == SPCChartObjects.PRIMARY_CHART)
                     id = AddAnnotation(primaryChart, datapointindex, text, just, attrib);
                 else
                     id = AddAnnotation(secondaryChart, datapointindex, text, just, attrib);
