@@ -581,7 +581,7 @@ namespace com.ixnerel.spcchartwpf6
 			if(chartobjects.plotGrandMean)
 			{
 			int ngdcnt = 1;
-			double bcnt = GetCalculatedValueHistoryStatistic(0,ZOOM_OPTION );
+			double bcnt = GetCalculatedValueHistoryStatistic(0,SPCCalculatedValueRecord.SPC_MEAN_CALC );
 			DoubleArray grandMeanValues = new DoubleArray();
 			DoubleArray grandMeanBatchValues = new DoubleArray();
 
