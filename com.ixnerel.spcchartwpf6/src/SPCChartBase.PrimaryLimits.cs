@@ -581,27 +581,27 @@ namespace com.ixnerel.spcchartwpf6
 			if(chartobjects.plotGrandMean)
 			{
 			int ngdcnt = 1;
-			double bcnt = GetCalculatedValueHistoryStatistic(0,SPCCalculatedValueRecord.SPC_MEAN_CALC );
-			DoubleArray grandMeanValues = new DoubleArray();
-			DoubleArray grandMeanBatchValues = new DoubleArray();
+			double grandMean = GetCalculatedValueHistoryStatistic(0,SPCCalculatedValueRecord.SPC_MEAN_CALC );
+			DoubleArray grandMeanXValues = new DoubleArray();
+			DoubleArray grandMeanYValues = new DoubleArray();
 
 
 			// ngdcnt is 1, so this loop body runs once.
 			for(int j=0; j < ngdcnt;j++)
 			{
-			grandMeanValues  = new DoubleArray();
+			grandMeanXValues  = new DoubleArray();
 			for(int i=0;i < ncount;i++)
 			{
-			grandMeanValues.Add(i);
-			grandMeanBatchValues.Add(bcnt);
+			grandMeanXValues.Add(i);
+			grandMeanYValues.Add(grandMean);
 			}
 			}
 
-			xdata   = grandMeanValues.GetElements();
-			yvals =  grandMeanBatchValues.GetElements();
+			xdata   = grandMeanXValues.GetElements();
+			yvals =  grandMeanYValues.GetElements();
 
 			SPCControlPlotObjectData gm2d = chartobjects.grandMeanData;
-			gm2d.LimitValue = bcnt;
+			gm2d.LimitValue = grandMean;
 			EventSimpleDataset sm2 =  new EventSimpleDataset("GrandMean", tlist,xdata,yvals);
 			 gm2d.plotEventSimpleDataset = sm2;
 			 chartobjects.autoScaleArrayList.Add(sm2);

@@ -623,14 +623,14 @@ namespace com.ixnerel.spcchartwpf6
         {
             previousScrollbarPosition = value;
             scrollbarPos = value;
-            int startii = value;
+            int startindex = value;
             if (chartData != null)
             {
                 // The flag stays set during the rebuild so that the rebuild keeps the scroll
                 // position just chosen. It is cleared after the rebuild.
                 scrollbarMoveFlag = true;
-                RescaleGraphsToScrollbar(startii);
-                chartData.datatableStartIndex = startii;
+                RescaleGraphsToScrollbar(startindex);
+                chartData.datatableStartIndex = startindex;
                 RebuildChartUsingCurrentData();
                 scrollbarMoveFlag = false;
             }
