@@ -413,15 +413,15 @@ namespace com.ixnerel.spcchartwpf6
 				                         2);
                 double[] xscaleData={ScaleTransform.ScaleStartX,ScaleTransform.ScaleStopX};
 
-                // Indexes 1 and 2 are read as the upper and lower limits; index 0 is not added
+                // Indexes 1 and 2 are read as the lower and upper limits; index 0 is not added
                 // here.
-                SPCControlPlotObjectData uclO = chartobjects.GetControlLimitData(1);
-                SPCControlPlotObjectData lclO = chartobjects.GetControlLimitData(2);
+                SPCControlPlotObjectData lclO = chartobjects.GetControlLimitData(SPCChartObjects.lcl);
+                SPCControlPlotObjectData uclO = chartobjects.GetControlLimitData(SPCChartObjects.ucl);
 
-                if(uclO!=null)
-                if(uclO.Enable==true)
+                if(lclO!=null)
+                if(lclO.Enable==true)
                 {
-                double[] temp1 =uclO.ControlLimitRecord.ControlLimitValues;
+                double[] temp1 =lclO.ControlLimitRecord.ControlLimitValues;
                 double t1ymin = ChartSupport.GetMinimum(temp1);
                 double t1ymax = ChartSupport.GetMaximum(temp1);
                 double[] t1data= {t1ymin,t1ymax};
@@ -429,10 +429,10 @@ namespace com.ixnerel.spcchartwpf6
                 SimpleDataset t1dataset = new SimpleDataset("lcl", xscaleData,t1data);
                         chartobjects.autoScaleArrayList.Add(t1dataset);
                 }
-                if(lclO!=null)
-                if(lclO.Enable==true)
+                if(uclO!=null)
+                if(uclO.Enable==true)
                 {
-                double[] temp2 =lclO.ControlLimitRecord.ControlLimitValues;
+                double[] temp2 =uclO.ControlLimitRecord.ControlLimitValues;
                 double t2ymin = ChartSupport.GetMinimum(temp2);
                 double t2ymax = ChartSupport.GetMaximum(temp2);
                 double[] t2data= {t2ymin,t2ymax};
