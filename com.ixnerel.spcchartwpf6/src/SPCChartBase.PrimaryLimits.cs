@@ -70,7 +70,7 @@ namespace com.ixnerel.spcchartwpf6
 					// The alarm array is cleared once, on the first limit, so alarms from later
 					// limits accumulate rather than erase each other.
 					if(i==0)
-					chartData.primaryControlLimitAlarms.InitializeArray(0);
+					chartData.primaryControlLimitAlarms.InitializeArray(QCSPCConstants.NO_ALARM);
 						for(int j=0;j< chartData.CurrentNumberRecords;j++)
 						{
 						chartData.UpdateIndex = j;
@@ -97,31 +97,31 @@ namespace com.ixnerel.spcchartwpf6
 					limits.AddControlLimitHistoryValue(limits.ControlLimitValue);
 
 					// calculate the alarm values
-					if((limits.controlLimitType>0)&&(j < (int)chartData.CurrentNumberRecords))
+					if((limits.controlLimitType>0)&&(j < chartData.CurrentNumberRecords))
 						{
 						double calcValue = chartData.GetCalculatedValue(primaryChart.chartValueIndex,j);	// Variables chart value;
 						bool alarmflag = limits.CheckAlarm(calcValue);
-						bool alarmforceflag = ((SPCChartForceAlarm)(chartData.controlLimitForcingValues[j])).CheckAlarmForcing(0,limits.ControlLimitType);
+						bool alarmforceflag = ((SPCChartForceAlarm)(chartData.controlLimitForcingValues[j])).CheckAlarmForcing(SPCChartObjects.PRIMARY_CHART,limits.ControlLimitType);
 						if (alarmflag || alarmforceflag)
 							{
-							if (limits.ControlLimitType == 1)
+							if (limits.ControlLimitType == QCSPCConstants.LOWER_CONTROL_LIMIT)
 								{
 								// For a type-1 limit, a point already flagged keeps the limit with
 								// the smaller value; an unflagged point (alarm index 0) takes this
 								// limit directly.
 								if (chartData.GetControlLimitValue(limits.spcControlLimitIndex) <
-								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == 0)
+								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == QCSPCConstants.NO_ALARM)
 									chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 								}
-							else if (limits.ControlLimitType == 2)
+							else if (limits.ControlLimitType == QCSPCConstants.UPPER_CONTROL_LIMIT)
 								{
 								// For a type-2 limit the larger limit value wins, mirroring the
 								// type-1 rule; index 0 means no alarm recorded yet.
 								if (chartData.GetControlLimitValue(limits.spcControlLimitIndex) >
-								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == 0)
+								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == QCSPCConstants.NO_ALARM)
 									chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 								}
-							else if(limits.ControlLimitType >= 3 && limits.ControlLimitType <= 7)
+							else if(limits.ControlLimitType >= QCSPCConstants.RULE1 && limits.ControlLimitType <= QCSPCConstants.RULE5)
 								{
 								// Types 3 to 7 overwrite any earlier alarm, so the last such limit
 								// in ControlLimitData order is the one kept for the point.
@@ -136,17 +136,17 @@ namespace com.ixnerel.spcchartwpf6
 					else
 					{
 
-				if(obj.limitMode == 1 || obj.limitMode == 3)
+				if(obj.limitMode == QCSPCConstants.CONST1_CONTROLLIMIT || obj.limitMode == QCSPCConstants.CONST2_CONTROLLIMIT)
 				{
 				SPCControlLimitRecord limits = obj.ControlLimitRecord;
 					// Cleared only when i is 0; if the first limit is not in mode 1 or 3, alarms
 					// from the previous run are not cleared here.
 					if(i==0)
-					chartData.primaryControlLimitAlarms.InitializeArray(0);
+					chartData.primaryControlLimitAlarms.InitializeArray(QCSPCConstants.NO_ALARM);
 
 					// Charts at position 1 skip the constant-limit history and alarm pass
 					// entirely.
-					if(limits.spcChartObject.chartPosition != 1)
+					if(limits.spcChartObject.chartPosition != QCSPCConstants.SECONDARY_CHART)
 						{
 
 					// Iterates over the history length, which can exceed the record count; the j
@@ -166,7 +166,7 @@ namespace com.ixnerel.spcchartwpf6
 					}
 
 					// calculate the alarm values
-			if((limits.controlLimitType>0)&&(j < (int)chartData.CurrentNumberRecords))
+			if((limits.controlLimitType>0)&&(j < chartData.CurrentNumberRecords))
 						  {
 						double calcValue = 0.0; 	   // Variables chart value;
 						 // A limit can take its test values from a separate calculated source
@@ -181,35 +181,35 @@ namespace com.ixnerel.spcchartwpf6
 							}
 
 						bool alarmflag = limits.CheckAlarm(calcValue,j);
-						bool alarmforceflag = ((SPCChartForceAlarm)(chartData.controlLimitForcingValues[j])).CheckAlarmForcing(0,limits.ControlLimitType);
+						bool alarmforceflag = ((SPCChartForceAlarm)(chartData.controlLimitForcingValues[j])).CheckAlarmForcing(SPCChartObjects.PRIMARY_CHART,limits.ControlLimitType);
 						if (alarmflag || alarmforceflag)
 							{
-							if (limits.ControlLimitType == 1)
+							if (limits.ControlLimitType == QCSPCConstants.LOWER_CONTROL_LIMIT)
 								{
 								if (chartData.GetControlLimitValue(limits.spcControlLimitIndex) <
-								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == 0)
+								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == QCSPCConstants.NO_ALARM)
 									chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 									// A forced alarm on this point assigns this limit even when
 									// the value comparison above kept a different one.
-									if(((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(0)==1)
+									if(((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.PRIMARY_CHART)==QCSPCConstants.ALARM_IS_ON)
 									chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 
 
 								}
-							else if (limits.ControlLimitType == 2)
+							else if (limits.ControlLimitType == QCSPCConstants.UPPER_CONTROL_LIMIT)
 								{
 								if (chartData.GetControlLimitValue(limits.spcControlLimitIndex) >
-								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == 0)
+								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == QCSPCConstants.NO_ALARM)
 									chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
-									if(((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(0)==1)
+									if(((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.PRIMARY_CHART)==QCSPCConstants.ALARM_IS_ON)
 									chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 
 
 								}
-							else if(limits.ControlLimitType >= 3 && limits.ControlLimitType <= 7)
+							else if(limits.ControlLimitType >= QCSPCConstants.RULE1 && limits.ControlLimitType <= QCSPCConstants.RULE5)
 								{
 								chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
-									if(((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(0)==1)
+									if(((SPCChartForceAlarm)chartData.controlLimitForcingValues[j]).GetForceAlarm(SPCChartObjects.PRIMARY_CHART)==QCSPCConstants.ALARM_IS_ON)
 									chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 								}
 							if(chartData.autoLogAlarmsAsNotes)
@@ -271,7 +271,7 @@ namespace com.ixnerel.spcchartwpf6
 					{
 					obj.Reset();
 					if(i==0)
-					chartData.primaryControlLimitAlarms.InitializeArray(0);
+					chartData.primaryControlLimitAlarms.InitializeArray(QCSPCConstants.NO_ALARM);
 						for(int j=0;j< chartData.CurrentNumberRecords;j++)
 						{
 						chartData.UpdateIndex = j;
@@ -293,30 +293,30 @@ namespace com.ixnerel.spcchartwpf6
 					limits.AddControlLimitHistoryValue(limits.ControlLimitValue);
 
 					// calculate the alarm values
-					if((limits.controlLimitType>0)&&(j < (int)chartData.CurrentNumberRecords))
+					if((limits.controlLimitType>0)&&(j < chartData.CurrentNumberRecords))
 						{
 						double calcValue = chartData.GetCalculatedValue(primaryChart.chartValueIndex,j);	// Variables chart value;
 						bool alarmflag = limits.CheckAlarm(calcValue);
 						if (alarmflag)
 							{
-							if (limits.ControlLimitType == 1)
+							if (limits.ControlLimitType == QCSPCConstants.LOWER_CONTROL_LIMIT)
 								{
 								if (chartData.GetControlLimitValue(limits.spcControlLimitIndex) <
-								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == 0)
+								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == QCSPCConstants.NO_ALARM)
 									chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 								}
-							else if (limits.ControlLimitType == 2)
+							else if (limits.ControlLimitType == QCSPCConstants.UPPER_CONTROL_LIMIT)
 								{
 								if (chartData.GetControlLimitValue(limits.spcControlLimitIndex) >
-								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == 0)
+								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == QCSPCConstants.NO_ALARM)
 									chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 								}
-							else if(limits.ControlLimitType >= 3 && limits.ControlLimitType <= 7)
+							else if(limits.ControlLimitType >= QCSPCConstants.RULE1 && limits.ControlLimitType <= QCSPCConstants.RULE5)
 								{
 								// Unlike AutoCalculatePrimaryControlLimits, types 3 to 7 only
 								// claim a point that has no alarm yet, so an earlier limit is
 								// kept.
-								if(chartData.primaryControlLimitAlarms[j] == 0)
+								if(chartData.primaryControlLimitAlarms[j] == QCSPCConstants.NO_ALARM)
 								chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 								}
 							if(chartData.autoLogAlarmsAsNotes)
@@ -327,13 +327,13 @@ namespace com.ixnerel.spcchartwpf6
 					}
 					else
 					{
-					if(obj.limitMode == 1 || obj.limitMode == 3)
+					if(obj.limitMode == QCSPCConstants.CONST1_CONTROLLIMIT || obj.limitMode == QCSPCConstants.CONST2_CONTROLLIMIT)
 					{
 					SPCControlLimitRecord limits = obj.ControlLimitRecord;
 					if(i==0)
-					chartData.primaryControlLimitAlarms.InitializeArray(0);
+					chartData.primaryControlLimitAlarms.InitializeArray(QCSPCConstants.NO_ALARM);
 
-					if(limits.spcChartObject.chartPosition != 1)
+					if(limits.spcChartObject.chartPosition != QCSPCConstants.SECONDARY_CHART)
 						{
 
 					for(int j=0;j< limits.ControlLimitValues.Length;j++)
@@ -346,7 +346,7 @@ namespace com.ixnerel.spcchartwpf6
 					 // For chart type 5 the first point is never tested for alarms.
 					 if( spcChartType != 5 || (spcChartType == 5 && j > 0))
 					{
-					if((j < (int)chartData.CurrentNumberRecords))
+					if((j < chartData.CurrentNumberRecords))
 						  {
 						double calcValue = 0.0; 	   // Variables chart value;
 						 if(limits.calculatedValueSrc!=null)
@@ -359,25 +359,25 @@ namespace com.ixnerel.spcchartwpf6
 							}
 
 						bool alarmflag = limits.CheckAlarm(calcValue,j);
-						bool alarmforceflag = ((SPCChartForceAlarm)(chartData.controlLimitForcingValues[j])).CheckAlarmForcing(0,limits.ControlLimitType);
+						bool alarmforceflag = ((SPCChartForceAlarm)(chartData.controlLimitForcingValues[j])).CheckAlarmForcing(SPCChartObjects.PRIMARY_CHART,limits.ControlLimitType);
 
 						if (alarmflag || alarmforceflag)
 							{
-							if (limits.ControlLimitType == 1)
+							if (limits.ControlLimitType == QCSPCConstants.LOWER_CONTROL_LIMIT)
 								{
 								if (chartData.GetControlLimitValue(limits.spcControlLimitIndex) <
-								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == 0)
+								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == QCSPCConstants.NO_ALARM)
 									chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 								}
-							else if (limits.ControlLimitType == 2)
+							else if (limits.ControlLimitType == QCSPCConstants.UPPER_CONTROL_LIMIT)
 								{
 								if (chartData.GetControlLimitValue(limits.spcControlLimitIndex) >
-								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == 0)
+								                                                                                                                           chartData.GetControlLimitValue(chartData.primaryControlLimitAlarms[j]) || chartData.primaryControlLimitAlarms[j] == QCSPCConstants.NO_ALARM)
 									chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 								}
-							else if(limits.ControlLimitType >= 3 && limits.ControlLimitType <= 7) // out of control
+							else if(limits.ControlLimitType >= QCSPCConstants.RULE1 && limits.ControlLimitType <= QCSPCConstants.RULE5) // out of control
 								{
-								if(chartData.primaryControlLimitAlarms[j] == 0)
+								if(chartData.primaryControlLimitAlarms[j] == QCSPCConstants.NO_ALARM)
 								chartData.primaryControlLimitAlarms[j] = limits.spcControlLimitIndex;
 								}
 							if(chartData.autoLogAlarmsAsNotes)
@@ -413,15 +413,15 @@ namespace com.ixnerel.spcchartwpf6
 				                         2);
                 double[] xscaleData={ScaleTransform.ScaleStartX,ScaleTransform.ScaleStopX};
 
-                // Indexes 1 and 2 are read as the upper and lower limits; index 0 is not added
+                // Indexes 1 and 2 are read as the lower and upper limits; index 0 is not added
                 // here.
-                SPCControlPlotObjectData uclO = chartobjects.GetControlLimitData(1);
-                SPCControlPlotObjectData lclO = chartobjects.GetControlLimitData(2);
+                SPCControlPlotObjectData lclO = chartobjects.GetControlLimitData(SPCChartObjects.lcl);
+                SPCControlPlotObjectData uclO = chartobjects.GetControlLimitData(SPCChartObjects.ucl);
 
-                if(uclO!=null)
-                if(uclO.Enable==true)
+                if(lclO!=null)
+                if(lclO.Enable==true)
                 {
-                double[] temp1 =uclO.ControlLimitRecord.ControlLimitValues;
+                double[] temp1 =lclO.ControlLimitRecord.ControlLimitValues;
                 double t1ymin = ChartSupport.GetMinimum(temp1);
                 double t1ymax = ChartSupport.GetMaximum(temp1);
                 double[] t1data= {t1ymin,t1ymax};
@@ -429,10 +429,10 @@ namespace com.ixnerel.spcchartwpf6
                 SimpleDataset t1dataset = new SimpleDataset("lcl", xscaleData,t1data);
                         chartobjects.autoScaleArrayList.Add(t1dataset);
                 }
-                if(lclO!=null)
-                if(lclO.Enable==true)
+                if(uclO!=null)
+                if(uclO.Enable==true)
                 {
-                double[] temp2 =lclO.ControlLimitRecord.ControlLimitValues;
+                double[] temp2 =uclO.ControlLimitRecord.ControlLimitValues;
                 double t2ymin = ChartSupport.GetMinimum(temp2);
                 double t2ymax = ChartSupport.GetMaximum(temp2);
                 double[] t2data= {t2ymin,t2ymax};
@@ -504,7 +504,7 @@ namespace com.ixnerel.spcchartwpf6
 				xdata[i]=i;
 				tlist[i]=chartData.GetTimeValue(i);
 
-				if(chartobjects.chartValueSource == 1)
+				if(chartobjects.chartValueSource == SPCChartObjects.CALCULATED_VALUE)
 				yvals[i]=chartData.GetCalculatedValue(chartobjects.chartValueIndex,i);
 				else
 				yvals[i]=chartData.GetSampledValue(chartobjects.chartValueIndex,i);
@@ -531,7 +531,7 @@ namespace com.ixnerel.spcchartwpf6
 				{
 				xdata[i]=i;
 
-				if(chartobjects.chartValueSource == 1)
+				if(chartobjects.chartValueSource == SPCChartObjects.CALCULATED_VALUE)
 				yvals[i]=chartData.GetCalculatedValue(chartobjects.chartValueIndex+1,i);
 				else
 				yvals[i]=chartData.GetSampledValue(chartobjects.chartValueIndex+1,i);
@@ -581,27 +581,27 @@ namespace com.ixnerel.spcchartwpf6
 			if(chartobjects.plotGrandMean)
 			{
 			int ngdcnt = 1;
-			double bcnt = GetCalculatedValueHistoryStatistic(0,ZOOM_OPTION );
-			DoubleArray grandMeanValues = new DoubleArray();
-			DoubleArray grandMeanBatchValues = new DoubleArray();
+			double grandMean = GetCalculatedValueHistoryStatistic(0,SPCCalculatedValueRecord.SPC_MEAN_CALC );
+			DoubleArray grandMeanXValues = new DoubleArray();
+			DoubleArray grandMeanYValues = new DoubleArray();
 
 
 			// ngdcnt is 1, so this loop body runs once.
 			for(int j=0; j < ngdcnt;j++)
 			{
-			grandMeanValues  = new DoubleArray();
+			grandMeanXValues  = new DoubleArray();
 			for(int i=0;i < ncount;i++)
 			{
-			grandMeanValues.Add(i);
-			grandMeanBatchValues.Add(bcnt);
+			grandMeanXValues.Add(i);
+			grandMeanYValues.Add(grandMean);
 			}
 			}
 
-			xdata   = grandMeanValues.GetElements();
-			yvals =  grandMeanBatchValues.GetElements();
+			xdata   = grandMeanXValues.GetElements();
+			yvals =  grandMeanYValues.GetElements();
 
 			SPCControlPlotObjectData gm2d = chartobjects.grandMeanData;
-			gm2d.LimitValue = bcnt;
+			gm2d.LimitValue = grandMean;
 			EventSimpleDataset sm2 =  new EventSimpleDataset("GrandMean", tlist,xdata,yvals);
 			 gm2d.plotEventSimpleDataset = sm2;
 			 chartobjects.autoScaleArrayList.Add(sm2);
@@ -641,11 +641,11 @@ namespace com.ixnerel.spcchartwpf6
 			{
 			bool isxlinaxis = false;
 					// Only X scale mode 0 can be in string-label mode, with label modes 1 or 2.
-					if(xScaleMode == 0 )
+					if(xScaleMode == xAXISSCALING_SAMPLE_VALUE )
 					{
-					isxlinaxis = (xAxisStringLabelMode == 2
+					isxlinaxis = (xAxisStringLabelMode == QCSPCConstants.EVENTS_ONLY
 					                ||
-							  xAxisStringLabelMode == 1 );
+							  xAxisStringLabelMode == SPCXAXIS_LABEL_TIME );
 					}
 			return isxlinaxis;
 		}
@@ -673,9 +673,9 @@ namespace com.ixnerel.spcchartwpf6
 					{
 					// Tooltip values show two more decimal places than the Y axis labels.
 					int decLabel = primaryChart.yAxisLab.AxisLabelsDecimalPos+2;
-					((NumericLabel)chartobjects.datatooltip.YValueTemplate).DecimalPos = decLabel;
+					chartobjects.datatooltip.YValueTemplate.DecimalPos = decLabel;
 					}
-				if(xScaleMode == 0 )
+				if(xScaleMode == xAXISSCALING_SAMPLE_VALUE )
 					{
 					chartobjects.XValueTemplate.DecimalPos = 0;
 					chartobjects.datatooltip.SetXValueTemplate(chartobjects.XValueTemplate);
@@ -689,12 +689,12 @@ namespace com.ixnerel.spcchartwpf6
 					chartobjects.datatooltip.SetXValueTemplate(chartobjects.xTimeValueTemplate);
 					}
 
-				((GraphObj)chartobjects.datatooltip).SetChartObjComponent(this);
+				chartobjects.datatooltip.SetChartObjComponent(this);
 				// A listener is added on every call when tooltips are on; SetEnable below still
 				// runs when they are off.
-				base.MouseListeners.AddMouseListener((MouseListener)chartobjects.datatooltip);
+				base.MouseListeners.AddMouseListener(chartobjects.datatooltip);
 				}
-			((MouseListener)chartobjects.datatooltip).SetEnable(enableDataToolTip);
+			chartobjects.datatooltip.SetEnable(enableDataToolTip);
 			}
 		}
 
@@ -731,7 +731,7 @@ namespace com.ixnerel.spcchartwpf6
 			// call autoscale
 
 			chartobjects.pPhysTransform1 = chartobjects.pCartesianTransform1;
-			chartobjects.pCartesianTransform1.AutoScale((ChartDataset)chartobjects.processVariableData.plotSimpleDataset,
+			chartobjects.pCartesianTransform1.AutoScale(chartobjects.processVariableData.plotSimpleDataset,
 			                                             0, 2);
 
 			// Taken before InitializeStartBatchIndexes, which overrides it only when the scroll
@@ -759,7 +759,7 @@ namespace com.ixnerel.spcchartwpf6
 
 			chartobjects.pEventTransform1.AutoScaleStartingValue=0.0;
 			chartobjects.pPhysTransform1 = chartobjects.pEventTransform1;
-			chartobjects.pEventTransform1.AutoScale((ChartDataset)chartobjects.processVariableData.plotEventSimpleDataset,
+			chartobjects.pEventTransform1.AutoScale(chartobjects.processVariableData.plotEventSimpleDataset,
 			                                                 0, 2);
 
 			chartobjects.batchStartValue = chartData.datatableStartIndex;
