@@ -673,7 +673,7 @@ namespace com.ixnerel.spcchartwpf6
 					{
 					// Tooltip values show two more decimal places than the Y axis labels.
 					int decLabel = primaryChart.yAxisLab.AxisLabelsDecimalPos+2;
-					chartobjects.datatooltip.YValueTemplate.DecimalPos = decLabel;
+					((NumericLabel)chartobjects.datatooltip.YValueTemplate).DecimalPos = decLabel;
 					}
 				if(xScaleMode == xAXISSCALING_SAMPLE_VALUE )
 					{

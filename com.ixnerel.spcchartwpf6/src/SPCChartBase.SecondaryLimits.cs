@@ -16,14 +16,14 @@ namespace com.ixnerel.spcchartwpf6
         /// </summary>
         private void EnhanceLineMarkerPlotSymbols(SPCChartObjects chartobjects)
         {
-            ChartAttribute attrib1 = chartobjects.processVariableData.spcPlotObj.SymbolAttributes.Clone();
+            ChartAttribute attrib1 = (ChartAttribute)((SimpleLineMarkerPlot)chartobjects.processVariableData.spcPlotObj).SymbolAttributes.Clone();
 
             // Segment attributes are reset to the default symbol for every record before any
             // emphasis. This keeps a point that was out of limits earlier from staying highlighted
             // after its alarm clears.
             chartobjects.processVariableData.spcPlotObj.InitSegmentAttributes(attrib1, chartData.currentNumberRecords);
 
-            ChartAttribute attrib2 = chartobjects.processVariableData2.spcPlotObj.SymbolAttributes.Clone();
+            ChartAttribute attrib2 = (ChartAttribute)((SimpleLineMarkerPlot)chartobjects.processVariableData2.spcPlotObj).SymbolAttributes.Clone();
 
             chartobjects.processVariableData2.spcPlotObj.InitSegmentAttributes(attrib2, chartData.currentNumberRecords);
 
@@ -38,8 +38,8 @@ namespace com.ixnerel.spcchartwpf6
                 // default attributes set above.
                 for (int i = chartData.datatableStartIndex; i < chartData.datatableStopIndex; i++)
                 {
-                    attrib1 = chartobjects.processVariableData.spcPlotObj.SymbolAttributes.Clone();
-                    attrib2 = chartobjects.processVariableData2.spcPlotObj.SymbolAttributes.Clone();
+                    attrib1 = (ChartAttribute)((SimpleLineMarkerPlot)chartobjects.processVariableData.spcPlotObj).SymbolAttributes.Clone();
+                    attrib2 = (ChartAttribute)((SimpleLineMarkerPlot)chartobjects.processVariableData2.spcPlotObj).SymbolAttributes.Clone();
 
                     emphasizeFlag = false;
                     // The fill flag is read from the segment's current attributes before they are
