@@ -16,19 +16,19 @@ namespace com.ixnerel.spcchartwpf6
                 StringLabel prilabel = controllimitdata.LineLabelObj;
                 double labelpos = ptransform.ScaleStopX;
                 double offsetpos = primaryChart.yAxis2.AxisMajorTickLength;
-                int nFinalControlLimitLabelLabDeciPos = controllimitdata.labelDecs;
-                if (nFinalControlLimitLabelLabDeciPos == -1)
+                int labeldecimalpos = controllimitdata.labelDecs;
+                if (labeldecimalpos == -1)
                 {
                     // A precision of -1 means automatic: two more decimals than the Y axis labels
                     // use. For example, axis labels with 1 decimal give a limit label with 3.
-                    nFinalControlLimitLabelLabDeciPos = primaryChart.yAxisLab.AxisLabelsDecimalPos + 2;
+                    labeldecimalpos = primaryChart.yAxisLab.AxisLabelsDecimalPos + 2;
                 }
                 // Get the last point in the plot along the control limit axis
                 int lastindex = System.Math.Min(chartData.CurrentNumberRecords - 1, chartData.datatableStopIndex - 1);
                 double labelycoordpos = ((SimpleDataset)controllimitdata.PlotEventSimpleDataset).GetYDataValue(lastindex);
 
                 // Make the control limit label string
-                string labelstring = ChartSupport.NumToString(labelycoordpos, 1, nFinalControlLimitLabelLabDeciPos, "");
+                string labelstring = ChartSupport.NumToString(labelycoordpos, 1, labeldecimalpos, "");
                 labelstring = controllimitdata.LimitString + "=" + labelstring;
 
                 // Draw the label
@@ -130,7 +130,7 @@ namespace com.ixnerel.spcchartwpf6
             // labels even when nothing is in alarm, so reused labels are reset.
             Color primcolor = Colors.White;
             Color secondcolor = Colors.White;
-            string primarymessaege = "-";
+            string primarymessage = "-";
             string secondarymessage = "-";
             string statusstring = lowAlarmStatusString;
             int primalarmstatus;
@@ -177,7 +177,7 @@ namespace com.ixnerel.spcchartwpf6
                 // primary chart. The long notes string above is set for any primary alarm.
                 if (chartData.IsPrimaryChartAlarm(primalarmstatus))
                 {
-                    primarymessaege = primaryChartStatusString + statusstring;
+                    primarymessage = primaryChartStatusString + statusstring;
                     primcolor = ((GraphObj)clr.spcPlotObjectData.LinePlot).LineColor;
                 }
 
@@ -191,7 +191,7 @@ namespace com.ixnerel.spcchartwpf6
                     secondcolor = ((GraphObj)clr.spcPlotObjectData.LinePlot).LineColor;
                 }
             }
-            prilabel.ShortString = primarymessaege;
+            prilabel.ShortString = primarymessage;
             prilabel.TextBgColor = primcolor;
             prilabel.TextBgMode = false;
             if (seclabel != null)
