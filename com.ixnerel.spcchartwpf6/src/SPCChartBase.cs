@@ -593,7 +593,7 @@ public partial class SPCChartBase : ChartView
             chartobjects.processVariableData2.spcPlotObj = new SimpleVersaPlot(chartobjects.pPhysTransform1,
                 chartobjects.processVariableData2.plotSimpleDataset, chartobjects.processVariableData2.plotSymbol,
                 chartobjects.processVariableData2.plotLineAttrib, chartobjects.processVariableData2.plotSymbolAttrib, barThickness);
-            ((SimpleLineMarkerPlot)(chartobjects.processVariableData2.spcPlotObj)).SymbolAttributes.FillFlag = false;
+            chartobjects.processVariableData2.spcPlotObj.SymbolAttributes.FillFlag = false;
         }
     }
 
@@ -962,7 +962,7 @@ public partial class SPCChartBase : ChartView
     /// </summary>
     protected void InitChart()
     {
-        primaryChart.textTemplate.SetTextBgColor(Color.FromRgb((byte)255, (byte)255, (byte)204));
+        primaryChart.textTemplate.SetTextBgColor(Color.FromRgb(255, 255, 204));
         primaryChart.textTemplate.SetTextBgMode(true);
         // This rectangle spans the primary chart's normalized area: 0.78 wide and 0.235 high with
         // the default positions.
