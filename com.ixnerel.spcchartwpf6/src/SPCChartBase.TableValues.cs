@@ -286,7 +286,7 @@ namespace com.ixnerel.spcchartwpf6
                     // Only the first category row is stored as the template for the defective rate
                     // row.
                     if (j == 0)
-                        tableTemplates[2] = item;	// Defective Rate Row
+                        tableTemplates[CATEGORY_VALUES_OPTION] = item;	// Defective Rate Row
 
                     // Display each batch number value on the same row
                     chartTable.CurrentColumnPosition = graphStartPosX;
@@ -311,7 +311,7 @@ namespace com.ixnerel.spcchartwpf6
                 chartTable.IncrementRow(1);
                 ChartLabel item = chartTable.AddStringItem(chartData.numberSamplesValueRowHeader);
                 chartTable.CurrentColumnPosition = graphStartPosX;
-                tableTemplates[5] = item;	// Total Sample Number Row
+                tableTemplates[TOTAL_SAMPLES_VALUES_OPTION] = item;	// Total Sample Number Row
 
                 // Want to display the number of samples in a subgroup, not the number of items that 
                 // have been combined to form the sample (like groups within a sample).
@@ -333,7 +333,7 @@ namespace com.ixnerel.spcchartwpf6
             {
                 chartTable.IncrementRow(1);
                 ChartLabel item = chartTable.AddStringItem(chartData.timeValueRowHeader);
-                tableTemplates[1] = item;	// Time Row
+                tableTemplates[TIME_VALUES_OPTION] = item;	// Time Row
 
                 // Display each time value on the same row
                 // Coordinate grid column position
@@ -356,7 +356,7 @@ namespace com.ixnerel.spcchartwpf6
             {
                 chartTable.IncrementRow(0);
                 StringLabel item = chartTable.AddStringItem(chartData.alarmStatusValueRowHeader);
-                tableTemplates[6] = item;	// Alarm Status Row
+                tableTemplates[ALARM_STATUS_VALUES_OPTION] = item;	// Alarm Status Row
                                             // Display each time value on the same row
 
                 if (spcChartNumberOfCharts == SPCChartLibrary.NUMBER_CHARTS_2)
@@ -432,7 +432,7 @@ namespace com.ixnerel.spcchartwpf6
                 chartTable.IncrementRow(0);
                 StringLabel item = chartTable.AddStringItem(chartData.NotesHeader);
                 chartTable.CurrentColumnPosition = graphStartPosX;
-                tableTemplates[7] = item;		// Notes Value Row
+                tableTemplates[NOTES_OPTION] = item;		// Notes Value Row
 
                 if (enableNotesToolTip)
                 {
@@ -502,7 +502,7 @@ namespace com.ixnerel.spcchartwpf6
                     chartTable.IncrementRow(1);
                     ChartLabel item = chartTable.AddStringItem(cvr.ValueDescription);
                     if (i == 0)
-                        tableTemplates[3] = item;	// Calculated Value #1 Row
+                        tableTemplates[CALCULATED_VALUES_OPTION] = item;	// Calculated Value #1 Row
 
                     // Display each batch number value on the same row
                     chartTable.CurrentColumnPosition = graphStartPosX;
@@ -537,7 +537,7 @@ namespace com.ixnerel.spcchartwpf6
                     chartTable.IncrementRow(1);
                     ChartLabel item = chartTable.AddStringItem(pvr.ValueDescription);
                     if (i == 0)
-                        tableTemplates[4] = item;	// Process sigma #1 Row
+                        tableTemplates[PROCESS_CAPABILITY_VALUES_OPTION] = item;	// Process sigma #1 Row
 
                     // Display each batch number value on the same row
                     chartTable.CurrentColumnPosition = graphStartPosX;
@@ -568,7 +568,7 @@ namespace com.ixnerel.spcchartwpf6
                     // The first item of each header row is two text columns wide, so titles and
                     // names have more room.
                     StringLabel item = chartTable.AddStringItem(chartData.titleHeader + chartData.title, 2 * chartTable.TextColumnSpacing);
-                    tableTemplates[0] = item;
+                    tableTemplates[INPUT_STRINGS_OPTION] = item;
                     chartTable.AddStringItem(chartData.partNumberHeader + chartData.partNumber);
                     chartTable.AddStringItem(chartData.chartNumberHeader + chartData.chartNumber);
                     if (HeaderStringsLevel >= 2)

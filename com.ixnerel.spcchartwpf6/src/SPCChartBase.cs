@@ -762,7 +762,7 @@ public partial class SPCChartBase : ChartView
     /// </summary>
     private void SetModifiedWestgardRules()
     {
-        BoolArray ruleSets = PrimaryChart.GetInitializedRuleBoolArray(9, true);
+        BoolArray ruleSets = PrimaryChart.GetInitializedRuleBoolArray(SPCControlLimitRecord.WESTGARD_RULES, true);
         ruleSets[23] = false;
         ruleSets[24] = false;
         ruleSets[21] = false;
@@ -781,7 +781,7 @@ public partial class SPCChartBase : ChartView
         ruleSets[THIRD_CHART_OPTION] = true;
         ruleSets[ZOOM_OPTION] = true;
         ruleSets[SECONDARY_CHART_OPTION] = false;
-        PrimaryChart.UseNamedRuleSet(9, ruleSets);
+        PrimaryChart.UseNamedRuleSet(SPCControlLimitRecord.WESTGARD_RULES, ruleSets);
     }
 
     public SPCChartBase()
@@ -807,7 +807,7 @@ public partial class SPCChartBase : ChartView
         {
             SetModifiedWestgardRules();
         }
-        if (charttype == 16)
+        if (charttype == QCSPCConstants.THREE_WAY_CHART)
         {
             InitOptionalChartObjects(thirdChart);
         }
