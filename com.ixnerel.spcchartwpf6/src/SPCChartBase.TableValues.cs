@@ -858,8 +858,8 @@ namespace com.ixnerel.spcchartwpf6
                             (spcChartType == 26) ||
                             (spcChartType == 28) ||
                             (spcChartType == 27) ||
-                            (spcChartType == SECONDARY_CHART_OPTION) ||
-                            (spcChartType == THIRD_CHART_OPTION) ||
+                            (spcChartType == 10) ||
+                            (spcChartType == 11) ||
                             (spcChartType == 13) ||
                             (spcChartType == 14))
             {

@@ -777,10 +777,9 @@ public partial class SPCChartBase : ChartView
         ruleSets[16] = false;
         ruleSets[13] = false;
         ruleSets[14] = false;
-        // These indices reuse the option constants as numbers: 11, 12 and 10.
-        ruleSets[THIRD_CHART_OPTION] = true;
-        ruleSets[ZOOM_OPTION] = true;
-        ruleSets[SECONDARY_CHART_OPTION] = false;
+        ruleSets[11] = true;
+        ruleSets[12] = true;
+        ruleSets[10] = false;
         PrimaryChart.UseNamedRuleSet(SPCControlLimitRecord.WESTGARD_RULES, ruleSets);
     }
 
@@ -830,7 +829,7 @@ public partial class SPCChartBase : ChartView
         {
             // New entries are appended, so index i is valid for the lookup below only when the
             // list starts empty for this chart.
-            chartobjects.sampledDataData.Add(new SPCControlPlotObjectData(ZOOM_OPTION));
+            chartobjects.sampledDataData.Add(new SPCControlPlotObjectData(12));
             SPCControlPlotObjectData spcplotdataobj = chartobjects.GetSampledDataData(i);
             EventSimpleDataset plottimedataset = spcplotdataobj.plotEventSimpleDataset;
             SimpleVersaPlot splot = new SimpleVersaPlot(chartobjects.pPhysTransform1,
