@@ -97,22 +97,22 @@ public partial class SPCChartBase : ChartView
     internal double graphBottomPos = .9;
     internal double interGraphMargin = 0.075;
     /// <summary>
-    /// ADJ S graph bottom position
+    /// Adjusted graph bottom position
     /// </summary>
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:adjGraphBottomPos"]/*' />
     internal double adjGraphBottomPos = 0.875;
     /// <summary>
-    /// T bar graph bottom position
+    /// Scroll bar graph bottom position
     /// </summary>
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:scrollBarGraphBottomPos"]/*' />
     internal double scrollBarGraphBottomPos = 0.900;
     /// <summary>
-    /// Z oo m graph bottom position
+    /// Zoom graph bottom position
     /// </summary>
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:zoomGraphBottomPos"]/*' />
     internal double zoomGraphBottomPos = 0.845;
     /// <summary>
-    /// The pre z oo m graph bottom position
+    /// The pre-zoom graph bottom position
     /// </summary>
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:preZoomGraphBottomPos"]/*' />
     internal double preZoomGraphBottomPos = .955;
@@ -204,7 +204,7 @@ public partial class SPCChartBase : ChartView
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:buttonSelectedColor"]/*' />
     internal Color buttonSelectedColor = Colors.AliceBlue;
     /// <summary>
-    /// The adj enable ScrollBar
+    /// The adjusted enable scroll bar flag
     /// </summary>
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:adjEnableScrollBar"]/*' />
     internal bool adjEnableScrollBar;
@@ -216,7 +216,7 @@ public partial class SPCChartBase : ChartView
     private DispatcherTimer timer1 = new DispatcherTimer();
     internal double lastScrollbarValue = -1;
     /// <summary>
-    /// The t scrollbar pos
+    /// The scrollbar position
     /// </summary>
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:scrollbarPos"]/*' />
     internal int scrollbarPos;
@@ -247,7 +247,7 @@ public partial class SPCChartBase : ChartView
     internal int xAxisStringLabelMode;
     internal int xAxisLabelRotation;
     /// <summary>
-    /// The h ScrollBar max value adjust
+    /// The horizontal scroll bar maximum value adjustment
     /// </summary>
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:hScrollBarMaxValueAdjust"]/*' />
     internal int hScrollBarMaxValueAdjust;
@@ -262,7 +262,7 @@ public partial class SPCChartBase : ChartView
     internal bool enableZoomToggles = true;
     internal bool enableDisplayOptionToggles = true;
     /// <summary>
-    /// The h ScrollBar disabled
+    /// The horizontal scroll bar disabled flag
     /// </summary>
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:hScrollbarDisabled"]/*' />
     internal bool hScrollbarDisabled;
@@ -374,7 +374,7 @@ public partial class SPCChartBase : ChartView
     internal bool controlsInitialized;
     internal bool eventHandlerInitFlag;
     /// <summary>
-    /// The chart cntr
+    /// The chart counter
     /// </summary>
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:chartCntr"]/*' />
     internal int chartCntr;
@@ -393,13 +393,13 @@ public partial class SPCChartBase : ChartView
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:zoomController"]/*' />
     internal SPCChartZoom zoomController;
     /// <summary>
-    /// The previous TBar position
+    /// The previous scroll bar position
     /// </summary>
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:previousScrollbarPosition"]/*' />
     internal int previousScrollbarPosition;
     internal int secondLineAppendMode = 1;
     /// <summary>
-    /// The re enter update
+    /// Set during the nested rebuild, so that the rebuild recursion stops one level deep
     /// </summary>
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:breakUpdateRecursion"]/*' />
     internal bool breakUpdateRecursion;
