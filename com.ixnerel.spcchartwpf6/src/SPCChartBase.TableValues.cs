@@ -16,19 +16,19 @@ namespace com.ixnerel.spcchartwpf6
                 StringLabel prilabel = controllimitdata.LineLabelObj;
                 double labelpos = ptransform.ScaleStopX;
                 double offsetpos = primaryChart.yAxis2.AxisMajorTickLength;
-                int nFinalControlLimitLabelLabDeciPos = controllimitdata.labelDecs;
-                if (nFinalControlLimitLabelLabDeciPos == -1)
+                int labeldecimalpos = controllimitdata.labelDecs;
+                if (labeldecimalpos == -1)
                 {
                     // A precision of -1 means automatic: two more decimals than the Y axis labels
                     // use. For example, axis labels with 1 decimal give a limit label with 3.
-                    nFinalControlLimitLabelLabDeciPos = primaryChart.yAxisLab.AxisLabelsDecimalPos + 2;
+                    labeldecimalpos = primaryChart.yAxisLab.AxisLabelsDecimalPos + 2;
                 }
                 // Get the last point in the plot along the control limit axis
                 int lastindex = System.Math.Min(chartData.CurrentNumberRecords - 1, chartData.datatableStopIndex - 1);
-                double labelycoordpos = ((SimpleDataset)controllimitdata.PlotEventSimpleDataset).GetYDataValue(lastindex);
+                double labelycoordpos = controllimitdata.PlotEventSimpleDataset.GetYDataValue(lastindex);
 
                 // Make the control limit label string
-                string labelstring = ChartSupport.NumToString(labelycoordpos, 1, nFinalControlLimitLabelLabDeciPos, "");
+                string labelstring = ChartSupport.NumToString(labelycoordpos, 1, labeldecimalpos, "");
                 labelstring = controllimitdata.LimitString + "=" + labelstring;
 
                 // Draw the label
@@ -90,7 +90,7 @@ namespace com.ixnerel.spcchartwpf6
                     SPCControlPlotObjectData pobjdata = clr.SPCPlotObjectData;
                     if (pobjdata != null)
                     {
-                        alarmfgcolor = ((GraphObj)pobjdata.LinePlot).LineColor;
+                        alarmfgcolor = pobjdata.LinePlot.LineColor;
                         alarmfgcolor = clr.SymbolColor;
                         // Save old table values
                         oldBGMode = chartTable.TableBackgroundMode;
@@ -130,7 +130,7 @@ namespace com.ixnerel.spcchartwpf6
             // labels even when nothing is in alarm, so reused labels are reset.
             Color primcolor = Colors.White;
             Color secondcolor = Colors.White;
-            string primarymessaege = "-";
+            string primarymessage = "-";
             string secondarymessage = "-";
             string statusstring = lowAlarmStatusString;
             int primalarmstatus;
@@ -177,8 +177,8 @@ namespace com.ixnerel.spcchartwpf6
                 // primary chart. The long notes string above is set for any primary alarm.
                 if (chartData.IsPrimaryChartAlarm(primalarmstatus))
                 {
-                    primarymessaege = primaryChartStatusString + statusstring;
-                    primcolor = ((GraphObj)clr.spcPlotObjectData.LinePlot).LineColor;
+                    primarymessage = primaryChartStatusString + statusstring;
+                    primcolor = clr.spcPlotObjectData.LinePlot.LineColor;
                 }
 
                 // Set the second ShortString alarm to the secondary label if it is an alarm and the chart is displaying,
@@ -188,10 +188,10 @@ namespace com.ixnerel.spcchartwpf6
                     clr = (SPCControlLimitRecord)chartData.controlLimitValues[secalarmstatus];
                     statusstring = clr.alarmStatusRowString;
                     secondarymessage = secondaryChartStatusString + statusstring;
-                    secondcolor = ((GraphObj)clr.spcPlotObjectData.LinePlot).LineColor;
+                    secondcolor = clr.spcPlotObjectData.LinePlot.LineColor;
                 }
             }
-            prilabel.ShortString = primarymessaege;
+            prilabel.ShortString = primarymessage;
             prilabel.TextBgColor = primcolor;
             prilabel.TextBgMode = false;
             if (seclabel != null)
@@ -215,7 +215,7 @@ namespace com.ixnerel.spcchartwpf6
         // have been modified by a call to PreAdjustTextForAlarmEmphasis
         protected void PostAdjustTextForAlarmEmphasis(ChartLabel text, int sampleindex, int mode)
         {
-            Color savecolor = ((GraphObj)text).LineColor;
+            Color savecolor = text.LineColor;
             int alarmindex = chartData.primaryControlLimitAlarms[sampleindex];
             if (alarmindex == 0)
             {
@@ -231,15 +231,15 @@ namespace com.ixnerel.spcchartwpf6
                 {
                     if (pobjdata != null)
                     {
-                        savecolor = ((GraphObj)pobjdata.LinePlot).LineColor;
+                        savecolor = pobjdata.LinePlot.LineColor;
                         savecolor = clr.SymbolColor;
                         switch (mode)
                         {
                             // Mode 1 does not touch the table background. It recolours the text of
                             // this one label with the limit's symbol colour.
                             case 1:
-                                ((GraphObj)text).LineColor = savecolor;
-                                ((ChartText)text).TextBgMode = false;
+                                text.LineColor = savecolor;
+                                text.TextBgMode = false;
                                 break;
 
                             case 2:
@@ -286,7 +286,7 @@ namespace com.ixnerel.spcchartwpf6
                     // Only the first category row is stored as the template for the defective rate
                     // row.
                     if (j == 0)
-                        tableTemplates[2] = item;	// Defective Rate Row
+                        tableTemplates[CATEGORY_VALUES_OPTION] = item;	// Defective Rate Row
 
                     // Display each batch number value on the same row
                     chartTable.CurrentColumnPosition = graphStartPosX;
@@ -311,7 +311,7 @@ namespace com.ixnerel.spcchartwpf6
                 chartTable.IncrementRow(1);
                 ChartLabel item = chartTable.AddStringItem(chartData.numberSamplesValueRowHeader);
                 chartTable.CurrentColumnPosition = graphStartPosX;
-                tableTemplates[5] = item;	// Total Sample Number Row
+                tableTemplates[TOTAL_SAMPLES_VALUES_OPTION] = item;	// Total Sample Number Row
 
                 // Want to display the number of samples in a subgroup, not the number of items that 
                 // have been combined to form the sample (like groups within a sample).
@@ -333,7 +333,7 @@ namespace com.ixnerel.spcchartwpf6
             {
                 chartTable.IncrementRow(1);
                 ChartLabel item = chartTable.AddStringItem(chartData.timeValueRowHeader);
-                tableTemplates[1] = item;	// Time Row
+                tableTemplates[TIME_VALUES_OPTION] = item;	// Time Row
 
                 // Display each time value on the same row
                 // Coordinate grid column position
@@ -356,7 +356,7 @@ namespace com.ixnerel.spcchartwpf6
             {
                 chartTable.IncrementRow(0);
                 StringLabel item = chartTable.AddStringItem(chartData.alarmStatusValueRowHeader);
-                tableTemplates[6] = item;	// Alarm Status Row
+                tableTemplates[ALARM_STATUS_VALUES_OPTION] = item;	// Alarm Status Row
                                             // Display each time value on the same row
 
                 if (spcChartNumberOfCharts == SPCChartLibrary.NUMBER_CHARTS_2)
@@ -432,7 +432,7 @@ namespace com.ixnerel.spcchartwpf6
                 chartTable.IncrementRow(0);
                 StringLabel item = chartTable.AddStringItem(chartData.NotesHeader);
                 chartTable.CurrentColumnPosition = graphStartPosX;
-                tableTemplates[7] = item;		// Notes Value Row
+                tableTemplates[NOTES_OPTION] = item;		// Notes Value Row
 
                 if (enableNotesToolTip)
                 {
@@ -490,7 +490,7 @@ namespace com.ixnerel.spcchartwpf6
                 int i;
                 for (i = 0; i < chartData.NumCalculatedValues; i++)
                 {
-                    SPCCalculatedValueRecord cvr = (SPCCalculatedValueRecord)chartData.GetCalculatedValueRecord(i);
+                    SPCCalculatedValueRecord cvr = chartData.GetCalculatedValueRecord(i);
                     // As with the category rows, automatic precision comes from the first
                     // calculated value's range and is reused for all later rows.
                     if (rounddigits == -1)
@@ -502,7 +502,7 @@ namespace com.ixnerel.spcchartwpf6
                     chartTable.IncrementRow(1);
                     ChartLabel item = chartTable.AddStringItem(cvr.ValueDescription);
                     if (i == 0)
-                        tableTemplates[3] = item;	// Calculated Value #1 Row
+                        tableTemplates[CALCULATED_VALUES_OPTION] = item;	// Calculated Value #1 Row
 
                     // Display each batch number value on the same row
                     chartTable.CurrentColumnPosition = graphStartPosX;
@@ -537,7 +537,7 @@ namespace com.ixnerel.spcchartwpf6
                     chartTable.IncrementRow(1);
                     ChartLabel item = chartTable.AddStringItem(pvr.ValueDescription);
                     if (i == 0)
-                        tableTemplates[4] = item;	// Process sigma #1 Row
+                        tableTemplates[PROCESS_CAPABILITY_VALUES_OPTION] = item;	// Process sigma #1 Row
 
                     // Display each batch number value on the same row
                     chartTable.CurrentColumnPosition = graphStartPosX;
@@ -568,7 +568,7 @@ namespace com.ixnerel.spcchartwpf6
                     // The first item of each header row is two text columns wide, so titles and
                     // names have more room.
                     StringLabel item = chartTable.AddStringItem(chartData.titleHeader + chartData.title, 2 * chartTable.TextColumnSpacing);
-                    tableTemplates[0] = item;
+                    tableTemplates[INPUT_STRINGS_OPTION] = item;
                     chartTable.AddStringItem(chartData.partNumberHeader + chartData.partNumber);
                     chartTable.AddStringItem(chartData.chartNumberHeader + chartData.chartNumber);
                     if (HeaderStringsLevel >= 2)
@@ -637,7 +637,7 @@ namespace com.ixnerel.spcchartwpf6
                 // graphstart is kept at least 0.02 beyond graphstop, so the histogram frame never
                 // has zero or negative width.
                 double graphstart = System.Math.Max(graphstop + 0.02, graphStartPosX - chartobjects.histogramOffset);
-                Rectangle2D bordernc = ((WorkingCoordinates)chartobjects.pPhysTransform1).GraphBorderFrame;
+                Rectangle2D bordernc = chartobjects.pPhysTransform1.GraphBorderFrame;
                 chartobjects.frequencyHistogramChart.ChartOrientation = (int)SPCChartLibrary.CHART_ORIENTATION.ORIENTATION_NORMAL;
                 chartobjects.frequencyHistogramChart.InitFrequencyHistogram(intervals, histdata);
                 chartobjects.frequencyHistogramChart.GraphBorder = new Rectangle2D(graphstop, bordernc.Y, graphstart, bordernc.Height);	// Draw histogram from right to the end of the data points
@@ -858,8 +858,8 @@ namespace com.ixnerel.spcchartwpf6
                             (spcChartType == 26) ||
                             (spcChartType == 28) ||
                             (spcChartType == 27) ||
-                            (spcChartType == SECONDARY_CHART_OPTION) ||
-                            (spcChartType == THIRD_CHART_OPTION) ||
+                            (spcChartType == 10) ||
+                            (spcChartType == 11) ||
                             (spcChartType == 13) ||
                             (spcChartType == 14))
             {

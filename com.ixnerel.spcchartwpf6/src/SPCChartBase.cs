@@ -97,22 +97,22 @@ public partial class SPCChartBase : ChartView
     internal double graphBottomPos = .9;
     internal double interGraphMargin = 0.075;
     /// <summary>
-    /// ADJ S graph bottom position
+    /// Adjusted graph bottom position
     /// </summary>
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:adjGraphBottomPos"]/*' />
     internal double adjGraphBottomPos = 0.875;
     /// <summary>
-    /// T bar graph bottom position
+    /// Scroll bar graph bottom position
     /// </summary>
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:scrollBarGraphBottomPos"]/*' />
     internal double scrollBarGraphBottomPos = 0.900;
     /// <summary>
-    /// Z oo m graph bottom position
+    /// Zoom graph bottom position
     /// </summary>
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:zoomGraphBottomPos"]/*' />
     internal double zoomGraphBottomPos = 0.845;
     /// <summary>
-    /// The pre z oo m graph bottom position
+    /// The pre-zoom graph bottom position
     /// </summary>
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:preZoomGraphBottomPos"]/*' />
     internal double preZoomGraphBottomPos = .955;
@@ -204,7 +204,7 @@ public partial class SPCChartBase : ChartView
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:buttonSelectedColor"]/*' />
     internal Color buttonSelectedColor = Colors.AliceBlue;
     /// <summary>
-    /// The adj enable ScrollBar
+    /// The adjusted enable scroll bar flag
     /// </summary>
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:adjEnableScrollBar"]/*' />
     internal bool adjEnableScrollBar;
@@ -216,7 +216,7 @@ public partial class SPCChartBase : ChartView
     private DispatcherTimer timer1 = new DispatcherTimer();
     internal double lastScrollbarValue = -1;
     /// <summary>
-    /// The t scrollbar pos
+    /// The scrollbar position
     /// </summary>
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:scrollbarPos"]/*' />
     internal int scrollbarPos;
@@ -247,7 +247,7 @@ public partial class SPCChartBase : ChartView
     internal int xAxisStringLabelMode;
     internal int xAxisLabelRotation;
     /// <summary>
-    /// The h ScrollBar max value adjust
+    /// The horizontal scroll bar maximum value adjustment
     /// </summary>
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:hScrollBarMaxValueAdjust"]/*' />
     internal int hScrollBarMaxValueAdjust;
@@ -262,7 +262,7 @@ public partial class SPCChartBase : ChartView
     internal bool enableZoomToggles = true;
     internal bool enableDisplayOptionToggles = true;
     /// <summary>
-    /// The h ScrollBar disabled
+    /// The horizontal scroll bar disabled flag
     /// </summary>
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:hScrollbarDisabled"]/*' />
     internal bool hScrollbarDisabled;
@@ -362,7 +362,7 @@ public partial class SPCChartBase : ChartView
     internal bool controlsInitialized;
     internal bool eventHandlerInitFlag;
     /// <summary>
-    /// The chart cntr
+    /// The chart counter
     /// </summary>
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:chartCntr"]/*' />
     internal int chartCntr;
@@ -381,13 +381,13 @@ public partial class SPCChartBase : ChartView
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:zoomController"]/*' />
     internal SPCChartZoom zoomController;
     /// <summary>
-    /// The previous TBar position
+    /// The previous scroll bar position
     /// </summary>
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:previousScrollbarPosition"]/*' />
     internal int previousScrollbarPosition;
     internal int secondLineAppendMode = 1;
     /// <summary>
-    /// The re enter update
+    /// Set during the nested rebuild, so that the rebuild recursion stops one level deep
     /// </summary>
     /// <include file='SPCChartBase_doc.xml' path='Doc/Members/Member[@name="F:breakUpdateRecursion"]/*' />
     internal bool breakUpdateRecursion;
@@ -581,7 +581,7 @@ public partial class SPCChartBase : ChartView
             chartobjects.processVariableData2.spcPlotObj = new SimpleVersaPlot(chartobjects.pPhysTransform1,
                 chartobjects.processVariableData2.plotSimpleDataset, chartobjects.processVariableData2.plotSymbol,
                 chartobjects.processVariableData2.plotLineAttrib, chartobjects.processVariableData2.plotSymbolAttrib, barThickness);
-            ((SimpleLineMarkerPlot)(chartobjects.processVariableData2.spcPlotObj)).SymbolAttributes.FillFlag = false;
+            chartobjects.processVariableData2.spcPlotObj.SymbolAttributes.FillFlag = false;
         }
     }
 
@@ -750,7 +750,7 @@ public partial class SPCChartBase : ChartView
     /// </summary>
     private void SetModifiedWestgardRules()
     {
-        BoolArray ruleSets = PrimaryChart.GetInitializedRuleBoolArray(9, true);
+        BoolArray ruleSets = PrimaryChart.GetInitializedRuleBoolArray(SPCControlLimitRecord.WESTGARD_RULES, true);
         ruleSets[23] = false;
         ruleSets[24] = false;
         ruleSets[21] = false;
@@ -765,11 +765,10 @@ public partial class SPCChartBase : ChartView
         ruleSets[16] = false;
         ruleSets[13] = false;
         ruleSets[14] = false;
-        // These indices reuse the option constants as numbers: 11, 12 and 10.
-        ruleSets[THIRD_CHART_OPTION] = true;
-        ruleSets[ZOOM_OPTION] = true;
-        ruleSets[SECONDARY_CHART_OPTION] = false;
-        PrimaryChart.UseNamedRuleSet(9, ruleSets);
+        ruleSets[11] = true;
+        ruleSets[12] = true;
+        ruleSets[10] = false;
+        PrimaryChart.UseNamedRuleSet(SPCControlLimitRecord.WESTGARD_RULES, ruleSets);
     }
 
     public SPCChartBase()
@@ -795,7 +794,7 @@ public partial class SPCChartBase : ChartView
         {
             SetModifiedWestgardRules();
         }
-        if (charttype == 16)
+        if (charttype == QCSPCConstants.THREE_WAY_CHART)
         {
             InitOptionalChartObjects(thirdChart);
         }
@@ -818,7 +817,7 @@ public partial class SPCChartBase : ChartView
         {
             // New entries are appended, so index i is valid for the lookup below only when the
             // list starts empty for this chart.
-            chartobjects.sampledDataData.Add(new SPCControlPlotObjectData(ZOOM_OPTION));
+            chartobjects.sampledDataData.Add(new SPCControlPlotObjectData(12));
             SPCControlPlotObjectData spcplotdataobj = chartobjects.GetSampledDataData(i);
             EventSimpleDataset plottimedataset = spcplotdataobj.plotEventSimpleDataset;
             SimpleVersaPlot splot = new SimpleVersaPlot(chartobjects.pPhysTransform1,
@@ -950,7 +949,7 @@ public partial class SPCChartBase : ChartView
     /// </summary>
     protected void InitChart()
     {
-        primaryChart.textTemplate.SetTextBgColor(Color.FromRgb((byte)255, (byte)255, (byte)204));
+        primaryChart.textTemplate.SetTextBgColor(Color.FromRgb(255, 255, 204));
         primaryChart.textTemplate.SetTextBgMode(true);
         // This rectangle spans the primary chart's normalized area: 0.78 wide and 0.235 high with
         // the default positions.
