@@ -25,7 +25,7 @@ namespace com.ixnerel.spcchartwpf6
                 }
                 // Get the last point in the plot along the control limit axis
                 int lastindex = System.Math.Min(chartData.CurrentNumberRecords - 1, chartData.datatableStopIndex - 1);
-                double labelycoordpos = controllimitdata.PlotEventSimpleDataset.GetYDataValue(lastindex);
+                double labelycoordpos = ((SimpleDataset)controllimitdata.PlotEventSimpleDataset).GetYDataValue(lastindex);
 
                 // Make the control limit label string
                 string labelstring = ChartSupport.NumToString(labelycoordpos, 1, labeldecimalpos, "");
@@ -90,7 +90,7 @@ namespace com.ixnerel.spcchartwpf6
                     SPCControlPlotObjectData pobjdata = clr.SPCPlotObjectData;
                     if (pobjdata != null)
                     {
-                        alarmfgcolor = pobjdata.LinePlot.LineColor;
+                        alarmfgcolor = ((GraphObj)pobjdata.LinePlot).LineColor;
                         alarmfgcolor = clr.SymbolColor;
                         // Save old table values
                         oldBGMode = chartTable.TableBackgroundMode;
@@ -178,7 +178,7 @@ namespace com.ixnerel.spcchartwpf6
                 if (chartData.IsPrimaryChartAlarm(primalarmstatus))
                 {
                     primarymessage = primaryChartStatusString + statusstring;
-                    primcolor = clr.spcPlotObjectData.LinePlot.LineColor;
+                    primcolor = ((GraphObj)clr.spcPlotObjectData.LinePlot).LineColor;
                 }
 
                 // Set the second ShortString alarm to the secondary label if it is an alarm and the chart is displaying,
@@ -188,7 +188,7 @@ namespace com.ixnerel.spcchartwpf6
                     clr = (SPCControlLimitRecord)chartData.controlLimitValues[secalarmstatus];
                     statusstring = clr.alarmStatusRowString;
                     secondarymessage = secondaryChartStatusString + statusstring;
-                    secondcolor = clr.spcPlotObjectData.LinePlot.LineColor;
+                    secondcolor = ((GraphObj)clr.spcPlotObjectData.LinePlot).LineColor;
                 }
             }
             prilabel.ShortString = primarymessage;
@@ -215,7 +215,7 @@ namespace com.ixnerel.spcchartwpf6
         // have been modified by a call to PreAdjustTextForAlarmEmphasis
         protected void PostAdjustTextForAlarmEmphasis(ChartLabel text, int sampleindex, int mode)
         {
-            Color savecolor = text.LineColor;
+            Color savecolor = ((GraphObj)text).LineColor;
             int alarmindex = chartData.primaryControlLimitAlarms[sampleindex];
             if (alarmindex == 0)
             {
@@ -231,15 +231,15 @@ namespace com.ixnerel.spcchartwpf6
                 {
                     if (pobjdata != null)
                     {
-                        savecolor = pobjdata.LinePlot.LineColor;
+                        savecolor = ((GraphObj)pobjdata.LinePlot).LineColor;
                         savecolor = clr.SymbolColor;
                         switch (mode)
                         {
                             // Mode 1 does not touch the table background. It recolours the text of
                             // this one label with the limit's symbol colour.
                             case 1:
-                                text.LineColor = savecolor;
-                                text.TextBgMode = false;
+                                ((GraphObj)text).LineColor = savecolor;
+                                ((ChartText)text).TextBgMode = false;
                                 break;
 
                             case 2:
@@ -637,7 +637,7 @@ namespace com.ixnerel.spcchartwpf6
                 // graphstart is kept at least 0.02 beyond graphstop, so the histogram frame never
                 // has zero or negative width.
                 double graphstart = System.Math.Max(graphstop + 0.02, graphStartPosX - chartobjects.histogramOffset);
-                Rectangle2D bordernc = chartobjects.pPhysTransform1.GraphBorderFrame;
+                Rectangle2D bordernc = ((WorkingCoordinates)chartobjects.pPhysTransform1).GraphBorderFrame;
                 chartobjects.frequencyHistogramChart.ChartOrientation = (int)SPCChartLibrary.CHART_ORIENTATION.ORIENTATION_NORMAL;
                 chartobjects.frequencyHistogramChart.InitFrequencyHistogram(intervals, histdata);
                 chartobjects.frequencyHistogramChart.GraphBorder = new Rectangle2D(graphstop, bordernc.Y, graphstart, bordernc.Height);	// Draw histogram from right to the end of the data points

@@ -581,7 +581,7 @@ public partial class SPCChartBase : ChartView
             chartobjects.processVariableData2.spcPlotObj = new SimpleVersaPlot(chartobjects.pPhysTransform1,
                 chartobjects.processVariableData2.plotSimpleDataset, chartobjects.processVariableData2.plotSymbol,
                 chartobjects.processVariableData2.plotLineAttrib, chartobjects.processVariableData2.plotSymbolAttrib, barThickness);
-            chartobjects.processVariableData2.spcPlotObj.SymbolAttributes.FillFlag = false;
+            ((SimpleLineMarkerPlot)(chartobjects.processVariableData2.spcPlotObj)).SymbolAttributes.FillFlag = false;
         }
     }
 
