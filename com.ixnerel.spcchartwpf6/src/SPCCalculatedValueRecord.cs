@@ -424,7 +424,7 @@ namespace com.ixnerel.spcchartwpf6
                             wtSum += v[i] * samplesPerGroup[i];
                             tmpSampSum += samplesPerGroup[i];
                         }
-                        wtSum = wtSum / ((double)tmpSampSum);
+                        wtSum = wtSum / tmpSampSum;
                         result = wtSum;
                     }
                     break;

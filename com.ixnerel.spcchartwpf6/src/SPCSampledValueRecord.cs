@@ -34,7 +34,7 @@ namespace com.ixnerel.spcchartwpf6
                 base.Copy(source);
                 valueDescription = source.valueDescription;
                 sampledValues = (DoubleArray)source.sampledValues.Clone();
-                sampledValue = (double)source.sampledValue;
+                sampledValue = source.sampledValue;
             }
         }
         /// <summary>
