@@ -458,8 +458,7 @@ namespace com.ixnerel.spcchartwpf6
                     // stays 0.
                     if (den != 0)
                     {
-                        double weightAverage = Math.Sqrt(wt / den);
-                        result = weightAverage;
+                        result = Math.Sqrt(wt / den);
                     }
 
                 }
@@ -477,8 +476,7 @@ namespace com.ixnerel.spcchartwpf6
                     den = tmpSampSum - v.Length;
                     if (den != 0)
                     {
-                        double weightAverage = Math.Sqrt(wt / den);
-                        result = weightAverage;
+                        result = Math.Sqrt(wt / den);
                     }
 
                 }

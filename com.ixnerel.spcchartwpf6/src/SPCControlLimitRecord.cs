@@ -615,8 +615,7 @@ namespace com.ixnerel.spcchartwpf6
                 sigmastr = SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.centerline); //"Centerline";
 
 
-            string fstr = fullstr + ": " + rulesetstr + " " + violationstr + " " + rulevaluestr + " " + rulestr + " " + sigmastr;
-            return fstr;
+            return fullstr + ": " + rulesetstr + " " + violationstr + " " + rulevaluestr + " " + rulestr + " " + sigmastr;
         }
         public string BuildTemplateViolationString(int chartpos)
         {
@@ -641,9 +640,7 @@ namespace com.ixnerel.spcchartwpf6
             else if ((int)limitSigmaNum == 0)
                 sigmastr = SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.centerline); // "Centerline";
 
-            string fstr = fullstr + ":  " + violationstr + " " + rulevaluestr + " " + rulestr + " " + sigmastr;
-
-            return fstr;
+            return fullstr + ":  " + violationstr + " " + rulevaluestr + " " + rulestr + " " + sigmastr;
         }
 
         public bool SimpleLimitTest(double value, double limitvalue, int limittype)
@@ -1460,24 +1457,20 @@ namespace com.ixnerel.spcchartwpf6
         public bool WEControlRuleCheck()		// actually handles shewart rules
         {
             // Passing -1 evaluates at the end of the full history.
-            bool alarmstate = ProcessSPCRuleTemplate(spcRuleTemplate, -1);
-            return (alarmstate);
+            return ProcessSPCRuleTemplate(spcRuleTemplate, -1);
         }
         public bool WEControlRuleCheck(int index)  // used for generation
         {
-            bool alarmstate = ProcessSPCRuleTemplate(spcRuleTemplate, index);
-            return (alarmstate);
+            return ProcessSPCRuleTemplate(spcRuleTemplate, index);
         }
 
         public bool ControlRuleCheck()
         {
-            bool alarmstate = ProcessSPCRuleTemplate(spcRuleTemplate, -1);
-            return alarmstate;
+            return ProcessSPCRuleTemplate(spcRuleTemplate, -1);
         }
         public bool ControlRuleCheck(int index)
         {
-            bool alarmstate = ProcessSPCRuleTemplate(spcRuleTemplate, index);
-            return alarmstate;
+            return ProcessSPCRuleTemplate(spcRuleTemplate, index);
         }
 
         public bool CheckAlarm()
