@@ -65,7 +65,7 @@ namespace com.ixnerel.spcchartwpf6
 		public int GetForceAlarm(int chartnum)
 		{
 			// An unknown chart number reads as 0, which is NO_FORCING.
-			int retval = 0;
+			int retval = NO_FORCING;
 			switch (chartnum)
 			{
 				case 0:
@@ -91,9 +91,9 @@ namespace com.ixnerel.spcchartwpf6
 			{
 			bool retval = false;
 			int val = GetForcingValue(chartnum);
-			if(limittype == 1 &&
+			if(limittype == SPCControlLimitRecord.SPC_LOWERTHAN_LIMIT &&
 				val == FORCE_LOW) retval = true;
-			if(limittype == 2 &&
+			if(limittype == SPCControlLimitRecord.SPC_GREATERTHAN_LIMIT &&
 				val == FORCE_HIGH) retval = true;
 			return retval; 
 			}

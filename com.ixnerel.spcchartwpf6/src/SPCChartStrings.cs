@@ -8,7 +8,7 @@ namespace com.ixnerel.spcchartwpf6
     {
         /// <summary>
         /// Keys of the chart texts. SPCControlLimitRecord.BuildViolationString reads the rule set
-        /// names as (SPCStringEnum)(75 + rule set number), so basicRules to westgardRules must
+        /// names as basicRules (75) + rule set number, so basicRules to westgardRules must
         /// keep the values 75 to 84, in the order of SPCControlLimitRecord.BASIC_RULES (0) to
         /// WESTGARD_RULES (9).
         /// </summary>

@@ -594,7 +594,7 @@ namespace com.ixnerel.spcchartwpf6
             string fullstr = (chartpos == 0) ? SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.primarychart) : SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.secondarychart); //"Primary Chart" : "Secondary Chart";
             // Rule set names are read from the string enum at offset 75 plus the set number.
             // Adding sets or reordering that enum changes which name appears.
-            string rulesetstr = SPCChartStrings.GetString((SPCChartStrings.SPCStringEnum)(75 + controlRuleSet));	// rule set names start at 75
+            string rulesetstr = SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.basicRules + controlRuleSet);	// rule set names start at 75
             string violationstr = SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.rule) + " #" + controlRuleNum.ToString() + " "  + SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.violation); //"Violation";
             string rulevaluestr = numberValuesForRuleViolation.ToString() + " of " + numberValuesInCalculation.ToString();
             string rulestr = getTemplateString(spcRuleTemplate);
