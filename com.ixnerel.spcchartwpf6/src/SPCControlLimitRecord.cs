@@ -1184,27 +1184,27 @@ namespace com.ixnerel.spcchartwpf6
             bool alarmStateLocal = false;
             double highlimit = controlLimitValue;
             double value = 0;
-            double lowvalue = 0;
+            double prevvalue = 0;
             double lowlimit = centerlineValue -  (highlimit- centerlineValue);
             if (MirroredControlLimit != null)
                 lowlimit = MirroredControlLimit.ControlLimitValue;
             if ((k > 1) && (k <= pdyarray.Length))
             {
                 value = pdyarray[k - 1];
-                lowvalue = pdyarray[k - 2];
+                prevvalue = pdyarray[k - 2];
                 double highcontrollimit = GetControlLimitValue(k - 1);
-                double lowcontrollimit = GetControlLimitValue(k - 2);
+                double prevhighlimit = GetControlLimitValue(k - 2);
                 double lowlimit2 = centerlineValue - (highcontrollimit - centerlineValue);
-                double hilimit2 = centerlineValue - (lowcontrollimit - centerlineValue);
+                double prevlowlimit = centerlineValue - (prevhighlimit - centerlineValue);
                 if (MirroredControlLimit != null)
                 {
                     lowlimit2 = MirroredControlLimit.GetControlLimitValue(k - 1);
-                    hilimit2 = MirroredControlLimit.GetControlLimitValue(k - 2);
+                    prevlowlimit = MirroredControlLimit.GetControlLimitValue(k - 2);
                 }
                 // An alarm needs the newest point above its upper limit with the one before below
                 // its lower limit, or the reverse. Each point uses the limits recorded for its own
                 // index.
-                if (((value > highcontrollimit) && (lowvalue < hilimit2)) || ((value < lowlimit2) && (lowvalue > lowcontrollimit)))
+                if (((value > highcontrollimit) && (prevvalue < prevlowlimit)) || ((value < lowlimit2) && (prevvalue > prevhighlimit)))
                 {
                     alarmStateLocal = true;
                 }
