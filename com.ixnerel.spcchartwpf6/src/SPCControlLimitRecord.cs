@@ -1053,8 +1053,8 @@ namespace com.ixnerel.spcchartwpf6
             if (index >= 0)		// for visualization.
                 k = index + 1;
 
-            double firstsum = 0;
-            double secondsum = 0;
+            double minvalue = 0;
+            double maxvalue = 0;
 
             int stop = CalcAdjNumToEvaluate(k, index, true);
             if (centerline)
@@ -1109,21 +1109,21 @@ namespace com.ixnerel.spcchartwpf6
                         // stay at zero and zero takes part in the spread.
                         if (i == 0)
                         {
-                            firstsum = value;
-                            secondsum = value;
+                            minvalue = value;
+                            maxvalue = value;
                         }
                         else
                         {
-                            if (value < firstsum)
-                                firstsum = value;
-                            if (value > secondsum)
-                                secondsum = value;
+                            if (value < minvalue)
+                                minvalue = value;
+                            if (value > maxvalue)
+                                maxvalue = value;
                         }
                     }
                 }
                 // This alarms when the max-minus-min range of the window is narrower than the
                 // band. Points hugging the centerline are flagged as stratification.
-                if (Math.Abs(secondsum - firstsum) < limitwidth)
+                if (Math.Abs(maxvalue - minvalue) < limitwidth)
                     {
                         alarmStateLocal = true;
                     }
@@ -1149,20 +1149,20 @@ namespace com.ixnerel.spcchartwpf6
                                 // is jj 0, or jj 1 when the left-out point is the newest.
                                 if ((jj == 0) || ((i == 0) && (jj == 1)))
                                 {
-                                    firstsum = value;
-                                    secondsum = value;
+                                    minvalue = value;
+                                    maxvalue = value;
                                 }
                                 else
                                 {
-                                    if (value < firstsum)
-                                        firstsum = value;
-                                    if (value > secondsum)
-                                        secondsum = value;
+                                    if (value < minvalue)
+                                        minvalue = value;
+                                    if (value > maxvalue)
+                                        maxvalue = value;
                                 }
                             }
                         }
                     }
-                    if (Math.Abs(secondsum - firstsum) < limitwidth)
+                    if (Math.Abs(maxvalue - minvalue) < limitwidth)
                     {
                         alarmStateLocal = true;
                         // The first qualifying leave-one-out subset ends the search.
