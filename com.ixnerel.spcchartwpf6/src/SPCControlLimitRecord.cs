@@ -1327,30 +1327,30 @@ namespace com.ixnerel.spcchartwpf6
         public bool HasPhantomControlLimit()
         {
             bool retval = false;
-            int ns = controlRuleSet;
-            int ns2 = controlRuleNum;
+            int ruleset = controlRuleSet;
+            int rulenum = controlRuleNum;
             int templ = spcRuleTemplate;
-            if ((ns == WECOANDSUPP_RULES) || (ns == NELSON_RULES))
+            if ((ruleset == WECOANDSUPP_RULES) || (ruleset == NELSON_RULES))
             {
                 // Rule numbers here are row indices into that set's rule table, so they must track
                 // any change to the table order.
-                if (ns2 == 12)		// 8 of 8 outside one sigma
+                if (rulenum == 12)		// 8 of 8 outside one sigma
                 {
                     retval = true;
                     return retval;
                 }
             }
-            if ((ns == WECOANDSUPP_RULES) || (ns == NELSON_RULES))
+            if ((ruleset == WECOANDSUPP_RULES) || (ruleset == NELSON_RULES))
             {
-                if (ns2 == 10) // 15 of 15 within 1 sigma
+                if (rulenum == 10) // 15 of 15 within 1 sigma
                 {
                     retval = true;
                     return retval;
                 }
             }
-            if (ns == JURAN_RULES)
+            if (ruleset == JURAN_RULES)
             {
-                if (ns2 == 11)	// 8 of 8 outside one sigma
+                if (rulenum == 11)	// 8 of 8 outside one sigma
                 {
                     retval = true;
                     return retval;
