@@ -914,8 +914,8 @@ namespace com.ixnerel.spcchartwpf6
         {
             double[] pdyarray = calculatedValueSrc.CalculatedValues;
             bool alarmStateLocal = false;
-            int hibound = 0;
-            int lobound = 0;
+            int upcount = 0;
+            int downcount = 0;
             int nvalues = numberValuesInCalculation;
             int k = pdyarray.Length;
             double difference = 0.0;
@@ -924,8 +924,8 @@ namespace com.ixnerel.spcchartwpf6
                 k = index + 1;
 
             // count
-            int iterator = CalcAdjNumToEvaluate(k, index, false);
-            for (int i = 0; i < iterator; i++)
+            int stop = CalcAdjNumToEvaluate(k, index, false);
+            for (int i = 0; i < stop; i++)
             {
                 // This reads pdyarray[k-i-2], so at least two values must exist up to k. Validity
                 // flags are not consulted, so every slot's raw value takes part.
@@ -933,34 +933,34 @@ namespace com.ixnerel.spcchartwpf6
                 if (dir == 1)		// up
                 {
                     if (difference > 0.0)
-                        hibound++;
+                        upcount++;
                 }
                 else if (dir == 0)	// down
                 {
                     if (difference < 0.0)
-                        lobound++;
+                        downcount++;
                 }
                 else if (dir == 2)	// either
                 {
                     // With dir 2, rises and falls are counted separately and the larger count is
                     // compared with the threshold. Equal neighbours add to neither count.
                     if (difference < 0.0)
-                        lobound++;
+                        downcount++;
                     else if (difference > 0.0)
-                        hibound++;
+                        upcount++;
                 }
             }
             // check for entering and exiting violation sequence
             if (controlRuleEnteringPointTest)
             {
-                if (hibound > lobound)
+                if (upcount > downcount)
                 {
                     int i = 0;
                     difference = pdyarray[k - i - 1] - pdyarray[k - i - 2];
                     if (difference < 0.0)
                         return false;
                 }
-                else if (hibound < lobound)
+                else if (upcount < downcount)
                 {
                     int i = 0;
                     difference = pdyarray[k - i - 1] - pdyarray[k - i - 2];
@@ -971,7 +971,7 @@ namespace com.ixnerel.spcchartwpf6
 
             // The rule fires when either direction has numberValuesForRuleViolation steps. For dir
             // 0 or 1 only the matching counter can be nonzero.
-            if (Math.Max(hibound, lobound) >= numberValuesForRuleViolation)
+            if (Math.Max(upcount, downcount) >= numberValuesForRuleViolation)
                 alarmStateLocal = true;
             else
                 alarmStateLocal = false;
