@@ -594,7 +594,7 @@ namespace com.ixnerel.spcchartwpf6
             string fullstr = (chartpos == 0) ? SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.primarychart) : SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.secondarychart); //"Primary Chart" : "Secondary Chart";
             // Rule set names are read from the string enum at offset 75 plus the set number.
             // Adding sets or reordering that enum changes which name appears.
-            string rulesetstr = SPCChartStrings.GetString((SPCChartStrings.SPCStringEnum)(75 + controlRuleSet));	// rule set names start at 75
+            string rulesetstr = SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.basicRules + controlRuleSet);	// rule set names start at 75
             string violationstr = SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.rule) + " #" + controlRuleNum.ToString() + " "  + SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.violation); //"Violation";
             string rulevaluestr = numberValuesForRuleViolation.ToString() + " of " + numberValuesInCalculation.ToString();
             string rulestr = getTemplateString(spcRuleTemplate);
@@ -615,8 +615,7 @@ namespace com.ixnerel.spcchartwpf6
                 sigmastr = SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.centerline); //"Centerline";
 
 
-            string fstr = fullstr + ": " + rulesetstr + " " + violationstr + " " + rulevaluestr + " " + rulestr + " " + sigmastr;
-            return fstr;
+            return fullstr + ": " + rulesetstr + " " + violationstr + " " + rulevaluestr + " " + rulestr + " " + sigmastr;
         }
         public string BuildTemplateViolationString(int chartpos)
         {
@@ -641,9 +640,7 @@ namespace com.ixnerel.spcchartwpf6
             else if ((int)limitSigmaNum == 0)
                 sigmastr = SPCChartStrings.GetString(SPCChartStrings.SPCStringEnum.centerline); // "Centerline";
 
-            string fstr = fullstr + ":  " + violationstr + " " + rulevaluestr + " " + rulestr + " " + sigmastr;
-
-            return fstr;
+            return fullstr + ":  " + violationstr + " " + rulevaluestr + " " + rulestr + " " + sigmastr;
         }
 
         public bool SimpleLimitTest(double value, double limitvalue, int limittype)
@@ -917,8 +914,8 @@ namespace com.ixnerel.spcchartwpf6
         {
             double[] pdyarray = calculatedValueSrc.CalculatedValues;
             bool alarmStateLocal = false;
-            int hibound = 0;
-            int lobound = 0;
+            int upcount = 0;
+            int downcount = 0;
             int nvalues = numberValuesInCalculation;
             int k = pdyarray.Length;
             double difference = 0.0;
@@ -927,8 +924,8 @@ namespace com.ixnerel.spcchartwpf6
                 k = index + 1;
 
             // count
-            int iterator = CalcAdjNumToEvaluate(k, index, false);
-            for (int i = 0; i < iterator; i++)
+            int stop = CalcAdjNumToEvaluate(k, index, false);
+            for (int i = 0; i < stop; i++)
             {
                 // This reads pdyarray[k-i-2], so at least two values must exist up to k. Validity
                 // flags are not consulted, so every slot's raw value takes part.
@@ -936,34 +933,34 @@ namespace com.ixnerel.spcchartwpf6
                 if (dir == 1)		// up
                 {
                     if (difference > 0.0)
-                        hibound++;
+                        upcount++;
                 }
                 else if (dir == 0)	// down
                 {
                     if (difference < 0.0)
-                        lobound++;
+                        downcount++;
                 }
                 else if (dir == 2)	// either
                 {
                     // With dir 2, rises and falls are counted separately and the larger count is
                     // compared with the threshold. Equal neighbours add to neither count.
                     if (difference < 0.0)
-                        lobound++;
+                        downcount++;
                     else if (difference > 0.0)
-                        hibound++;
+                        upcount++;
                 }
             }
             // check for entering and exiting violation sequence
             if (controlRuleEnteringPointTest)
             {
-                if (hibound > lobound)
+                if (upcount > downcount)
                 {
                     int i = 0;
                     difference = pdyarray[k - i - 1] - pdyarray[k - i - 2];
                     if (difference < 0.0)
                         return false;
                 }
-                else if (hibound < lobound)
+                else if (upcount < downcount)
                 {
                     int i = 0;
                     difference = pdyarray[k - i - 1] - pdyarray[k - i - 2];
@@ -974,7 +971,7 @@ namespace com.ixnerel.spcchartwpf6
 
             // The rule fires when either direction has numberValuesForRuleViolation steps. For dir
             // 0 or 1 only the matching counter can be nonzero.
-            if (Math.Max(hibound, lobound) >= numberValuesForRuleViolation)
+            if (Math.Max(upcount, downcount) >= numberValuesForRuleViolation)
                 alarmStateLocal = true;
             else
                 alarmStateLocal = false;
@@ -1056,8 +1053,8 @@ namespace com.ixnerel.spcchartwpf6
             if (index >= 0)		// for visualization.
                 k = index + 1;
 
-            double firstsum = 0;
-            double secondsum = 0;
+            double minvalue = 0;
+            double maxvalue = 0;
 
             int stop = CalcAdjNumToEvaluate(k, index, true);
             if (centerline)
@@ -1112,21 +1109,21 @@ namespace com.ixnerel.spcchartwpf6
                         // stay at zero and zero takes part in the spread.
                         if (i == 0)
                         {
-                            firstsum = value;
-                            secondsum = value;
+                            minvalue = value;
+                            maxvalue = value;
                         }
                         else
                         {
-                            if (value < firstsum)
-                                firstsum = value;
-                            if (value > secondsum)
-                                secondsum = value;
+                            if (value < minvalue)
+                                minvalue = value;
+                            if (value > maxvalue)
+                                maxvalue = value;
                         }
                     }
                 }
                 // This alarms when the max-minus-min range of the window is narrower than the
                 // band. Points hugging the centerline are flagged as stratification.
-                if (Math.Abs(secondsum - firstsum) < limitwidth)
+                if (Math.Abs(maxvalue - minvalue) < limitwidth)
                     {
                         alarmStateLocal = true;
                     }
@@ -1152,20 +1149,20 @@ namespace com.ixnerel.spcchartwpf6
                                 // is jj 0, or jj 1 when the left-out point is the newest.
                                 if ((jj == 0) || ((i == 0) && (jj == 1)))
                                 {
-                                    firstsum = value;
-                                    secondsum = value;
+                                    minvalue = value;
+                                    maxvalue = value;
                                 }
                                 else
                                 {
-                                    if (value < firstsum)
-                                        firstsum = value;
-                                    if (value > secondsum)
-                                        secondsum = value;
+                                    if (value < minvalue)
+                                        minvalue = value;
+                                    if (value > maxvalue)
+                                        maxvalue = value;
                                 }
                             }
                         }
                     }
-                    if (Math.Abs(secondsum - firstsum) < limitwidth)
+                    if (Math.Abs(maxvalue - minvalue) < limitwidth)
                     {
                         alarmStateLocal = true;
                         // The first qualifying leave-one-out subset ends the search.
@@ -1187,27 +1184,27 @@ namespace com.ixnerel.spcchartwpf6
             bool alarmStateLocal = false;
             double highlimit = controlLimitValue;
             double value = 0;
-            double lowvalue = 0;
+            double prevvalue = 0;
             double lowlimit = centerlineValue -  (highlimit- centerlineValue);
             if (MirroredControlLimit != null)
                 lowlimit = MirroredControlLimit.ControlLimitValue;
             if ((k > 1) && (k <= pdyarray.Length))
             {
                 value = pdyarray[k - 1];
-                lowvalue = pdyarray[k - 2];
+                prevvalue = pdyarray[k - 2];
                 double highcontrollimit = GetControlLimitValue(k - 1);
-                double lowcontrollimit = GetControlLimitValue(k - 2);
+                double prevhighlimit = GetControlLimitValue(k - 2);
                 double lowlimit2 = centerlineValue - (highcontrollimit - centerlineValue);
-                double hilimit2 = centerlineValue - (lowcontrollimit - centerlineValue);
+                double prevlowlimit = centerlineValue - (prevhighlimit - centerlineValue);
                 if (MirroredControlLimit != null)
                 {
                     lowlimit2 = MirroredControlLimit.GetControlLimitValue(k - 1);
-                    hilimit2 = MirroredControlLimit.GetControlLimitValue(k - 2);
+                    prevlowlimit = MirroredControlLimit.GetControlLimitValue(k - 2);
                 }
                 // An alarm needs the newest point above its upper limit with the one before below
                 // its lower limit, or the reverse. Each point uses the limits recorded for its own
                 // index.
-                if (((value > highcontrollimit) && (lowvalue < hilimit2)) || ((value < lowlimit2) && (lowvalue > lowcontrollimit)))
+                if (((value > highcontrollimit) && (prevvalue < prevlowlimit)) || ((value < lowlimit2) && (prevvalue > prevhighlimit)))
                 {
                     alarmStateLocal = true;
                 }
@@ -1330,30 +1327,30 @@ namespace com.ixnerel.spcchartwpf6
         public bool HasPhantomControlLimit()
         {
             bool retval = false;
-            int ns = controlRuleSet;
-            int ns2 = controlRuleNum;
+            int ruleset = controlRuleSet;
+            int rulenum = controlRuleNum;
             int templ = spcRuleTemplate;
-            if ((ns == WECOANDSUPP_RULES) || (ns == NELSON_RULES))
+            if ((ruleset == WECOANDSUPP_RULES) || (ruleset == NELSON_RULES))
             {
                 // Rule numbers here are row indices into that set's rule table, so they must track
                 // any change to the table order.
-                if (ns2 == 12)		// 8 of 8 outside one sigma
+                if (rulenum == 12)		// 8 of 8 outside one sigma
                 {
                     retval = true;
                     return retval;
                 }
             }
-            if ((ns == WECOANDSUPP_RULES) || (ns == NELSON_RULES))
+            if ((ruleset == WECOANDSUPP_RULES) || (ruleset == NELSON_RULES))
             {
-                if (ns2 == 10) // 15 of 15 within 1 sigma
+                if (rulenum == 10) // 15 of 15 within 1 sigma
                 {
                     retval = true;
                     return retval;
                 }
             }
-            if (ns == JURAN_RULES)
+            if (ruleset == JURAN_RULES)
             {
-                if (ns2 == 11)	// 8 of 8 outside one sigma
+                if (rulenum == 11)	// 8 of 8 outside one sigma
                 {
                     retval = true;
                     return retval;
@@ -1460,24 +1457,20 @@ namespace com.ixnerel.spcchartwpf6
         public bool WEControlRuleCheck()		// actually handles shewart rules
         {
             // Passing -1 evaluates at the end of the full history.
-            bool alarmstate = ProcessSPCRuleTemplate(spcRuleTemplate, -1);
-            return (alarmstate);
+            return ProcessSPCRuleTemplate(spcRuleTemplate, -1);
         }
         public bool WEControlRuleCheck(int index)  // used for generation
         {
-            bool alarmstate = ProcessSPCRuleTemplate(spcRuleTemplate, index);
-            return (alarmstate);
+            return ProcessSPCRuleTemplate(spcRuleTemplate, index);
         }
 
         public bool ControlRuleCheck()
         {
-            bool alarmstate = ProcessSPCRuleTemplate(spcRuleTemplate, -1);
-            return alarmstate;
+            return ProcessSPCRuleTemplate(spcRuleTemplate, -1);
         }
         public bool ControlRuleCheck(int index)
         {
-            bool alarmstate = ProcessSPCRuleTemplate(spcRuleTemplate, index);
-            return alarmstate;
+            return ProcessSPCRuleTemplate(spcRuleTemplate, index);
         }
 
         public bool CheckAlarm()
