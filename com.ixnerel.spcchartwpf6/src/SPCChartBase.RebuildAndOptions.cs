@@ -585,7 +585,7 @@ namespace com.ixnerel.spcchartwpf6
 
         }
 
-        private void HScrollBar1_ValueChangedx(object sender, RoutedPropertyChangedEventArgs<double> e)
+        private void HScrollBar1_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             if (!hScrollbarDisabled)
             {
@@ -725,7 +725,7 @@ namespace com.ixnerel.spcchartwpf6
                 enableCalculatedValues = SaveEnableCalculatedValues;
                 // The capability row comes back only if it was saved as enabled and the data has
                 // at least one capability value.
-                enableProcessCapabilityValues = SaveEnableProcessCapabilityValues && chartData.numProcessCapabilityValues > 0;
+                enableProcessCapabilityValues = SaveEnableProcessCapabilityValues && chartData.NumProcessCapabilityValues > 0;
                 enableTotalSamplesValues = SaveEnableTotalSamplesValues;
                 enableAlarmStatusValues = SaveEnableAlarmStatusValues;
                 enableNotes = SaveEnableNotes;
@@ -767,33 +767,33 @@ namespace com.ixnerel.spcchartwpf6
         {
             switch (item)
             {
-                case 0:
+                case INPUT_STRINGS_OPTION:
                     // A row can be turned on only if it was enabled when the first update took its
                     // snapshot. If state is true but the save is false, the row stays off.
                     enableInputStringsDisplay = SaveEnableInputStringsDisplay & state;
                     break;
-                case 1:
+                case TIME_VALUES_OPTION:
                     enableTimeValues = SaveEnableTimeValues & state;
                     break;
-                case 2:
+                case CATEGORY_VALUES_OPTION:
                     enableCategoryValues = SaveEnableCategoryValues & state;
                     break;
-                case 3:
+                case CALCULATED_VALUES_OPTION:
                     enableCalculatedValues = SaveEnableCalculatedValues & state;
                     break;
-                case 4:
+                case PROCESS_CAPABILITY_VALUES_OPTION:
                     enableProcessCapabilityValues = SaveEnableProcessCapabilityValues & state;
                     break;
-                case 5:
+                case TOTAL_SAMPLES_VALUES_OPTION:
                     enableTotalSamplesValues = SaveEnableTotalSamplesValues & state;
                     break;
-                case 6:
+                case ALARM_STATUS_VALUES_OPTION:
                     enableAlarmStatusValues = SaveEnableAlarmStatusValues & state;
                     break;
-                case 7:
+                case NOTES_OPTION:
                     enableNotes = SaveEnableNotes & state;
                     break;
-                case 9:
+                case PRIMARY_CHART_OPTION:
                     primaryChart.DisplayChart = state;
                     break;
                 case SECONDARY_CHART_OPTION:
@@ -822,7 +822,7 @@ namespace com.ixnerel.spcchartwpf6
                         zoomController.ZoomButtonPressed(enableZoom);
                     }
                     break;
-                case 8:
+                case ENTIRE_TABLE_OPTION:
                     enableEntireTable = state;
                     SetEntireTableFlags(enableEntireTable);
                     break;
@@ -875,32 +875,32 @@ namespace com.ixnerel.spcchartwpf6
         {
             switch (item)
             {
-                case 0:
+                case INPUT_STRINGS_OPTION:
                     // This flips the row, but a row whose save is false always ends off.
                     enableInputStringsDisplay = SaveEnableInputStringsDisplay && !enableInputStringsDisplay;
                     break;
-                case 1:
+                case TIME_VALUES_OPTION:
                     enableTimeValues = SaveEnableTimeValues && !enableTimeValues;
                     break;
-                case 2:
+                case CATEGORY_VALUES_OPTION:
                     enableCategoryValues = SaveEnableCategoryValues && !enableCategoryValues;
                     break;
-                case 3:
+                case CALCULATED_VALUES_OPTION:
                     enableCalculatedValues = SaveEnableCalculatedValues && !enableCalculatedValues;
                     break;
-                case 4:
+                case PROCESS_CAPABILITY_VALUES_OPTION:
                     enableProcessCapabilityValues = SaveEnableProcessCapabilityValues && !enableProcessCapabilityValues;
                     break;
-                case 5:
+                case TOTAL_SAMPLES_VALUES_OPTION:
                     enableTotalSamplesValues = SaveEnableTotalSamplesValues && !enableTotalSamplesValues;
                     break;
-                case 6:
+                case ALARM_STATUS_VALUES_OPTION:
                     enableAlarmStatusValues = SaveEnableAlarmStatusValues && !enableAlarmStatusValues;
                     break;
-                case 7:
+                case NOTES_OPTION:
                     enableNotes = SaveEnableNotes && !enableNotes;
                     break;
-                case 9:
+                case PRIMARY_CHART_OPTION:
                     primaryChart.DisplayChart = !primaryChart.DisplayChart;
                     break;
                 case SECONDARY_CHART_OPTION:
@@ -924,7 +924,7 @@ namespace com.ixnerel.spcchartwpf6
                         zoomController.ZoomButtonPressed(enableZoom);
                     }
                     break;
-                case 8:
+                case ENTIRE_TABLE_OPTION:
                     enableEntireTable = !enableEntireTable;
                     SetEntireTableFlags(enableEntireTable);
                     break;
@@ -1064,33 +1064,33 @@ namespace com.ixnerel.spcchartwpf6
         {
             switch (item)
             {
-                case 0:
+                case INPUT_STRINGS_OPTION:
                     // Both the current flag and its save are set, so this choice also becomes the
                     // new limit for later toggles.
                     enableInputStringsDisplay = SaveEnableInputStringsDisplay = state;
                     break;
-                case 1:
+                case TIME_VALUES_OPTION:
                     enableTimeValues = SaveEnableTimeValues = state;
                     break;
-                case 2:
+                case CATEGORY_VALUES_OPTION:
                     enableCategoryValues = SaveEnableCategoryValues = state;
                     break;
-                case 3:
+                case CALCULATED_VALUES_OPTION:
                     enableCalculatedValues = SaveEnableCalculatedValues = state;
                     break;
-                case 4:
+                case PROCESS_CAPABILITY_VALUES_OPTION:
                     enableProcessCapabilityValues = SaveEnableProcessCapabilityValues = state;
                     break;
-                case 5:
+                case TOTAL_SAMPLES_VALUES_OPTION:
                     enableTotalSamplesValues = SaveEnableTotalSamplesValues = state;
                     break;
-                case 6:
+                case ALARM_STATUS_VALUES_OPTION:
                     enableAlarmStatusValues = SaveEnableAlarmStatusValues = state;
                     break;
-                case 7:
+                case NOTES_OPTION:
                     enableNotes = SaveEnableNotes = state;
                     break;
-                case 9:
+                case PRIMARY_CHART_OPTION:
                     primaryChart.DisplayChart = state;
                     break;
                 case SECONDARY_CHART_OPTION:
@@ -1113,7 +1113,7 @@ namespace com.ixnerel.spcchartwpf6
                         zoomController.ZoomButtonPressed(enableZoom);
                     }
                     break;
-                case 8:
+                case ENTIRE_TABLE_OPTION:
                     enableEntireTable = state;
                     SetEntireTableFlags(enableEntireTable);
                     break;
@@ -1162,31 +1162,31 @@ namespace com.ixnerel.spcchartwpf6
             // 8. A redraw needs a later rebuild.
             switch (optionid)
             {
-                case 0:
+                case INPUT_STRINGS_OPTION:
                     EnableInputStringsDisplay = enable;
                     break;
-                case 1:
+                case TIME_VALUES_OPTION:
                     EnableTimeValues = enable;
                     break;
-                case 2:
+                case CATEGORY_VALUES_OPTION:
                     EnableCategoryValues = enable;
                     break;
-                case 3:
+                case CALCULATED_VALUES_OPTION:
                     EnableCalculatedValues = enable;
                     break;
-                case 4:
+                case PROCESS_CAPABILITY_VALUES_OPTION:
                     EnableProcessCapabilityValues = enable;
                     break;
-                case 5:
+                case TOTAL_SAMPLES_VALUES_OPTION:
                     EnableTotalSamplesValues = enable;
                     break;
-                case 6:
+                case ALARM_STATUS_VALUES_OPTION:
                     EnableAlarmStatusValues = enable;
                     break;
-                case 7:
+                case NOTES_OPTION:
                     EnableNotes = enable;
                     break;
-                case 9:
+                case PRIMARY_CHART_OPTION:
                     PrimaryChart.DisplayChart = enable;
                     break;
                 case SECONDARY_CHART_OPTION:
@@ -1369,57 +1369,57 @@ namespace com.ixnerel.spcchartwpf6
                 toggleson = (optionid <= ENTIRE_TABLE_OPTION) ? EnableTableRowToggles : EnableChartToggles;
             switch (optionid)
             {
-                case 0:
+                case INPUT_STRINGS_OPTION:
                     SaveEnableInputStringsDisplay = savestate;
                     EnableTableRowToggles = toggleson;
                     break;
-                case 1:
+                case TIME_VALUES_OPTION:
                     SaveEnableTimeValues = savestate;
                     EnableTableRowToggles = toggleson;
                     break;
-                case 2:
+                case CATEGORY_VALUES_OPTION:
                     SaveEnableCategoryValues = savestate;
                     EnableTableRowToggles = toggleson;
                     break;
-                case 3:
+                case CALCULATED_VALUES_OPTION:
                     SaveEnableCalculatedValues = savestate;
                     EnableTableRowToggles = toggleson;
                     break;
-                case 4:
+                case PROCESS_CAPABILITY_VALUES_OPTION:
                     SaveEnableProcessCapabilityValues = savestate;
                     EnableTableRowToggles = toggleson;
                     break;
-                case 5:
+                case TOTAL_SAMPLES_VALUES_OPTION:
                     SaveEnableTotalSamplesValues = savestate;
                     EnableTableRowToggles = toggleson;
                     break;
-                case 6:
+                case ALARM_STATUS_VALUES_OPTION:
                     SaveEnableAlarmStatusValues = savestate;
                     EnableTableRowToggles = toggleson;
                     break;
-                case 7:
+                case NOTES_OPTION:
                     SaveEnableNotes = savestate;
                     EnableTableRowToggles = toggleson;
                     break;
-                case 8:
+                case ENTIRE_TABLE_OPTION:
                     // GetSPCChartDisplayOptionState takes the button's visibility as the saved
                     // enable of the entire table.
                     enableEntireTableToggle.Visible = savestate;
                     EnableTableRowToggles = toggleson;
                     break;
-                case 9:
+                case PRIMARY_CHART_OPTION:
                     SaveEnablePrimaryChart = savestate;
                     EnableChartToggles = toggleson;
                     break;
-                case 10:
+                case SECONDARY_CHART_OPTION:
                     SaveEnableSecondaryChart = savestate;
                     EnableChartToggles = toggleson;
                     break;
-                case 11:
+                case THIRD_CHART_OPTION:
                     SaveEnableThirdChart = savestate;
                     EnableChartToggles = toggleson;
                     break;
-                case 12:
+                case ZOOM_OPTION:
                     EnableZoomToggles = toggleson;
                     break;
             }
@@ -1481,47 +1481,47 @@ namespace com.ixnerel.spcchartwpf6
             int returncode = 0;
             switch (optionid)
             {
-                case 0:
+                case INPUT_STRINGS_OPTION:
                     returncode = CalcOptionDisplayState(EnableInputStringsDisplay, SaveEnableInputStringsDisplay, EnableTableRowToggles);
                     break;
-                case 1:
+                case TIME_VALUES_OPTION:
                     returncode = CalcOptionDisplayState(EnableTimeValues, SaveEnableTimeValues, EnableTableRowToggles);
                     break;
-                case 2:
+                case CATEGORY_VALUES_OPTION:
                     returncode = CalcOptionDisplayState(EnableCategoryValues, SaveEnableCategoryValues, EnableTableRowToggles);
                     break;
-                case 3:
+                case CALCULATED_VALUES_OPTION:
                     returncode = CalcOptionDisplayState(EnableCalculatedValues, SaveEnableCalculatedValues, EnableTableRowToggles);
                     break;
-                case 4:
+                case PROCESS_CAPABILITY_VALUES_OPTION:
                     returncode = CalcOptionDisplayState(EnableProcessCapabilityValues, SaveEnableProcessCapabilityValues, EnableTableRowToggles);
                     break;
-                case 5:
+                case TOTAL_SAMPLES_VALUES_OPTION:
                     returncode = CalcOptionDisplayState(EnableTotalSamplesValues, SaveEnableTotalSamplesValues, EnableTableRowToggles);
                     break;
-                case 6:
+                case ALARM_STATUS_VALUES_OPTION:
                     returncode = CalcOptionDisplayState(EnableAlarmStatusValues, SaveEnableAlarmStatusValues, EnableTableRowToggles);
                     break;
-                case 7:
+                case NOTES_OPTION:
                     returncode = CalcOptionDisplayState(EnableNotes, SaveEnableNotes, EnableTableRowToggles);
                     break;
-                case 8:
+                case ENTIRE_TABLE_OPTION:
                     // For the entire table, the button's visibility stands in for the saved
                     // enable.
                     returncode = CalcOptionDisplayState(enableEntireTable, enableEntireTableToggle.Visible, EnableTableRowToggles);
                     break;
-                case 9:
+                case PRIMARY_CHART_OPTION:
                     // Chart states use EnableChartToggles, while rows 0 to 8 use
                     // EnableTableRowToggles.
                     returncode = CalcOptionDisplayState(PrimaryChart.DisplayChart, SaveEnablePrimaryChart, EnableChartToggles);
                     break;
-                case 10:
+                case SECONDARY_CHART_OPTION:
                     returncode = CalcOptionDisplayState(SecondaryChart.DisplayChart, SaveEnableSecondaryChart, EnableChartToggles);
                     break;
-                case 11:
+                case THIRD_CHART_OPTION:
                     returncode = CalcOptionDisplayState(ThirdChart.DisplayChart, SaveEnableThirdChart, EnableChartToggles);
                     break;
-                case 12:
+                case ZOOM_OPTION:
                     // Zoom availability is taken from EnableZoomToggles for both the saved and the
                     // toggle argument, so the result is either 0 or one of 2 and 3.
                     returncode = CalcOptionDisplayState(enableZoom, EnableZoomToggles, EnableZoomToggles);

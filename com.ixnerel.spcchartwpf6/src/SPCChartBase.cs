@@ -686,8 +686,8 @@ public partial class SPCChartBase : ChartView
         EventCoordinates.staticAutoScaleStartingValue = 0;
         /* set up event handler for horizontal scroll bar */
         // Each handler is removed before it is added, so running this again attaches it once.
-        this.HScrollBar1.ValueChanged -= HScrollBar1_ValueChangedx;
-        this.HScrollBar1.ValueChanged += HScrollBar1_ValueChangedx;
+        this.HScrollBar1.ValueChanged -= HScrollBar1_ValueChanged;
+        this.HScrollBar1.ValueChanged += HScrollBar1_ValueChanged;
         // With LargeChange 10 and SmallChange 1, a page click moves the scroll bar ten units and
         // an arrow click moves it one.
         this.HScrollBar1.LargeChange = 10;

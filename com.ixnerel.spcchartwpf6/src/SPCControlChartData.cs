@@ -1407,11 +1407,6 @@ namespace com.ixnerel.spcchartwpf6
             get { return calculatedValues.Count; }
         }
 
-        internal int numProcessCapabilityValues
-        {
-            get { return processCapabilityValues.Count; }
-        }
-
         /// <summary>Number of process capability values per record.</summary>
         public int NumProcessCapabilityValues
         {
