@@ -124,7 +124,7 @@ public class DynamicXBarRChart
             spcChart.ChartData.AddNewSampleRecord(startTimeLocal, raw);
             // Each subgroup is stamped timeincrementminutes later than the one before, so 50
             // subgroups cover 49 × 15 = 735 minutes.
-            startTime.Add(12, timeincrementminutes);
+            startTime.Add(com.ixnerel.chart2dwpf6.ChartCalendar.MINUTE, timeincrementminutes);
 
 
             count += 1;
@@ -163,7 +163,7 @@ public class DynamicXBarRChart
 
         spcChart.RebuildChartUsingCurrentData();
 
-        startTime.Add(12, timeincrementminutes);
+        startTime.Add(com.ixnerel.chart2dwpf6.ChartCalendar.MINUTE, timeincrementminutes);
 
         count += 1;
     }

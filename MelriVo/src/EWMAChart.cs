@@ -100,7 +100,7 @@ public class EWMAChart
 
             // Add simulated data to control chart
             spcChart.ChartData.AddNewSampleRecord(startTimeLocal, raw);
-            startTime.Add(12, sampleincrement);
+            startTime.Add(com.ixnerel.chart2dwpf6.ChartCalendar.MINUTE, sampleincrement);
 
         }
 

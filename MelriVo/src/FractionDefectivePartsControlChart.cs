@@ -76,7 +76,7 @@ public class FractionDefectivePartsControlChart
             // Add simulated data to control chart
             spcChart.ChartData.AddNewSampleRecord(startTimeLocal, rawData);
             // 200 subgroups, 30 minutes apart, cover 199 × 30 = 5970 minutes.
-            startTime.Add(12, timeincrementminutes);
+            startTime.Add(com.ixnerel.chart2dwpf6.ChartCalendar.MINUTE, timeincrementminutes);
 
         }
 

@@ -87,7 +87,7 @@ public class IndividualRangeChart
 
             // Add simulated data to control chart
             spcChart.ChartData.AddNewSampleRecord(startTimeLocal, raw);
-            startTime.Add(12, sampleincrement);
+            startTime.Add(com.ixnerel.chart2dwpf6.ChartCalendar.MINUTE, sampleincrement);
 
         }
     }

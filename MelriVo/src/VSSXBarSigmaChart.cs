@@ -99,7 +99,7 @@ namespace MelriVo
                 spcChart.ChartData.AddNewSampleRecord(currenttime, simdata);
 
                 // Moves the shared clock forward by timeincrementminutes (15) for the next sample.
-                startTime.Add(12, timeincrementminutes);
+                startTime.Add(ChartCalendar.MINUTE, timeincrementminutes);
             }
 
         }

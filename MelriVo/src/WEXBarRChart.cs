@@ -146,7 +146,7 @@ namespace MelriVo
                 // Every record gets an empty notes string; notes are added only by the alarm
                 // handler.
                 spcChart.ChartData.AddNewSampleRecord(currenttime, datavalues, value);
-                startTime.Add(12, timeincrementminutes);
+                startTime.Add(ChartCalendar.MINUTE, timeincrementminutes);
             }
         }
 

@@ -153,7 +153,7 @@ namespace MelriVo
                 else
                     notes = "";
                 spcChart.ChartData.AddNewSampleRecord(currenttime, simdata, notes);
-                startTime.Add(12, timeincrementminutes);
+                startTime.Add(ChartCalendar.MINUTE, timeincrementminutes);
             }
         }
     }

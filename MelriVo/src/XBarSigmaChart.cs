@@ -80,7 +80,7 @@ namespace MelriVo
                 DoubleArray simdata = spcChart.ChartData.SimulateMeasurementRecord(64.0, 14.0);
                 spcChart.ChartData.AddNewSampleRecord(currenttime, simdata);
 
-                startTime.Add(12, timeincrementminutes);
+                startTime.Add(ChartCalendar.MINUTE, timeincrementminutes);
             }
         }
     }
