@@ -175,7 +175,7 @@ public class DynamicXBarRChart
     private void SPCControlLimitAlarm(object sender, com.ixnerel.spcchartwpf6.SPCControlLimitAlarmArgs e)
     {
         com.ixnerel.spcchartwpf6.SPCControlLimitRecord limitRecord = e.EventAlarm;
-        double rawEventAlarm = (double)limitRecord.ControlLimitValue;
+        double rawEventAlarm = limitRecord.ControlLimitValue;
         string tempString1 = rawEventAlarm.ToString();
 
         com.ixnerel.spcchartwpf6.SPCControlChartData EventAlarmdataSource = limitRecord.SPCProcessVar;

@@ -32,7 +32,7 @@ namespace MelriVo
         public void InitializeChart()
         {
             // Must come first; every setting below applies to the chart this call creates.
-            spcChart.InitSPCTimeVariableControlChart(charttype, numsamplespersubgroup, numdatapointsinview, (double)timeincrementminutes);
+            spcChart.InitSPCTimeVariableControlChart(charttype, numsamplespersubgroup, numdatapointsinview, timeincrementminutes);
             spcChart.GraphStartPosX = .20;
             spcChart.GraphStopPosX = .875;
 

@@ -32,7 +32,7 @@ namespace MelriVo
         public void InitializeChart()
         {
             // Must come first; the properties set below belong to the chart this call creates.
-            spcChart.InitSPCTimeVariableControlChart(charttype, numsamplespersubgroup, numdatapointsinview, (double)timeincrementminutes);
+            spcChart.InitSPCTimeVariableControlChart(charttype, numsamplespersubgroup, numdatapointsinview, timeincrementminutes);
 
             spcChart.ChartData.Title = "Variable Control Chart (X-Bar & Sigma)";
             spcChart.ChartData.PartNumber = "283501";

@@ -35,7 +35,7 @@ namespace MelriVo
             // Change the default row header prefix for the data samples
             SPCControlChartData.DefaultSampleRowHeaderPrefix = "Sample #";
 
-            spcChart.InitSPCTimeVariableControlChart(charttype, numsamplespersubgroup, numdatapointsinview, (double)timeincrementminutes);
+            spcChart.InitSPCTimeVariableControlChart(charttype, numsamplespersubgroup, numdatapointsinview, timeincrementminutes);
 
             // Modify the row header for the first sample row
             spcChart.ChartData.SetSampleRowHeaderString(0, "XX");

@@ -27,7 +27,7 @@ namespace MelriVo
         public void InitializeChart()
         {
             // Must come first; the properties below apply to the chart this call creates.
-            spcChart.InitSPCTimeVariableControlChart(charttype, numsamplespersubgroup, numdatapointsinview, (double)timeincrementminutes);
+            spcChart.InitSPCTimeVariableControlChart(charttype, numsamplespersubgroup, numdatapointsinview, timeincrementminutes);
 
             spcChart.ChartData.Title = "Variable Control Chart (X-Bar & Sigma)";
             spcChart.ChartData.PartNumber = "283501";
