@@ -175,15 +175,15 @@ public class DynamicXBarRChart
     private void SPCControlLimitAlarm(object sender, com.ixnerel.spcchartwpf6.SPCControlLimitAlarmArgs e)
     {
         com.ixnerel.spcchartwpf6.SPCControlLimitRecord limitRecord = e.EventAlarm;
-        double rawEventAlarm = limitRecord.ControlLimitValue;
-        string tempString1 = rawEventAlarm.ToString();
+        double limitValue = limitRecord.ControlLimitValue;
+        string limitValueString = limitValue.ToString();
 
         com.ixnerel.spcchartwpf6.SPCControlChartData EventAlarmdataSource = limitRecord.SPCProcessVar;
 
-        string tempStcurrentMeasurementValue1 = e.SPCSource.CalculatedValue.ToString();
+        string currentValueString = e.SPCSource.CalculatedValue.ToString();
         string EventAlarmString = limitRecord.AlarmMessage;
         string stampString = EventAlarmdataSource.TimeStamp.ToString();
-        string tempString = "\n" + stampString + " " + EventAlarmString + "=\n" + tempString1 + " Current Value=" + tempStcurrentMeasurementValue1;
+        string tempString = "\n" + stampString + " " + EventAlarmString + "=\n" + limitValueString + " Current Value=" + currentValueString;
 
         if (limitRecord.AlarmState == true)
         {

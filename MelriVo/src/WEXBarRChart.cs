@@ -131,7 +131,7 @@ namespace MelriVo
 
         private void SimulateData(int num, double mean)
         {
-            string value = "";
+            string notes = "";
 
             for (int i = 0; i < num; i++)
             {
@@ -145,7 +145,7 @@ namespace MelriVo
 
                 // Every record gets an empty notes string; notes are added only by the alarm
                 // handler.
-                spcChart.ChartData.AddNewSampleRecord(currenttime, datavalues, value);
+                spcChart.ChartData.AddNewSampleRecord(currenttime, datavalues, notes);
                 startTime.Add(ChartCalendar.MINUTE, timeincrementminutes);
             }
         }
