@@ -211,7 +211,7 @@ namespace MelriVo
                 else if( extension == ".WMP")
 					imageType = BufferedImage.ImageFormats.IF_WMP;
                 else 
-					imageType = imageType = BufferedImage.ImageFormats.IF_JPEG;
+					imageType = BufferedImage.ImageFormats.IF_JPEG;
 
                 // The image is rendered from the chart on the selected tab.
                 BufferedImage buff = new BufferedImage(ch, imageType);
