@@ -124,7 +124,7 @@ public class DynamicXBarRChart
             spcChart.ChartData.AddNewSampleRecord(startTimeLocal, raw);
             // Each subgroup is stamped timeincrementminutes later than the one before, so 50
             // subgroups cover 49 × 15 = 735 minutes.
-            startTime.Add(12, timeincrementminutes);
+            startTime.Add(com.ixnerel.chart2dwpf6.ChartCalendar.MINUTE, timeincrementminutes);
 
 
             count += 1;
@@ -163,7 +163,7 @@ public class DynamicXBarRChart
 
         spcChart.RebuildChartUsingCurrentData();
 
-        startTime.Add(12, timeincrementminutes);
+        startTime.Add(com.ixnerel.chart2dwpf6.ChartCalendar.MINUTE, timeincrementminutes);
 
         count += 1;
     }
@@ -175,15 +175,15 @@ public class DynamicXBarRChart
     private void SPCControlLimitAlarm(object sender, com.ixnerel.spcchartwpf6.SPCControlLimitAlarmArgs e)
     {
         com.ixnerel.spcchartwpf6.SPCControlLimitRecord limitRecord = e.EventAlarm;
-        double rawEventAlarm = (double)limitRecord.ControlLimitValue;
-        string tempString1 = rawEventAlarm.ToString();
+        double limitValue = limitRecord.ControlLimitValue;
+        string limitValueString = limitValue.ToString();
 
         com.ixnerel.spcchartwpf6.SPCControlChartData EventAlarmdataSource = limitRecord.SPCProcessVar;
 
-        string tempStcurrentMeasurementValue1 = e.SPCSource.CalculatedValue.ToString();
+        string currentValueString = e.SPCSource.CalculatedValue.ToString();
         string EventAlarmString = limitRecord.AlarmMessage;
         string stampString = EventAlarmdataSource.TimeStamp.ToString();
-        string tempString = "\n" + stampString + " " + EventAlarmString + "=\n" + tempString1 + " Current Value=" + tempStcurrentMeasurementValue1;
+        string tempString = "\n" + stampString + " " + EventAlarmString + "=\n" + limitValueString + " Current Value=" + currentValueString;
 
         if (limitRecord.AlarmState == true)
         {

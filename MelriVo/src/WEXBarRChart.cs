@@ -30,7 +30,7 @@ namespace MelriVo
         public void InitializeChart()
         {
             // Must come first; every setting below applies to the chart this call creates.
-            spcChart.InitSPCTimeVariableControlChart(charttype, numsamplespersubgroup, numdatapointsinview, (double)timeincrementminutes);
+            spcChart.InitSPCTimeVariableControlChart(charttype, numsamplespersubgroup, numdatapointsinview, timeincrementminutes);
             spcChart.GraphStartPosX = .20;
             spcChart.GraphStopPosX = .875;
 
@@ -131,7 +131,7 @@ namespace MelriVo
 
         private void SimulateData(int num, double mean)
         {
-            string value = "";
+            string notes = "";
 
             for (int i = 0; i < num; i++)
             {
@@ -145,8 +145,8 @@ namespace MelriVo
 
                 // Every record gets an empty notes string; notes are added only by the alarm
                 // handler.
-                spcChart.ChartData.AddNewSampleRecord(currenttime, datavalues, value);
-                startTime.Add(12, timeincrementminutes);
+                spcChart.ChartData.AddNewSampleRecord(currenttime, datavalues, notes);
+                startTime.Add(ChartCalendar.MINUTE, timeincrementminutes);
             }
         }
 
