@@ -1,9 +1,7 @@
 namespace com.ixnerel.spcchartwpf6
 {
     /// <summary>
-    /// Constants shared by the alarm, limit and layout code of the chart classes. The values match
-    /// the literal numbers that SPCChartBase.PrimaryLimits.cs, SPCChartForceAlarm and
-    /// SPCControlPlotObjectData use for the same things.
+    /// Constants shared by the alarm, limit and layout code of the chart classes.
     /// </summary>
     public static class QCSPCConstants
     {
@@ -48,8 +46,7 @@ namespace com.ixnerel.spcchartwpf6
 
         /// <summary>
         /// Chart type whose first record is not checked for an alarm: the individual-range chart
-        /// (type 5), whose first moving range does not exist (SPCChartBase.PrimaryLimits.cs tests type 5 in
-        /// the same place).
+        /// (type 5), whose first moving range does not exist.
         /// </summary>
         public const int INDIVIDUAL_RANGE_CHART = 5;
         /// <summary>Chart type with a third chart (the three-way chart, type 16).</summary>

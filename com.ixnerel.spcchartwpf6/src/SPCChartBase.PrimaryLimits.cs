@@ -343,8 +343,8 @@ namespace com.ixnerel.spcchartwpf6
 					// calculate the alarm values
 						 if((limits.controlLimitType>0))
 							{
-					 // For chart type 5 the first point is never tested for alarms.
-					 if( spcChartType != 5 || (spcChartType == 5 && j > 0))
+					 // For individual-range charts the first point is never tested for alarms.
+					 if( spcChartType != QCSPCConstants.INDIVIDUAL_RANGE_CHART || (spcChartType == QCSPCConstants.INDIVIDUAL_RANGE_CHART && j > 0))
 					{
 					if((j < chartData.CurrentNumberRecords))
 						  {

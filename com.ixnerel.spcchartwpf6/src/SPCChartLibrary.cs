@@ -52,9 +52,8 @@ namespace com.ixnerel.spcchartwpf6
         /// <summary>
         /// Control limit line types (SPCControlPlotObjectData.SPCControlLimitType). Odd numbers
         /// are lower limits and even numbers upper limits (see the style switch in
-        /// SPCControlPlotObjectData); 0 is the target line, 9 and 10 the specification limits.
-        /// The number is also the position of the line in a chart's default control limit list
-        /// (target, LCL, UCL, ...).
+        /// SPCControlPlotObjectData); 0 is the target line, 1 to 6 the 1, 2 and 3 sigma limits,
+        /// 9 and 10 the specification limits.
         /// </summary>
         public enum SPC_CONTROL_LIMIT_TYPE
         {
